@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class hidehpbar : MonoBehaviour {
+	public Transform target, netarget;
+	public GameObject status;
+	
+	void Start () {
+
+	}
+	
+	// Update is called once per frame
+	
+	void Update () {
+		
+		// The status bar is shown only while the Joy is aiming at a Player.
+		Joy playerr = target.GetComponent<Joy>();
+		netarget = playerr.target;
+		PlayerControl player = netarget.GetComponent<PlayerControl>();
+		
+		if(netarget.tag == "Player"){
+			status.SetActive(true);
+		} else {
+			status.SetActive(false);
+		}
+	}
+}

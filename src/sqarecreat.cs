@@ -1,0 +1,57 @@
+using UnityEngine;
+
+/// <summary>
+/// Spawns a squire pair when the object named "creasquaer" is tapped.
+/// </summary>
+public class sqarecreat : MonoBehaviour {
+	private Ray ray;
+	private RaycastHit hit;
+	public GameObject prefab;
+	public GameObject prefabcube;
+	public Transform target;
+	public Transform zetarget;
+	public string class_name;
+	public PlayerControl PlayerControl;
+	int n = 0;
+	int b = 0;
+	public RuntimeAnimatorController anim;
+	// Use this for initialization
+	void Start () {
+		// The class name is copied once from the template PlayerControl at Start.
+		class_name = PlayerControl.class_name;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		if (Input.GetMouseButtonDown (0)) {
+
+			RaycastHit hit;  
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			// Needs a 3D collider on the button; Physics.Raycast ignores 2D colliders.
+			if (Physics.Raycast(ray, out hit,Mathf.Infinity) &&hit.transform.name == "creasquaer") {
+				GameObject front = Instantiate (prefabcube, new Vector3 (hit.point.x, hit.point.y, 0), Quaternion.identity) as GameObject;
+				GameObject copied = Instantiate (prefab, new Vector3 (hit.point.x, hit.point.y, 0), Quaternion.identity) as GameObject;
+				zetarget = copied.transform;
+				target = front.transform;
+				// Counters n and b advance together, so a pair shares its index, e.g. square0 and
+				// squareCUB0.
+				zetarget.transform.name = "squareCUB" +b;
+				b++;
+				target.transform.name = "square" + n;
+				n ++;
+				PlayerControl bb = target.GetComponent<PlayerControl> ();
+				build_mod_on cc = zetarget.GetComponent<build_mod_on> ();
+				// The unit's CONC points at its paired copy, linking the two objects.
+				bb.CONC = zetarget;
+				bb.class_name = class_name;
+
+
+				cc.class_name = class_name;
+
+			}
+		}
+	}
+
+
+}
