@@ -560,12 +560,11 @@ public class AIgoblinGR1 : MonoBehaviour {
 		
 		control.SKAZHI_SPIDU_STOP = 0;
 		transform.Translate(new Vector3(0,0,0));
-		// Raising all four walk bools on exit lets the animator leave the explosion clip by
-		// whichever transition it has. Napr then picks the facing.
-		anim.SetBool("Down",true);
-		anim.SetBool("Up",true);
-		anim.SetBool("Left",true);
-		anim.SetBool("Right",true);
+		// Like every state, the exit raises the "1" idle bools, here all four.
+		anim.SetBool("1Down",true);
+		anim.SetBool("1Up",true);
+		anim.SetBool("1Left",true);
+		anim.SetBool("1Right",true);
 		
 		EventID = 0;
 		control.STOP = 0;
@@ -1024,19 +1023,19 @@ public class AIgoblinGR1 : MonoBehaviour {
 			}
 		}else{
 		// Until the fall finishes, a dead enemy not already knocked down plays a fall clip. Napr 2
-		// maps to fLeft and 4 to fRight, the same reversal used by knockback.
+		// maps to fRight and 4 to fLeft.
 		if (!control.keepdown){if(control.dead){
 			switch (control.napr) {
 			case 1: anim.SetBool("fUp",true);
 				SUPER_FPS_SAVER = true;
 			break;
-			case 4: anim.SetBool("fRight",true);
+			case 2: anim.SetBool("fRight",true);
 				SUPER_FPS_SAVER = true;
 			break;
 			case 3: anim.SetBool("fDown",true);
 				SUPER_FPS_SAVER = true;
 			break;
-			case 2: anim.SetBool("fLeft",true);
+			case 4: anim.SetBool("fLeft",true);
 				SUPER_FPS_SAVER = true;
 			break;
 			}

@@ -431,9 +431,7 @@ public class AIgoblinSW1 : MonoBehaviour {
                                     anim.SetBool("Up", false);
                                     anim.SetBool("Down", false);
                                     anim.SetBool("rRight", true);
-                                    // Here the right lunge stores napr 3, the value the down lunge
-                                    // uses, so the matching idle flag set on return is 1Down.
-                                    pc.napr = 3; 
+                                    pc.napr = 2; 
                                     anim.speed = 1;
                                     pc.STOP = 1;
                                     EventID = 3;
@@ -558,9 +556,7 @@ public class AIgoblinSW1 : MonoBehaviour {
             }
             pc.STOP = 1;
             pc.SKAZHI_SPIDU_STOP = 1;
-            // Moves half the animation step each frame; the hit state below applies the full
-            // ANIMOV step.
-            transform.Translate(new Vector3(pc.ANIMOV_X / 2, pc.ANIMOV_Y / 2, 0));
+            transform.Translate(new Vector3(pc.ANIMOV_X, pc.ANIMOV_Y, 0));
             // While USEsk2 is active the dash flags stay off, so no dash animation plays.
             if (pc.USEsk2)
             {
@@ -571,20 +567,20 @@ public class AIgoblinSW1 : MonoBehaviour {
             }
             else
             {
-                // Dash flags are chosen by napr: 1 up, 2 left, 3 down, 4 right. The return to idle
-                // below maps 2 to 1Right and 4 to 1Left.
+                // Dash flags are chosen by napr: 1 up, 2 right, 3 down, 4 left, as in the return to
+                // idle below.
                 switch (pc.napr)
                 {
                     case 1:
                         anim.SetBool("dUp", true);
                         break;
-                    case 4:
+                    case 2:
                         anim.SetBool("dRight", true);
                         break;
                     case 3:
                         anim.SetBool("dDown", true);
                         break;
-                    case 2:
+                    case 4:
                         anim.SetBool("dLeft", true);
                         break;
                 }

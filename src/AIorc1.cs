@@ -402,7 +402,7 @@ public class AIorc1 : MonoBehaviour
                                     myAnimator.SetBool("Up", false);
                                     myAnimator.SetBool("Down", false);
                                     myAnimator.SetBool("pRight", true);
-                                    myPCscript.napr = 3;
+                                    myPCscript.napr = 2;
                                     myAnimator.speed = 1f;
                                     myPCscript.STOP = 1;
                                     EventID = 3;
@@ -908,10 +908,9 @@ public class AIorc1 : MonoBehaviour
                             transform.Translate(new Vector3(0, -overPOW / 100, 0));
                         }
                 }
-                // Each of these STAP_ME blocks ends the knock-down. They run whatever napr is, and
-                // each sets its own idle flag, so all four "1" flags end up set together. posT and
-                // animirooyoos are reset so that the next fall starts fresh.
-                if (myPCscript.STAP_ME)
+                // Each of these STAP_ME blocks ends the knock-down for its own napr and sets that
+                // facing's idle flag. posT and animirooyoos are reset so that the next fall starts fresh.
+                if (myPCscript.STAP_ME && myPCscript.napr == 1)
                 {
                     myAnimator.SetBool("1Up", true);
                     myAnimator.SetBool("fDown", false);
@@ -941,7 +940,7 @@ public class AIorc1 : MonoBehaviour
                             transform.Translate(new Vector3(0, overPOW / 100, 0));
                         }
                 }
-                if (myPCscript.STAP_ME)
+                if (myPCscript.STAP_ME && myPCscript.napr == 3)
                 {
                     myAnimator.SetBool("1Down", true);
                     myAnimator.SetBool("fDown", false);
@@ -970,7 +969,7 @@ public class AIorc1 : MonoBehaviour
                             transform.Translate(new Vector3(-overPOW / 100, 0, 0));
                         }
                 }
-                if (myPCscript.STAP_ME)
+                if (myPCscript.STAP_ME && myPCscript.napr == 2)
                 {
                     myAnimator.SetBool("fDown", false);
                     myAnimator.SetBool("fUp", false);
@@ -1001,7 +1000,7 @@ public class AIorc1 : MonoBehaviour
                     
                     
                 }
-                if (myPCscript.STAP_ME)
+                if (myPCscript.STAP_ME && myPCscript.napr == 4)
                 {
                     myAnimator.SetBool("fDown", false);
                     myAnimator.SetBool("fUp", false);

@@ -421,7 +421,7 @@ public class AIsquaier1 : MonoBehaviour {
 			anim.SetBool ("Right", false);
 			anim.SetBool ("Left", false);
 			anim.SetBool ("Up", false);
-			anim.SetBool ("Left", false);
+			anim.SetBool ("Down", false);
 			pc.SKAZHI_SPIDU_STOP = 1;
 			pc.STOP = 1;
 				chr = es.target;

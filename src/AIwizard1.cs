@@ -483,7 +483,7 @@ if(randomN>1 && pc.mp>15 && Etarget.tag == "Enemy")//
 	anim.SetBool ("Right",false);
 	anim.SetBool ("Left",false);
 	anim.SetBool ("Up",false);
-	anim.SetBool ("Left",false);
+	anim.SetBool ("Down",false);
 	anim.SetBool ("skill3",false);
 	pc.SKAZHI_SPIDU_STOP=1;
 	pc.STOP=1;

@@ -62,8 +62,6 @@ public class WizButton_2 : MonoBehaviour {
 			case 3: anim.SetBool("1Down", true); break;
 			case 4: anim.SetBool("1Left", true); break;
 			}
-			// Charged 20 mana on every frame STAP_ME stays true, not once per event.
-			playerctrl.mp -= 20f;
 		}
 		// s2 is only locked here, never unlocked by this class.
 		if (playerctrl.mp < 20) {
@@ -90,6 +88,7 @@ public class WizButton_2 : MonoBehaviour {
 		if (loaded == false) {
 			// Buff value grows with the skill level, e.g. sk2up 2 gives 5 + 16 = 21.
 			readtarscr.baff_mode = 5 + playerctrl.sk2up*8;
+			playerctrl.mp -= 20f;
 			loaded = true;
 			s1.interactable = false;
 			s3.interactable = false;

@@ -32,8 +32,12 @@ public class anti_down_scr : MonoBehaviour {
 			targ.layer = 13;
 		}else if(other.tag == "Enemy"){
 			PlayerControl plc = other.transform.GetComponent<PlayerControl>();
-			// Enemies get no layer reset on exit; clearing outunstack lets their next entry switch
-			// the layer.
+			if(!plc.outunstack){
+				gameobjscript gos = other.transform.GetComponent<gameobjscript>();
+				GameObject targ = gos.target;
+				targ.layer = 13;
+			}
+			// Clearing outunstack lets their next entry switch the layer.
 			plc.outunstack = false;
 
 		}

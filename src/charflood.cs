@@ -284,10 +284,10 @@ public class charflood : MonoBehaviour {
 				goldariv -= PlayerPrefs.GetFloat ("gold");
 			}
 			if (PlayerPrefs.HasKey ("stone")) {
-				goldariv -= PlayerPrefs.GetFloat ("stone");
+				stoneariv -= PlayerPrefs.GetFloat ("stone");
 			}
 			if (PlayerPrefs.HasKey ("wood")) {
-				goldariv -= PlayerPrefs.GetFloat ("wood");
+				woodariv -= PlayerPrefs.GetFloat ("wood");
 			}
 		}
 
@@ -317,10 +317,10 @@ public class charflood : MonoBehaviour {
 				goldariv -= PlayerPrefs.GetFloat ("gold");
 			}
 			if (PlayerPrefs.HasKey ("stone")) {
-				goldariv -= PlayerPrefs.GetFloat ("stone");
+				stoneariv -= PlayerPrefs.GetFloat ("stone");
 			}
 			if (PlayerPrefs.HasKey ("wood")) {
-				goldariv -= PlayerPrefs.GetFloat ("wood");
+				woodariv -= PlayerPrefs.GetFloat ("wood");
 			}
 			resurs rs = resurse.GetComponent<resurs>();
 			rs.gold += PlayerPrefs.GetFloat ("gold");
@@ -864,6 +864,9 @@ public class charflood : MonoBehaviour {
 					wizbuild6X = 0f;
 					wizbuild6Y = 0f;
 				}
+				wizbuild_nums -= 1;
+				rewrite_buildX = 0f;
+				rewrite_buildY = 0f;
 				break;
 			}
 			// Clearing build_destr makes each destruction request act only once.
@@ -977,6 +980,7 @@ public class charflood : MonoBehaviour {
 					wizbuild6X = write_buildX;
 					wizbuild6Y = write_buildY;
 				}
+				wizbuild_nums += 1;
 				write_buildX = 0f;
 				write_buildY = 0f;
 				

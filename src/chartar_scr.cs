@@ -34,9 +34,8 @@ public class chartar_scr : MonoBehaviour {
 		// A zero destrtime never reaches 1, so the marker waits until the unit touches it.
 		if (destrtime == 1 || user == null) {
 			Destroy (ME);
+			return;
 		}
-		// Destroy only takes effect at the end of the frame, so user is still read here after the
-		// call above.
 		PlayerControl pl = user.GetComponent<PlayerControl> ();
 		animlvlG.SetActive(true);
 		animlvl.SetInteger ("lvl", pl.lvl);

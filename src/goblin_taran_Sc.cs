@@ -32,12 +32,11 @@ public class goblin_taran_Sc : MonoBehaviour {
 			damage = false;
 			transform_anim.SetBool("onpoint", false);
 			taran_sc taran_scrip = stair.GetComponent<taran_sc>();
-			// damage has just been set false a few lines up, so this block never runs.
+		}
 			if(damage){
 				transform_anim.SetBool("damage", true);
 				transform_anim.SetBool("onpoint", false);
 			}
-		}
 			taran_sc taran_scr = stair.GetComponent<taran_sc>();
 			if(!taran_scr.onpoint){
 				switch (slave_num)

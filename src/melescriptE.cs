@@ -114,14 +114,14 @@ public class melescriptE : MonoBehaviour {
                                     // When the shield breaks, the hit loses armour and the
                                     // remaining shield; e.g. 19 damage, 2 armour, 5 shield costs
                                     // 12 hp.
-                                    armor1.hp = armor1.hp - (att + user1.att + (user1.str / 2)) + armor1.arm + ENEMYS.allsquaer_armor - armor1.shield_baff;
+                                    armor1.hp = armor1.hp - (att + user1.att + (user1.str / 2)) + armor1.arm + ENEMYS.allsquaer_armor + armor1.shield_baff;
                                     armor1.shield_baff = 0;
                                 }
                             }
                             else
                             {
                                 // A hit deals at least 3 damage.
-                                if (att + user1.att + (user1.str / 2) + armor1.arm + ENEMYS.allsquaer_armor < 3)
+                                if (att + user1.att + (user1.str / 2) - armor1.arm - ENEMYS.allsquaer_armor < 3)
                                 {
                                     armor1.hp = armor1.hp - 3;
                                 }
@@ -190,12 +190,12 @@ public class melescriptE : MonoBehaviour {
                                 }
                                 else
                                 {
-                                    armor1.hp = armor1.hp - (att + user1.att + (user1.str / 2)) + armor1.arm + ENEMYS.allarcher_armor - armor1.shield_baff;
+                                    armor1.hp = armor1.hp - (att + user1.att + (user1.str / 2)) + armor1.arm + ENEMYS.allarcher_armor + armor1.shield_baff;
                                     armor1.shield_baff = 0;
                                 }
                             }else
                             {
-                                if (att + user1.att + (user1.str / 2) + armor1.arm + ENEMYS.allarcher_armor < 3)
+                                if (att + user1.att + (user1.str / 2) - armor1.arm - ENEMYS.allarcher_armor < 3)
                                 {
                                     armor1.hp = armor1.hp - 3;
                                 }
@@ -252,13 +252,13 @@ public class melescriptE : MonoBehaviour {
                                 }
                                 else
                                 {
-                                    armor1.hp = armor1.hp - (att + user1.att + (user1.str / 2)) + armor1.arm + ENEMYS.allwizard_armor - armor1.shield_baff;
+                                    armor1.hp = armor1.hp - (att + user1.att + (user1.str / 2)) + armor1.arm + ENEMYS.allwizard_armor + armor1.shield_baff;
                                     armor1.shield_baff = 0;
                                 }
                             }
                             else
                             {
-                                if (att + user1.att + (user1.str / 2) + armor1.arm + ENEMYS.allwizard_armor < 3)
+                                if (att + user1.att + (user1.str / 2) - armor1.arm - ENEMYS.allwizard_armor < 3)
                                 {
                                     armor1.hp = armor1.hp - 3;
                                 }
@@ -313,13 +313,13 @@ public class melescriptE : MonoBehaviour {
                                 }
                                 else
                                 {
-                                    armor1.hp = armor1.hp -( att + user1.att + (user1.str / 2)) + armor1.arm + ENEMYS.allmedic_armor - armor1.shield_baff;
+                                    armor1.hp = armor1.hp -( att + user1.att + (user1.str / 2)) + armor1.arm + ENEMYS.allmedic_armor + armor1.shield_baff;
                                     armor1.shield_baff = 0;
                                 }
                             }
                             else
                             {
-                                if ( att + user1.att + (user1.str / 2) + armor1.arm + ENEMYS.allmedic_armor < 3)
+                                if ( att + user1.att + (user1.str / 2) - armor1.arm - ENEMYS.allmedic_armor < 3)
                                 {
                                     armor1.hp = armor1.hp - 3;
                                 }
@@ -368,7 +368,7 @@ public class melescriptE : MonoBehaviour {
                             gate_script use1 = atakuemiyTAR.GetComponent<gate_script>();
                             // Gates and flags get no class armour bonus and no knock-back, but
                             // still take at least 3 damage.
-                            if ( att + user1.att + (user1.str / 2) + armor1.arm  < 3)
+                            if ( att + user1.att + (user1.str / 2) - armor1.arm  < 3)
                             {
                                 use1.gateHP = use1.gateHP - 3;
                             }
@@ -387,7 +387,7 @@ public class melescriptE : MonoBehaviour {
                             flagHP_scr use1 = atakuemiyTAR.GetComponent<flagHP_scr>();
                             // Each hit on the flag turns on the under-attack warning.
                             ENEMYS.ur_perdack_is_under_atack.SetActive(true);
-                            if ( att + user1.att + (user1.str / 2) + armor1.arm  < 3)
+                            if ( att + user1.att + (user1.str / 2) - armor1.arm  < 3)
                             {
                                 use1.HP = use1.HP - 3;
                             }

@@ -195,7 +195,6 @@ public class readtar : MonoBehaviour
                         start_twop_modgame_scr ststwpscr = twop_start.GetComponent<start_twop_modgame_scr>();
                         ststwpscr.recheck = true;
 
-                        PlayerControl contrusep = control_user.GetComponent<PlayerControl>();
 
                         hide = true;
                         // Values of 900 or more in xor act as "hidden". The control-mode branch

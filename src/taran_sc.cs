@@ -64,21 +64,20 @@ public class taran_sc : MonoBehaviour {
 					Animator anim2 = GetComponent<Animator> ();
 					anim2.SetBool("bash",true);
 					gate_script gatescript = gate.GetComponent<gate_script> ();
+					float hitatt = att;
 					if(dead1==true){ 
-						// att is reduced in place and never restored, so the reduction stacks on
-						// every later hit; 160 with one dead crew becomes 120, then 80, then 40.
-						att = att - 40;
+						hitatt = hitatt - 40;
 					}
 					if(dead2==true){
-						att = att - 40;
+						hitatt = hitatt - 40;
 					}
 					if(dead3==true){
-						att = att - 40;
+						hitatt = hitatt - 40;
 					}
 					if(dead4==true){
-						att = att - 40;
+						hitatt = hitatt - 40;
 					}
-					gatescript.gateHP = gatescript.gateHP-att;
+					gatescript.gateHP = gatescript.gateHP-hitatt;
 				}
 				GO= false;
 

@@ -14,7 +14,7 @@ public class text_populdtion_scr : MonoBehaviour {
 	
 	void Update () {
 		charflood floo = CONC.GetComponent<charflood> ();
-		// Shows population over maxENEMY_UNIT, for example "3/10".
-		popT.text = floo.population+"/"+floo.maxENEMY_UNIT;
+		// Shows population over maxFREND_UNIT, for example "3/10".
+		popT.text = floo.population+"/"+floo.maxFREND_UNIT;
 	}
 }

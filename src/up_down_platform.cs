@@ -191,15 +191,11 @@ public class up_down_platform : MonoBehaviour {
 
 
 
-			// Every branch tests the same condition, so only the first can run; the result is a
-			// one-way move from A to B.
 			if (up_and_down == false) {
 				if (onzoneGAMER.layer == A) {
 					onzoneGAMER.layer = B;
-				} else if (onzoneGAMER.layer == A) {
-					onzoneGAMER.layer = B;
-				} else if (onzoneGAMER.layer == A) {
-					onzoneGAMER.layer = B;
+				} else if (onzoneGAMER.layer == B) {
+					onzoneGAMER.layer = A;
 				}
 			}
 			// layUP follows the new layer: 11 gives 100, 12 gives 200, 13 gives 0. On layer 13 a

@@ -148,8 +148,7 @@ public class upbrgade_script : MonoBehaviour {
 				case "gatebul":
 					menu_upgr.SetActive (true);
 					upgraded = true;
-					// Unlike most cases, gatebul hides unlock instead of showing it.
-					unlock.SetActive(false);
+					unlock.SetActive(true);
 					suki.SetActive(true);
 					cpip.havagate=true;
 					break;

@@ -472,8 +472,7 @@ public class viborpostriki : MonoBehaviour {
 			}
 		}		
 		// Once either lock flag is cleared, the button is disabled here. The upgrade-limit checks
-		// below only re-enable it while intaractable_now is true, and archery_simplearrow ignores
-		// even that.
+		// below only re-enable it while intaractable_now is true.
 		if (!intaractable_now||!intaractable_now2) {
 			Button ourbutton=GetComponent<Button>();
 			ourbutton.interactable=false;
@@ -507,7 +506,9 @@ public class viborpostriki : MonoBehaviour {
 			}
 			else{
 				Button ourbutton=GetComponent<Button>();
-				ourbutton.interactable=true;
+				if(intaractable_now){
+					ourbutton.interactable=true;
+				} 
 			}
 			break;
 		case"archery_firearrow":

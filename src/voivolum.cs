@@ -3,6 +3,7 @@ using UnityEngine;
 public class voivolum : MonoBehaviour {
 	public Transform CONC;
 	public bool notonlystart;
+	float startvolume;
 	// Use this for initialization
 	void Start () {
 	
@@ -12,10 +13,9 @@ public class voivolum : MonoBehaviour {
 			enabled=false;
 			return;
 			}
+		startvolume = ouraudio.volume;
 		if(gothis.voiseMAX!=0){
-		// voiseMAX / 100 is integer division when voiseMAX is an int, so this factor can only be
-		// 0, 1 or more. For example, 50 gives 0 and 100 gives 1.
-		ouraudio.volume = ouraudio.volume*(gothis.voiseMAX/100);
+		ouraudio.volume = ouraudio.volume*(gothis.voiseMAX/100f);
 			}
 		else{
 				ouraudio.volume = 0;
@@ -32,9 +32,7 @@ public class voivolum : MonoBehaviour {
 								return;
 						}
 						if (gothis.voiseMAX != 0) {
-								// This multiplies the current volume rather than a stored base, so
-								// each frame's result builds on the last frame's.
-								ouraudio.volume = ouraudio.volume * (gothis.voiseMAX / 100);
+								ouraudio.volume = startvolume * (gothis.voiseMAX / 100f);
 						} else {
 								ouraudio.volume = 0;
 						}

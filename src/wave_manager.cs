@@ -215,7 +215,7 @@ public class wave_manager : MonoBehaviour {
 					orcs_w1 -= 1;
 				}
 				//TARANS
-				if(tarans_w1 > 0) {
+				if(tarans_w1 > 0 && (!gate1SCR.zanyato || !gate2SCR.zanyato || !gate3SCR.zanyato)) {
 					// Random.Range with int arguments excludes the upper bound, so this picks gate
 					// 1, 2 or 3; an occupied pick falls through to the next gate number.
 					randomSLOT = Random.Range(1,4); //1 - 3 avaliable
@@ -269,7 +269,7 @@ public class wave_manager : MonoBehaviour {
 								taranSCR_.Yready -= 1.97f;
 								taranSCR_.Ystair -= 1.97f;
 								gate2SCR.zanyato = true;
-							}else tarans_w1-=1;
+							}
 							
 						}
 					}
@@ -289,7 +289,7 @@ public class wave_manager : MonoBehaviour {
 					tarans_w1 -= 1;
 				}
 				//STAIRS
-				if (stairs_w1 > 0){
+				if (stairs_w1 > 0 && (!stairslot1SCR.zanyato|| !stairslot2SCR.zanyato|| !stairslot3SCR.zanyato|| !stairslot4SCR.zanyato|| !stairslot5SCR.zanyato|| !stairslot6SCR.zanyato|| !stairslot7SCR.zanyato|| !stairslot8SCR.zanyato || !stairslot9SCR.zanyato|| !stairslot10SCR.zanyato)){
 					// Picks ladder slot 1 to 10, since the upper bound is excluded; an occupied
 					// pick moves on to the next slot number.
 					randomSLOT = Random.Range(1,11); //1 - 10 avaliable
@@ -483,7 +483,7 @@ public class wave_manager : MonoBehaviour {
 								Xcor = stairslot9.transform.position.x;
 								stairslot9SCR.zanyato = true;
 								if(stairslot9SCR.central){stairSCR_.Ystair = -5.57f;}else{stairSCR_.Ystair = -3.6f;}
-							}else stairs_w1-=1;
+							}
 						}
 					}
 					// The ladder spawns 7.853 to the right of the slot's x and at y -2; for a slot
@@ -576,7 +576,7 @@ public class wave_manager : MonoBehaviour {
 					orcs_w2 -= 1;
 				}
 				//TARANS
-				if(tarans_w2 > 0) {
+				if(tarans_w2 > 0 && (!gate1SCR.zanyato || !gate2SCR.zanyato || !gate3SCR.zanyato)) {
 					randomSLOT = Random.Range(1,4); //1 - 3 avaliable
 					if(randomSLOT == 1){
 						if(!gate1SCR.zanyato){
@@ -623,7 +623,7 @@ public class wave_manager : MonoBehaviour {
 								taranSCR_.Yready -= 1.97f;
 								taranSCR_.Ystair -= 1.97f;
 								gate2SCR.zanyato = true;
-							}else tarans_w2-=1;
+							}
 							
 						}
 					}
@@ -640,7 +640,7 @@ public class wave_manager : MonoBehaviour {
 					tarans_w2 -= 1;
 				}
 				//STAIRS
-				if (stairs_w2 > 0){
+				if (stairs_w2 > 0 && (!stairslot1SCR.zanyato|| !stairslot2SCR.zanyato|| !stairslot3SCR.zanyato|| !stairslot4SCR.zanyato|| !stairslot5SCR.zanyato|| !stairslot6SCR.zanyato|| !stairslot7SCR.zanyato|| !stairslot8SCR.zanyato || !stairslot9SCR.zanyato|| !stairslot10SCR.zanyato)){
 					randomSLOT = Random.Range(1,11); //1 - 10 avaliable
 					if(randomSLOT == 1){
 						if(!stairslot1SCR.zanyato){
@@ -828,7 +828,7 @@ public class wave_manager : MonoBehaviour {
 								Xcor = stairslot9.transform.position.x;
 								stairslot9SCR.zanyato = true;
 								if(stairslot9SCR.central){stairSCR_.Ystair = -5.57f;}else{stairSCR_.Ystair = -3.6f;}
-							}else stairs_w2-=1;
+							}
 						}
 					}
 					GameObject stairG_ = (GameObject)Instantiate(stair, new Vector3(Xcor + 7.853f,-2, 0.0f), Quaternion.identity);
@@ -905,7 +905,7 @@ public class wave_manager : MonoBehaviour {
 					orcs_w3 -= 1;
 				}
 				//TARANS
-				if(tarans_w3 > 0) {
+				if(tarans_w3 > 0 && (!gate1SCR.zanyato || !gate2SCR.zanyato || !gate3SCR.zanyato)) {
 					randomSLOT = Random.Range(1,4); //1 - 3 avaliable
 					if(randomSLOT == 1){
 						if(!gate1SCR.zanyato){
@@ -951,7 +951,7 @@ public class wave_manager : MonoBehaviour {
 								taranSCR_.Yready -= 1.97f;
 								taranSCR_.Ystair -= 1.97f;
 								gate2SCR.zanyato = true;
-							}else tarans_w3-=1;
+							}
 							
 						}
 					}
@@ -968,7 +968,7 @@ public class wave_manager : MonoBehaviour {
 					tarans_w3 -= 1;
 				}
 				//STAIRS
-				if (stairs_w3 > 0){
+				if (stairs_w3 > 0 && (!stairslot1SCR.zanyato|| !stairslot2SCR.zanyato|| !stairslot3SCR.zanyato|| !stairslot4SCR.zanyato|| !stairslot5SCR.zanyato|| !stairslot6SCR.zanyato|| !stairslot7SCR.zanyato|| !stairslot8SCR.zanyato || !stairslot9SCR.zanyato|| !stairslot10SCR.zanyato)){
 					randomSLOT = Random.Range(1,11); //1 - 10 avaliable
 					if(randomSLOT == 1){
 						if(!stairslot1SCR.zanyato){
@@ -1156,7 +1156,7 @@ public class wave_manager : MonoBehaviour {
 								Xcor = stairslot9.transform.position.x;
 								stairslot9SCR.zanyato = true;
 								if(stairslot9SCR.central){stairSCR_.Ystair = -5.57f;}else{stairSCR_.Ystair = -3.6f;}
-							}else stairs_w3-=1;
+							}
 						}
 					}
 					GameObject stairG_ = (GameObject)Instantiate(stair, new Vector3(Xcor + 7.853f,-2, 0.0f), Quaternion.identity);

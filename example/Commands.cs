@@ -1,0 +1,131 @@
+// The start's commands: what a player's taps, keys and the absent animation clips do to the running scene.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Example
+{
+	public static class Commands
+	{
+		public static string Run(string line)
+		{
+			string[] w = line.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+			string arg = w.Length > 1 ? w[1].Trim() : "";
+			switch (w[0])
+			{
+				case "frames": return Frames(int.Parse(arg));
+				case "click": return Click(arg);
+				case "tap": { string[] p = arg.Split(' '); return Tap(float.Parse(p[0], CultureInfo.InvariantCulture), float.Parse(p[1], CultureInfo.InvariantCulture)); }
+				case "key": return Key(arg);
+				case "gui": return Gui(arg);
+				case "show": return Show(arg);
+				case "set": { string[] p = arg.Split(' '); return Set(p[0], p.Length > 1 ? p[1] : ""); }
+				default: return "unknown command: " + w[0] + " (frames N, click NAME, tap X Y, key NAME, gui LABEL, show NAME, set NAME.Script.field VALUE)";
+			}
+		}
+
+		public static string Frames(int n)
+		{
+			int before = Loop.frame;
+			Loop.Run(n);
+			return "ran " + (Loop.frame - before) + " frames" + (Loop.quit ? "; the game quit" : "");
+		}
+
+		// A tap on a UI button: the method the scene wires to it, if the button is shown and interactable.
+		public static string Click(string name)
+		{
+			GameObject g = Find(name);
+			if (g == null) return "no object " + name;
+			Action a;
+			if (!Scenes.clicks.TryGetValue(g, out a)) return name + " is not a button";
+			Button b = g.GetComponent<Button>();
+			if (!g.activeInHierarchy) return name + " is hidden";
+			if (b != null && !b.interactable) return name + " is not interactable";
+			// As Unity's event system does, an exception in the handler is reported and the game goes on.
+			try { a(); }
+			catch (Exception e) { Console.Error.WriteLine(e.GetType().Name + ": " + e.Message + " in the click on " + name); }
+			return "clicked " + name;
+		}
+
+		public static string Tap(float x, float y)
+		{
+			Input.mousePosition = new Vector3(x, y, 0f);
+			Input.mouseDown = true;
+			Loop.Step();
+			return "tapped " + x + " " + y;
+		}
+
+		public static string Key(string name)
+		{
+			KeyCode k = (KeyCode)Enum.Parse(typeof(KeyCode), name);
+			Input.keysUp.Add(k);
+			Loop.Step();
+			return "key " + name + (Loop.quit ? "; the game quit" : "");
+		}
+
+		public static string Gui(string label)
+		{
+			GUI.pressed = label;
+			Loop.Step();
+			return "pressed " + label;
+		}
+
+		public static GameObject Find(string name)
+		{
+			return Loop.Find(name);
+		}
+
+		// The public fields of the scripts on the object.
+		public static string Show(string name)
+		{
+			GameObject g = Find(name);
+			if (g == null) return "no object " + name;
+			StringBuilder s = new StringBuilder();
+			Vector3 p = g.transform.position;
+			s.Append(name + (g.activeInHierarchy ? " active" : " inactive") + " at " + p + " layer " + g.layer + " tag " + g.tag);
+			foreach (Component c in Scripts(g))
+			{
+				s.Append("\n  " + c.GetType().Name + ":");
+				foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+					if (f.DeclaringType.Namespace == null) s.Append(" " + f.Name + "=" + Text(f.GetValue(c)));
+			}
+			return s.ToString();
+		}
+
+		static MonoBehaviour[] Scripts(GameObject g)
+		{
+			return g.GetComponents<MonoBehaviour>();
+		}
+
+		static string Text(object v)
+		{
+			if (v == null || v is UnityEngine.Object && (UnityEngine.Object)v == null) return "null";
+			if (v is float) return ((float)v).ToString("0.###", CultureInfo.InvariantCulture);
+			return v.ToString();
+		}
+
+		// What a clip does: NAME.Script.field VALUE, or NAME.GameObject.active true|false.
+		public static string Set(string path, string value)
+		{
+			string[] p = path.Split('.');
+			if (p.Length < 3) return "use set NAME.Script.field VALUE";
+			string name = string.Join(".", p, 0, p.Length - 2), script = p[p.Length - 2], field = p[p.Length - 1];
+			GameObject g = Find(name);
+			if (g == null) return "no object " + name;
+			if (script == "GameObject" && field == "active") { g.SetActive(bool.Parse(value)); return name + " active=" + value; }
+			foreach (Component c in Scripts(g))
+				if (c.GetType().Name == script)
+				{
+					FieldInfo f = c.GetType().GetField(field);
+					if (f == null) return script + " has no field " + field;
+					f.SetValue(c, Convert.ChangeType(value, f.FieldType, CultureInfo.InvariantCulture));
+					return name + "." + script + "." + field + "=" + value;
+				}
+			return name + " has no " + script;
+		}
+	}
+}

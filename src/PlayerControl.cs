@@ -1,0 +1,135 @@
+using UnityEngine;
+
+/// <summary>
+/// The unit controller on every hero, ally, enemy, gate and flag: stats, hit slots, levels and the
+/// flags the AI scripts, hitboxes and zones read and write. It moves the unit by the joystick
+/// values (set by Joy for the unit under control), holds it still while STOP is 1, turns napr to
+/// the direction (1 up, 2 right, 3 down, 4 left), regenerates, and levels from exp.
+/// Set only by animation clips, so plain fields here: STAP_ME (a clip's last frame), ANIMOV_X/Y,
+/// special, special2, USEsk1..3, haveadamage, keepdown, stairanim, USHDIE.
+/// </summary>
+public class PlayerControl : MonoBehaviour {
+
+	public string class_name;
+	public Transform CONC, target, personalTAR, bufanimator;
+	public GameObject personalFLAG;
+
+	// 1 up, 2 right, 3 down, 4 left.
+	public int napr = 3;
+	public int STOP, SKAZHI_SPIDU_STOP;
+	public float jostikX, jostikY, transH, transV;
+	public float playerSpeed = 3f, walkspeed, playerspeed_up, animspeed = 1f;
+	public float Lbl, Rbl;
+	public int uncontrol_time_ban;
+
+	public float hp = 100f, hpMAX = 100f, mp = 100f, mpMAX = 100f;
+	public float hpREG = 0.02f, mpREG = 0.05f;
+	public float exp, NEXTexp = 100f;
+	public int lvl = 1;
+	// The unspent level-up point; a card click spends it into the first free slot.
+	public bool point;
+	public int charpos1, charpos2, charpos3;
+	public int slot1, slot2, slot3, slot4, slot5, slot6, slot7, slot8, slot9, slot10;
+	public int adishinBON, adishinBONX;
+	public bool adishgivd;
+
+	public float str, agi, intl, att, arm, powpow, attakspeed, knokREZ, shield_baff;
+	public int attR, dodgeCH, bulletMAX;
+	// -1 means the skill is not learned.
+	public int sk2up = -1, sk3up = -1;
+	public float dalnostpolyota = 70f, speed_fly = 0.06f, rangper;
+
+	// Hit slots: a hit zone writes its serial into a slot holding -1.
+	public int serial1 = -1, serial2 = -1, serial3 = -1, serial4 = -1, serial5 = -1;
+	public int poisonedtimer, enemySeek;
+
+	public bool dead, fallen, jastwalk, incontrol, second_player, start_char;
+	public bool STAP_ME, special, special2, USEsk1, USEsk2, USEsk3, haveadamage, keepdown, stairanim, USHDIE;
+	public float ANIMOV_X, ANIMOV_Y;
+	public bool inbed, intrupovoz, inroom, onTower, onBigTower, onWall, gofrow_gate, behaynd_wall;
+	public bool unarrow, invalid, outunstack, staystop, recolsield, needEnemy, needFrend, GOtoTAR;
+
+	int slottime1, slottime2, slottime3, slottime4, slottime5;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// fallen trails dead by one frame: the fall pose shows on the death frame (no clip plays it
+		// here), then the unit is reported fallen; on revival it is "fallen, not dead" for a frame.
+		fallen = dead;
+		// Dead while hp is 0 or below; healing above 0 (bed, hearts) clears it, and the bed flag.
+		dead = hp <= 0;
+		if (dead == false) {
+			inbed = false;
+		}
+		// Plain walking: no action holds the unit (STOP) or drives its animation speed.
+		jastwalk = STOP == 0 && SKAZHI_SPIDU_STOP == 0;
+
+		// Step is jostik * speed * deltaTime; STOP holds the unit still.
+		if (STOP == 0) {
+			transV = jostikY * (playerSpeed + walkspeed) * Time.deltaTime;
+			transH = jostikX * (playerSpeed + walkspeed) * Time.deltaTime;
+			if (jostikX != 0 || jostikY != 0) {
+				if (Mathf.Abs (jostikX) > Mathf.Abs (jostikY)) {
+					if (jostikX > 0) napr = 2; else napr = 4;
+				} else {
+					if (jostikY > 0) napr = 1; else napr = 3;
+				}
+			}
+		} else {
+			transV = 0;
+			transH = 0;
+		}
+		transform.Translate (new Vector3 (transH, transV, 0));
+
+		// While passing a gate, x stays within the limits the gate gave (regate_scr).
+		if (gofrow_gate) {
+			if (transform.position.x < Lbl) transform.position = new Vector3 (Lbl, transform.position.y, transform.position.z);
+			if (transform.position.x > Rbl) transform.position = new Vector3 (Rbl, transform.position.y, transform.position.z);
+		}
+		// The ban after passing a gate counts down one per frame.
+		if (uncontrol_time_ban > 0) {
+			uncontrol_time_ban--;
+		}
+
+		// Regeneration per frame, up to the maximum, while alive.
+		if (dead == false) {
+			if (hp < hpMAX) {
+				hp = hp + hpREG;
+				if (hp > hpMAX) hp = hpMAX;
+			}
+			if (mp < mpMAX) {
+				mp = mp + mpREG;
+				if (mp > mpMAX) mp = mpMAX;
+			}
+		}
+		// Poison: each poisoned hit adds 351 frames (melescriptP); 0.02 hp is lost per frame.
+		if (poisonedtimer > 0) {
+			poisonedtimer--;
+			hp = hp - 0.02f;
+		}
+
+		// Nothing else frees a hit slot: each is freed 50 frames after it was taken, so the same
+		// hit zone (a hitbox reused on the next swing) can hit again.
+		if (serial1 != -1) { slottime1++; if (slottime1 > 50) { serial1 = -1; slottime1 = 0; } }
+		if (serial2 != -1) { slottime2++; if (slottime2 > 50) { serial2 = -1; slottime2 = 0; } }
+		if (serial3 != -1) { slottime3++; if (slottime3 > 50) { serial3 = -1; slottime3 = 0; } }
+		if (serial4 != -1) { slottime4++; if (slottime4 > 50) { serial4 = -1; slottime4 = 0; } }
+		if (serial5 != -1) { slottime5++; if (slottime5 > 50) { serial5 = -1; slottime5 = 0; } }
+
+		// Level up from exp, up to level 11 ("MAX"); each level gives one point, and the next level
+		// waits until that point is spent (ten slots for levels 2..11). Each level needs 100 more.
+		if (lvl < 11 && point == false && exp >= NEXTexp) {
+			exp = exp - NEXTexp;
+			lvl++;
+			NEXTexp = NEXTexp + 100f;
+			point = true;
+			buff_anims lvlanim = bufanimator.GetComponent<buff_anims> ();
+			lvlanim.lvlup = true;
+		}
+	}
+}
