@@ -7,11 +7,15 @@ namespace Example
 {
 	public static partial class Scenes
 	{
-		// The objects that several jobs share.
+		// The objects that several jobs share: made bare here, wired by the job that owns them.
 		public static GameObject canvas, conc, camera;
 		public static charflood flood;
 		public static resurs res;
 		public static wave_manager waves;
+		public static GameObject joystick, changbut, molotocnopka, startBut, twoPlayersBoard;
+		public static GameObject squaierPrefab, archerPrefab, medicPrefab, wizardPrefab;
+		public static GameObject[] gates = new GameObject[3], stairSlots = new GameObject[10];
+		public static GameObject squbuy, archbuy, medbuy, wizbuy;
 
 		static void Scene1()
 		{
@@ -35,9 +39,56 @@ namespace Example
 			conc.AddComponent<StartAppBackPlugin>();
 			conc.AddComponent<GUI_Interface>();
 
+			Shared();
 			Intro();
 			BuildJobs();
 			Fill();
+		}
+
+		static void Shared()
+		{
+			joystick = Obj("joystick", canvas);
+			joystick.AddComponent<Joy>();
+			camera.AddComponent<CameraControl>();
+			changbut = Obj("changbut", canvas);
+			flood.changbut = changbut.AddComponent<changbutscript>().transform;
+			flood.changBUT = changbut.AddComponent<Button>();
+			molotocnopka = Obj("molotocnopka", canvas);
+			flood.molotocnopka = molotocnopka.AddComponent<openbuildmenuscript>().transform;
+			flood.molotocnopkaB = molotocnopka.AddComponent<Button>();
+			startBut = Obj("start_but", canvas);
+			startBut.AddComponent<Animator>();
+			flood.start_but = startBut;
+			flood.start_butT = startBut.AddComponent<start_button_click_sc>().transform;
+			twoPlayersBoard = Obj("TWOplayersboard", canvas, 0f, 0f, false);
+			twoPlayersBoard.AddComponent<TWOplayers_board_scr>();
+			flood.TWOplayersboard = twoPlayersBoard;
+			for (int i = 0; i < 3; i++) gates[i] = Obj("gate" + (i + 1));
+			for (int i = 0; i < 3; i++) gates[i].AddComponent<gate_script>();
+			flood.gate1 = gates[0].transform; flood.gate2 = gates[1].transform; flood.gate3 = gates[2].transform;
+			for (int i = 0; i < 10; i++) stairSlots[i] = Obj("stairslot" + (i + 1));
+			for (int i = 0; i < 10; i++) stairSlots[i].AddComponent<stair_slot_sc>();
+			flood.stairslot1 = stairSlots[0].transform; flood.stairslot2 = stairSlots[1].transform;
+			flood.stairslot3 = stairSlots[2].transform; flood.stairslot4 = stairSlots[3].transform;
+			flood.stairslot5 = stairSlots[4].transform; flood.stairslot6 = stairSlots[5].transform;
+			flood.stairslot7 = stairSlots[6].transform; flood.stairslot8 = stairSlots[7].transform;
+			flood.stairslot9 = stairSlots[8].transform; flood.stairslot10 = stairSlots[9].transform;
+			squbuy = Obj("squbuy", canvas); archbuy = Obj("archbuy", canvas); medbuy = Obj("medbuy", canvas); wizbuy = Obj("wizbuy", canvas);
+			flood.squbuy = squbuy; flood.archbuy = archbuy; flood.medbuy = medbuy; flood.wizbuy = wizbuy;
+			flood.squbuyT = squbuy.AddComponent<buy_sold_script>().transform;
+			flood.archbuyT = archbuy.AddComponent<buy_sold_script>().transform;
+			flood.medbuyT = medbuy.AddComponent<buy_sold_script>().transform;
+			flood.wizbuyT = wizbuy.AddComponent<buy_sold_script>().transform;
+			// Hero prefabs: kept inactive in the scene, copied and activated when a hero is spawned.
+			squaierPrefab = Hero("squaier"); archerPrefab = Hero("archer"); medicPrefab = Hero("medic"); wizardPrefab = Hero("wizard");
+		}
+
+		static GameObject Hero(string name)
+		{
+			GameObject g = Obj(name, null, 0f, 0f, false);
+			g.tag = "Player";
+			g.AddComponent<PlayerControl>();
+			return g;
 		}
 
 		// The intro and the start menu (J1, J2, J3).
@@ -68,6 +119,8 @@ namespace Example
 			startS.ME = options;
 			startS.optianim = options.GetComponent<Animator>();
 			startS.cam = camera.transform;
+			startS.joy = joystick.transform;
+			startS.squaier = squaierPrefab; startS.archer = archerPrefab; startS.medic = medicPrefab; startS.wizard = wizardPrefab;
 			intro.starta = start;
 			Click(start, startS.click);
 
@@ -105,6 +158,12 @@ namespace Example
 		// Each job's objects; the files beside this one fill these in.
 		static void BuildJobs()
 		{
+			BuildHeroes();
+			BuildBattle();
+			BuildMenus();
+			BuildBuilding();
+			BuildMinigames();
+			BuildTwoPlayersHud();
 		}
 	}
 }
