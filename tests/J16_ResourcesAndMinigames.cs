@@ -107,5 +107,179 @@ namespace Tests
 			Game.Do("frames 1");
 			Assert.Equal(308f / 600f, quarry.animspeed);
 		}
+
+		[Fact]
+		public void ProductionPaysOncePerPulseOnlyWhileNakaplAndPausesAtTheWavesEnd()
+		{
+			StartGame();
+			quarry_resup quarry = Scenes.quarry.GetComponent<quarry_resup>(), saw = Scenes.sawmill.GetComponent<quarry_resup>();
+			// No wave running: no pay.
+			Game.Do("set quarry.quarry_resup.gimires true");
+			Game.Do("frames 1");
+			Assert.Equal(0f, Scenes.res.stone);
+			Game.Do("set quarry.quarry_resup.reload true");
+			Game.Do("frames 1");
+			Game.Do("set quarry.quarry_resup.reload false");
+
+			Scenes.startBut.GetComponent<start_button_click_sc>().click();
+			Game.Do("set sawmill.quarry_resup.gimires true");
+			Game.Do("frames 3");
+			// The pulse is latched: one pay each until reload.
+			Assert.Equal(5f, Scenes.res.stone);
+			Assert.Equal(1f, Scenes.res.wood);
+			Game.Do("set quarry.quarry_resup.reload true");
+			Game.Do("frames 1");
+			Game.Do("set quarry.quarry_resup.reload false");
+			Game.Do("frames 1");
+			Assert.Equal(10f, Scenes.res.stone);
+
+			EndWave();
+			Assert.Equal(0f, quarry.animspeed);
+			Assert.Equal(0f, saw.animspeed);
+			Assert.True(Scenes.sawmillGame.activeInHierarchy);
+			// The next attack, no board played: speed by type, game buttons hidden.
+			Scenes.startBut.GetComponent<start_button_click_sc>().click();
+			Game.Do("frames 1");
+			Assert.Equal(0.5f, quarry.animspeed);
+			Assert.Equal(1f, saw.animspeed);
+			Assert.False(Scenes.quarryGame.activeInHierarchy);
+		}
+
+		[Fact]
+		public void BucketLastsAsLongAsItsLoadAndClicksAbove400AddNone()
+		{
+			StartGame();
+			EndWave();
+			vederko_script ved = Scenes.bucket.GetComponent<vederko_script>();
+			Game.Do("set quarry_game.quaryy_minigame.Onclick true");
+			Go("quarry");
+			// The load 80 is spent at 0.002 x frame: no click, 283 frames.
+			Game.Do("frames 400");
+			Assert.Equal(283, ved.awsomepos);
+			Assert.Equal("Stone X0.94", Reward("quarry"));
+			Assert.Equal(283f / 600f, Scenes.quarry.GetComponent<quarry_resup>().animspeed);
+
+			// The close clips reset the round (the load is now 90) and hide the board; the next wave's end shows the
+			// button again. Of 20 quick clicks only 14 lift the bucket (up to y 400) and add 3 each.
+			Game.Do("set quarry_readygo.readygo_sc.closethisbuullshit true");
+			Game.Do("frames 1");
+			Game.Do("set quarry_readygo.readygo_sc.closethisbuullshit false");
+			Game.Do("set quarry_close.closegamescript.close true");
+			Game.Do("frames 1");
+			Game.Do("set quarry_close.closegamescript.close false");
+			Assert.False(Scenes.quarryGame.activeInHierarchy);
+			Scenes.startBut.GetComponent<start_button_click_sc>().click();
+			Game.Do("frames 1");
+			EndWave();
+			Game.Do("set quarry_game.quaryy_minigame.Onclick true");
+			Go("quarry");
+			for (int i = 0; i < 20; i++) Game.Do("click bucket");
+			Assert.Equal(90f - 0.002f + 14 * 3f, ved.clikload, 3);
+			Game.Do("frames 400");
+			Assert.Equal(363, ved.awsomepos);
+			Assert.Equal("Stone X1.21", Reward("quarry"));
+		}
+
+		[Fact]
+		public void AxeCountsCentreHitsOfTenChopsAndSetsHalfOfThemAsTheSawmillSpeed()
+		{
+			StartGame();
+			EndWave();
+			Game.Do("set sawmill_game.quaryy_minigame.Onclick true");
+			Go("sawmill");
+			for (int i = 0; i < 10; i++)
+			{
+				Game.Do("set axe_marker.axe_minig.centr " + (i % 3 == 0 ? "true" : "false"));
+				Game.Do("click axe_button");
+				// The axe stands until the chop's clip swings it again: the button takes no tap meanwhile.
+				Assert.Equal("axe_button is not interactable", Game.Do("click axe_button"));
+				Game.Do("frames 1");
+				Game.Do("set lamber.animspeed_scr.nulleranim true");
+				Game.Do("frames 1");
+				Game.Do("set lamber.animspeed_scr.nulleranim false");
+				Game.Do("frames 1");
+			}
+			Assert.Equal(4f, Scenes.axeMarker.GetComponent<axe_minig>().awsomepos);
+			Assert.Equal("lamber X2", Reward("sawmill"));
+			Assert.Equal(2f, Scenes.sawmill.GetComponent<quarry_resup>().animspeed);
+		}
+
+		[Fact]
+		public void ArrowsScoreByTheCrossingAndGiveOneStepPerStarted200()
+		{
+			StartGame();
+			PlayerControl archer = Hero(Scenes.archerPrefab, "archer");
+			EndWave();
+			Probe(archer, Scenes.archerZone);
+			Assert.True(Scenes.archerBoard.activeSelf);
+			Go("archer");
+			arrower_sript arr = Scenes.archerBoard.GetComponent<arrower_sript>();
+			// Every second tap scores where the arrows cross: x 440 scores 150 on x, then (300, 300) 125 on y,
+			// then (390, 250) 125 on y three times.
+			float[,] at = { { 440f, 250f }, { 300f, 300f }, { 390f, 250f }, { 390f, 250f }, { 390f, 250f } };
+			for (int i = 0; i < 5; i++)
+			{
+				Game.Do("click archer_button");
+				arr.horT.position = new Vector3(at[i, 0], 300f, 0f);
+				arr.verT.position = new Vector3(300f, at[i, 1], 0f);
+				Game.Do("click archer_button");
+			}
+			Assert.Equal(650f, arr.awsomepos);
+			Game.Do("frames 400");
+			Assert.Equal(4, archer.adishinBONX);
+			Assert.Equal("X4", Reward("archer"));
+			Assert.Contains(archer.adishinBON, new[] { 4, 6, 10, 11, 12, 14, 15, 16 });
+		}
+
+		[Fact]
+		public void SquireTargetsParryOnlyWhileAttackingAndTheBonusIsFramesOver300()
+		{
+			PlayerControl hero = StartGame();
+			EndWave();
+			Probe(hero, Scenes.squireZone);
+			Go("squire");
+			gerpoint head = Scenes.squireTargets[0].GetComponent<gerpoint>();
+			// A tap on an attacking target parries it.
+			head.ATTACK = true;
+			Game.Do("frames 1");
+			Game.Do("click target_head");
+			Assert.False(head.ATTACK);
+			Assert.False(head.lose);
+			Game.Do("frames 648");
+			Assert.Equal(650, Scenes.squireBoard.GetComponent<german_scr>().awsomepos);
+			// A tap on an idle target loses.
+			gerpoint idle = Scenes.squireTargets.Select(t => t.GetComponent<gerpoint>()).First(t => !t.ATTACK);
+			idle.click();
+			Game.Do("frames 1");
+			Assert.Equal(2, hero.adishinBONX);
+			Assert.Equal("X2.17", Reward("squire"));
+			Assert.Contains(hero.adishinBON, new[] { 1, 4, 6, 10, 11, 12, 15 });
+		}
+
+		[Fact]
+		public void RunesCountATapOnTheShownSymbolAndAWrongTapLoses()
+		{
+			StartGame();
+			PlayerControl wizard = Hero(Scenes.wizardPrefab, "wizard");
+			EndWave();
+			Probe(wizard, Scenes.wizardZone);
+			Go("wizard");
+			ehidny_shar_scr wiz = Scenes.wizardBoard.GetComponent<ehidny_shar_scr>();
+			for (int i = 0; i < 5000 && !wiz.moment_isini; i++) Game.Do("frames 1");
+			mag_symbol_scr[] runes = Scenes.runes.Select(r => r.GetComponent<mag_symbol_scr>()).ToArray();
+			int right = System.Array.FindIndex(runes, r => r.num == wiz.rnd);
+			Game.Do("click rune" + (right + 1));
+			Game.Do("frames 1");
+			Assert.Equal(1, wiz.awsomepos);
+			Assert.True(Loop.Find("wizard_mark2").activeSelf);
+			Game.Do("frames 1");
+			int wrong = System.Array.FindIndex(runes, r => r.num != r.realnum);
+			Game.Do("click rune" + (wrong + 1));
+			Game.Do("frames 1");
+			Assert.True(wiz.END);
+			Assert.Equal(1, wizard.adishinBONX);
+			Assert.Equal("X1", Reward("wizard"));
+			Assert.Contains(wizard.adishinBON, new[] { 3, 6, 8, 10, 11, 13, 14, 15, 16 });
+		}
 	}
 }
