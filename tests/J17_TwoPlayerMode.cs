@@ -1,0 +1,120 @@
+using Example;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests
+{
+	public class J17_TwoPlayerMode
+	{
+		// The screen point over a world point, for the main camera's view.
+		static string TapAt(Vector3 w)
+		{
+			Transform c = Camera.main.transform;
+			float half = Camera.main.orthographicSize, aspect = (float)Screen.width / Screen.height;
+			float x = ((w.x - c.position.x) / (half * aspect) + 1f) / 2f * Screen.width;
+			float y = ((w.y - c.position.y) / half + 1f) / 2f * Screen.height;
+			return "tap " + x.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + y.ToString(System.Globalization.CultureInfo.InvariantCulture);
+		}
+
+		static PlayerControl[] Heroes()
+		{
+			return Object.FindObjectsOfType<PlayerControl>();
+		}
+
+		// Two heroes started; the first is picked, walked aside, left; the two-player button is
+		// pressed and both heroes are tapped into slots. Returns the two heroes, first then second.
+		public static PlayerControl[] TwoInSlots()
+		{
+			Game.Boot(3);
+			Game.Do("set logo.logo_scr.begin true");
+			Game.Do("frames 1");
+			Game.Do("click twoplayers_check");
+			Game.Do("click start");
+			Game.Do("frames 100");
+			PlayerControl a = Scenes.camera.GetComponent<CameraControl>().target.GetComponent<PlayerControl>();
+			PlayerControl b = null;
+			foreach (PlayerControl p in Heroes()) if (p.tag == "Player" && p != a) b = p;
+			Game.Do(TapAt(a.transform.position));
+			Game.Do("frames 100");
+			Assert.True(a.incontrol);
+			Vector3 stick = Scenes.joystick.transform.position;
+			for (int i = 0; i < 5; i++) Game.Do("tap " + (stick.x + 100) + " " + stick.y);
+			Game.Do("click changbut");
+			Game.Do("frames 100");
+			Game.Do("click twopl_icon");
+			Game.Do("frames 2");
+			Game.Do(TapAt(a.transform.position));
+			Game.Do("frames 2");
+			Assert.False(Scenes.twoPlStart.GetComponent<Button>().interactable);
+			Game.Do(TapAt(b.transform.position));
+			Game.Do("frames 2");
+			return new[] { a, b };
+		}
+
+		[Fact]
+		public void J17_TwoPlayerMode_TappedHeroesFillSlotsAndStartGivesTheSecondJoystickAndCamera()
+		{
+			PlayerControl[] h = TwoInSlots();
+			PlayerControl a = h[0], b = h[1];
+			Assert.Equal(a.transform, Game.Script<twoplyaer_slot_scr>("twop_slot1").mytar);
+			Assert.Equal(b.transform, Game.Script<twoplyaer_slot_scr>("twop_slot2").mytar);
+			Assert.True(Scenes.twoPlStart.GetComponent<Button>().interactable);
+
+			Game.Do("click start_twop");
+			Game.Do("frames 10");
+			Assert.True(Scenes.flood.TWOplayers);
+			Assert.True(Scenes.twoPlayersBoard.activeSelf);
+			Assert.True(Scenes.joystick2.activeInHierarchy);
+			Assert.Equal(b.transform, Scenes.joystick2.GetComponent<Joy>().target);
+			Assert.Equal(b.transform, Scenes.camera2.GetComponent<CameraControl>().target);
+			Assert.True(b.second_player);
+			Assert.Equal(a.transform, Scenes.camera.GetComponent<CameraControl>().target);
+			Assert.Equal(a.transform, Scenes.joystick.GetComponent<Joy>().target);
+			Assert.False(Loop.Find("readtar").GetComponent<readtar>().twop_mod);
+			Assert.Null(Game.Script<twoplyaer_slot_scr>("twop_slot1").mytar);
+
+			// The second stick walks the second hero only.
+			float ax = a.transform.position.x, by = b.transform.position.y;
+			Vector3 stick2 = Scenes.joystick2.transform.position;
+			Game.Do("tap " + stick2.x + " " + (stick2.y + 100));
+			Assert.True(b.transform.position.y > by);
+			Assert.Equal(ax, a.transform.position.x);
+
+			// The cross ends the mode: the board, second stick and camera go.
+			Game.Do("click close2play");
+			Game.Do("frames 2");
+			Assert.False(Scenes.flood.TWOplayers);
+			Assert.False(Scenes.twoPlayersBoard.activeSelf);
+			Assert.False(Scenes.joystick2.activeInHierarchy);
+			Assert.False(Scenes.camera2.activeInHierarchy);
+		}
+
+		[Fact]
+		public void SecondPlayersHeroDyingWithNoHeroInASlot_EndsTwoPlayerMode()
+		{
+			TwoInSlots();
+			Game.Do("click start_twop");
+			Game.Do("frames 150");
+			Assert.True(Scenes.flood.TWOplayers);
+			// What a death raises on the view button.
+			Game.Do("set changbut.changbutscript.amadead2p true");
+			Game.Do("set changbut.changbutscript.amadead true");
+			Game.Do("frames 3");
+			Assert.False(Scenes.flood.TWOplayers);
+			Assert.False(Scenes.twoPlayersBoard.activeSelf);
+			Assert.False(Scenes.joystick2.activeInHierarchy);
+			Assert.Equal(1, Scenes.changbut.GetComponent<changbutscript>().mod);
+		}
+
+		[Fact]
+		public void EmptyingASlot_LocksTheStartButtonAgain()
+		{
+			TwoInSlots();
+			Game.Do("click twop_slot2");
+			Game.Do("frames 1");
+			Assert.Null(Game.Script<twoplyaer_slot_scr>("twop_slot2").mytar);
+			Assert.False(Scenes.twoPlStart.GetComponent<Button>().interactable);
+		}
+	}
+}
