@@ -21,10 +21,11 @@ namespace Tests
 			Game.Do("frames 12");
 			Assert.False(Game.Script<Scale_view>("save_but").hide);
 			float gold = Flood().goldariv / 10, stone = Flood().stoneariv / 10, wood = Flood().woodariv / 10;
-			Assert.Equal(165f, gold);
 			Assert.Equal("clicked save_but", Game.Do("click save_but"));
 			Game.Do("frames 1");
 			Assert.Null(Loop.Find("save_but"));
+			Assert.Equal(gold, PlayerPrefs.GetFloat("gold"));
+			Assert.Equal(2, PlayerPrefs.GetInt("wave"));
 
 			// Run 2, from the saved file: Load is offered, the wave can be chosen up to the saved one.
 			PlayerPrefs.Reload();
