@@ -45,6 +45,8 @@ namespace Example
 			Button b = g.GetComponent<Button>();
 			if (!g.activeInHierarchy) return name + " is hidden";
 			if (b != null && !b.interactable) return name + " is not interactable";
+			// Hidden UI is moved off the screen (Scale_view parks it at -1000, -1000), where no tap reaches it.
+			if (g.transform.position.x < 0f || g.transform.position.y < 0f) return name + " is off screen";
 			// As Unity's event system does, an exception in the handler is reported and the game goes on.
 			try { a(); }
 			catch (Exception e) { Console.Error.WriteLine(e.GetType().Name + ": " + e.Message + " in the click on " + name); }
@@ -87,6 +89,12 @@ namespace Example
 			StringBuilder s = new StringBuilder();
 			Vector3 p = g.transform.position;
 			s.Append(name + (g.activeInHierarchy ? " active" : " inactive") + " at " + p + " layer " + g.layer + " tag " + g.tag);
+			foreach (Animator a in g.GetComponents<Animator>())
+				foreach (KeyValuePair<string, object> kv in a.parameters) s.Append(" " + kv.Key + "=" + kv.Value);
+			foreach (Text t in g.GetComponents<Text>()) s.Append(" text=\"" + t.text + "\"");
+			foreach (Selectable b in g.GetComponents<Selectable>()) s.Append(" interactable=" + b.interactable);
+			foreach (Canvas c in g.GetComponents<Canvas>()) s.Append(" canvas enabled=" + c.enabled);
+			foreach (AudioSource a in g.GetComponents<AudioSource>()) s.Append(" volume=" + Text(a.volume));
 			foreach (Component c in Scripts(g))
 			{
 				s.Append("\n  " + c.GetType().Name + ":");

@@ -30,6 +30,8 @@ namespace Example
 			GameObject resources = Obj("resurs", canvas);
 			res = resources.AddComponent<resurs>();
 			flood.resurse = resources.transform;
+			// The opening stock, which charflood's arrival counters (-350, -100, -100) absorb as not earned.
+			res.gold = 350f; res.stone = 100f; res.wood = 100f;
 			res.gold_text = Label("gold", canvas);
 			res.stone_text = Label("stone", canvas);
 			res.wood_text = Label("wood", canvas);
@@ -140,7 +142,7 @@ namespace Example
 			GameObject starter = Obj("concstarter", canvas);
 			concstarter_scr starterS = starter.AddComponent<concstarter_scr>();
 			starterS.ME = starter;
-			starterS.status = Obj("status", canvas).AddComponent<Canvas>();
+			starterS.status = Obj("status_canvas", canvas).AddComponent<Canvas>();
 			starterS.status.enabled = false;
 			starterS.statusique = Obj("statusique", canvas).transform;
 			starterS.statusique.gameObject.AddComponent<Scale_view>();
