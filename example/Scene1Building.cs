@@ -134,6 +134,10 @@ namespace Example
 				// joint, and a middle joint (upwollconect) that hides its cover once walled in on four sides.
 				wallPrefab = Obj("wallpiece", null, 0f, 0f, false);
 				Box(wallPrefab, 3.2f, 0.8f, false);
+				// Every placed piece carries a build mark (its plot is recorded there); a wall's opens no menu.
+				build_mark_script wm = wallPrefab.AddComponent<build_mark_script>();
+				wm.iam = wallPrefab;
+				wm.mark_klass = 0;
 				foreach (float side in new[] { -1.6f, 1.6f })
 				{
 					GameObject joint = Obj(side < 0 ? "jointL" : "jointR", wallPrefab, side, 0f);
