@@ -16,6 +16,11 @@ namespace Tests
 			Game.Boot(seed);
 			Game.Do("set logo.logo_scr.begin true");
 			Game.Do("frames 1");
+			// The hero prefabs name their class (the heroes' scene sets more on them).
+			Scenes.squaierPrefab.GetComponent<PlayerControl>().class_name = "squaier";
+			Scenes.archerPrefab.GetComponent<PlayerControl>().class_name = "archer";
+			Scenes.medicPrefab.GetComponent<PlayerControl>().class_name = "medic";
+			Scenes.wizardPrefab.GetComponent<PlayerControl>().class_name = "wizard";
 			Game.Do("click start");
 			Game.Do("set concstarter.concstarter_scr.concstart true");
 			Game.Do("frames 2");

@@ -7,15 +7,6 @@ namespace Tests
 {
 	public class J13_Recruiting
 	{
-		// The recruits copy the hero prefabs, which name their class.
-		static void Classes()
-		{
-			Scenes.squaierPrefab.GetComponent<PlayerControl>().class_name = "squaier";
-			Scenes.archerPrefab.GetComponent<PlayerControl>().class_name = "archer";
-			Scenes.medicPrefab.GetComponent<PlayerControl>().class_name = "medic";
-			Scenes.wizardPrefab.GetComponent<PlayerControl>().class_name = "wizard";
-		}
-
 		static GameObject Buy(string entry)
 		{
 			Assert.Equal("clicked " + entry, Game.Do("click " + entry));
@@ -29,7 +20,6 @@ namespace Tests
 		public void J13_ABarracksLetsTheShopRecruitASquireThere()
 		{
 			Play.Start();
-			Classes();
 			Assert.False(Scenes.squbuy.activeSelf);
 			Play.Build(B.plots[0], "build_squaery");
 			Assert.True(B.shopButton.activeSelf);
@@ -54,7 +44,6 @@ namespace Tests
 		public void ArchersAlsoPayWoodAndMedicsStoneByTheirClassCount()
 		{
 			Play.Start();
-			Classes();
 			B.buildArchery.intaractable_now = true;
 			B.buildInfirmary.intaractable_now = true;
 			Play.Build(B.plots[0], "build_archery");
@@ -80,7 +69,6 @@ namespace Tests
 		public void RecruitsAppearAtOneOfTheirClassBuildings()
 		{
 			Play.Start(3);
-			Classes();
 			B.buildWizardy.intaractable_now = true;
 			Play.Build(B.plots[0], "build_squaery");
 			Play.Build(B.plots[1], "build_wizardy");
@@ -98,7 +86,6 @@ namespace Tests
 		public void TheBuyButtonLocksAtTheUnitCapOrWhenShortOfTheBasePrice()
 		{
 			Play.Start();
-			Classes();
 			Play.Build(B.plots[0], "build_squaery");
 			Game.Do("click shopbutton");
 			Game.Do("click squbuy");

@@ -1,0 +1,123 @@
+using Example;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using B = Example.Scenes.Building;
+
+namespace Tests
+{
+	public class J15_LevelUpAndStats
+	{
+		static PlayerControl Hero() { return Scenes.joystick.GetComponent<Joy>().target.GetComponent<PlayerControl>(); }
+
+		static chang_upgr_char Card(int n) { return Loop.Find("card" + n).GetComponent<chang_upgr_char>(); }
+
+		static string Label(string name) { return Loop.Find(name).GetComponent<Text>().text; }
+
+		[Fact]
+		public void J15_AHeroLevelsUpAndSpendsItsPointOnACard()
+		{
+			Play.Start();
+			PlayerControl hero = Hero();
+			// The hero view (the stats window opens only there).
+			Scenes.changbut.GetComponent<changbutscript>().mod = 0;
+			Assert.Equal("clicked charhar", Game.Do("click charhar"));
+			Assert.True(B.charhar.GetComponent<charhar_op>().open);
+			Assert.True(B.charWindow.GetComponent<Animator>().GetBool("open"));
+
+			hero.exp = 120f;
+			Loop.Run(3);
+			Assert.Equal(2, hero.lvl);
+			Assert.True(hero.point);
+			Assert.Equal(200f, hero.NEXTexp);
+			Assert.StartsWith("exp:20", Label("exp_lab"));
+			Assert.Equal(hero.class_name + "       level2", Label("class_neme"));
+			Assert.True(B.upgraddde.activeSelf);
+			// Three cards rolled, each 1..16.
+			Assert.InRange(hero.charpos1, 1, 16);
+			Assert.InRange(hero.charpos2, 1, 16);
+			Assert.InRange(hero.charpos3, 1, 16);
+
+			int pos = hero.charpos2;
+			Assert.Equal("clicked card2", Game.Do("click card2"));
+			Assert.Equal(pos, hero.slot1);
+			Assert.False(hero.point);
+			Loop.Run(1);
+			Assert.False(B.upgraddde.activeSelf);
+			Assert.Equal(pos, Loop.Find("upslot1").GetComponent<upslot_changer>().pos);
+		}
+
+		// The card shows pos (its roll kept on the hero) and a click gives its bonus.
+		static PlayerControl Spend(string cls, int pos)
+		{
+			PlayerControl hero = Hero();
+			hero.class_name = cls;
+			Card(1).mypoint = false;
+			hero.charpos1 = pos;
+			hero.point = true;
+			// The cards show on the point's frame and read the hero on the next.
+			Loop.Run(2);
+			Card(1).click();
+			return hero;
+		}
+
+		[Fact]
+		public void CardBonusesFollowTheRollAndTheHerosClass()
+		{
+			Play.Start();
+			PlayerControl h = Hero();
+			float hpMAX = h.hpMAX, arm = h.arm;
+			Spend("squaier", 2);
+			Assert.Equal(hpMAX + 50f, h.hpMAX);
+			Spend("squaier", 9);
+			Assert.Equal(arm + 1f, h.arm);
+			Spend("squaier", 14);
+			Assert.Equal(0, h.sk2up);
+			Spend("archer", 15);
+			Assert.Equal(15, h.bulletMAX);
+			Spend("medic", 16);
+			Assert.Equal(4, h.attR);
+			Spend("squaier", 16);
+			Assert.Equal(hpMAX + 100f, h.hpMAX);
+			// Each went into the next free slot.
+			Assert.Equal(new[] { 2, 9, 14, 15, 16, 16 }, new[] { h.slot1, h.slot2, h.slot3, h.slot4, h.slot5, h.slot6 });
+		}
+
+		[Fact]
+		public void AnUnspentPointHoldsTheNextLevelAndLevelElevenIsMax()
+		{
+			Play.Start();
+			PlayerControl h = Hero();
+			h.exp = 350f;
+			Loop.Run(5);
+			Assert.Equal(2, h.lvl);
+			Assert.Equal(250f, h.exp);
+			Spend(h.class_name, 1);
+			Loop.Run(1);
+			Assert.Equal(3, h.lvl);
+			Assert.Equal(50f, h.exp);
+
+			h.lvl = 11;
+			h.point = false;
+			h.exp = 5000f;
+			Loop.Run(2);
+			Assert.Equal(11, h.lvl);
+			Assert.False(h.point);
+			Assert.Equal("MAX", Label("exp_lab"));
+		}
+
+		[Fact]
+		public void TheExtraSlotGivesItsBonusOnceTimesItsMultiplier()
+		{
+			Play.Start();
+			PlayerControl h = Hero();
+			float str = h.str;
+			h.adishinBON = 1;
+			h.adishinBONX = 2;
+			Loop.Run(3);
+			Assert.Equal(str + 10f, h.str);
+			Assert.True(h.adishgivd);
+			Assert.Equal("x2", Label("adish_X"));
+		}
+	}
+}
