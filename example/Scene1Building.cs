@@ -172,7 +172,8 @@ namespace Example
 				v.buybut = Obj(name + "_buy", menu, 0f, 0f, false);
 				Click(g, v.nobuyclick);
 				if (upgrade != "") Click(v.buybut, v.uninvizclick);
-				else if (prefab == null && build != "") Click(v.buybut, v.destrclick);
+				// Demolishing also closes the building's menu (its On Click list), as the building is gone.
+				else if (prefab == null && build != "") Click(v.buybut, () => { v.destrclick(); menu.SetActive(false); });
 				else Click(v.buybut, v.click);
 				return v;
 			}
