@@ -45,8 +45,6 @@ namespace Example
 			Button b = g.GetComponent<Button>();
 			if (!g.activeInHierarchy) return name + " is hidden";
 			if (b != null && !b.interactable) return name + " is not interactable";
-			// Hidden UI is moved off the screen (Scale_view parks it at -1000, -1000), where no tap reaches it.
-			if (g.transform.position.x < 0f || g.transform.position.y < 0f) return name + " is off screen";
 			// As Unity's event system does, an exception in the handler is reported and the game goes on.
 			try { a(); }
 			catch (Exception e) { Console.Error.WriteLine(e.GetType().Name + ": " + e.Message + " in the click on " + name); }

@@ -68,9 +68,10 @@ namespace Tests
 			PlayerControl hero = StartGame();
 			quarry_resup quarry = Scenes.quarry.GetComponent<quarry_resup>();
 			Scenes.startBut.GetComponent<start_button_click_sc>().click();
+			float stone = Scenes.res.stone;
 			Game.Do("set quarry.quarry_resup.gimires true");
 			Game.Do("frames 1");
-			Assert.Equal(5f, Scenes.res.stone);
+			Assert.Equal(stone + 5f, Scenes.res.stone);
 
 			EndWave();
 			Assert.Equal(0f, quarry.animspeed);
@@ -113,10 +114,11 @@ namespace Tests
 		{
 			StartGame();
 			quarry_resup quarry = Scenes.quarry.GetComponent<quarry_resup>(), saw = Scenes.sawmill.GetComponent<quarry_resup>();
+			float stone = Scenes.res.stone, wood = Scenes.res.wood;
 			// No wave running: no pay.
 			Game.Do("set quarry.quarry_resup.gimires true");
 			Game.Do("frames 1");
-			Assert.Equal(0f, Scenes.res.stone);
+			Assert.Equal(stone, Scenes.res.stone);
 			Game.Do("set quarry.quarry_resup.reload true");
 			Game.Do("frames 1");
 			Game.Do("set quarry.quarry_resup.reload false");
@@ -125,13 +127,13 @@ namespace Tests
 			Game.Do("set sawmill.quarry_resup.gimires true");
 			Game.Do("frames 3");
 			// The pulse is latched: one pay each until reload.
-			Assert.Equal(5f, Scenes.res.stone);
-			Assert.Equal(1f, Scenes.res.wood);
+			Assert.Equal(stone + 5f, Scenes.res.stone);
+			Assert.Equal(wood + 1f, Scenes.res.wood);
 			Game.Do("set quarry.quarry_resup.reload true");
 			Game.Do("frames 1");
 			Game.Do("set quarry.quarry_resup.reload false");
 			Game.Do("frames 1");
-			Assert.Equal(10f, Scenes.res.stone);
+			Assert.Equal(stone + 10f, Scenes.res.stone);
 
 			EndWave();
 			Assert.Equal(0f, quarry.animspeed);
