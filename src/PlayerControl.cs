@@ -13,6 +13,7 @@ public class PlayerControl : MonoBehaviour {
 	public string class_name;
 	public Transform CONC, target, personalTAR, bufanimator;
 	public GameObject personalFLAG;
+	public GameObject finder; //the sensor child (finder_chars)
 
 	// 1 up, 2 right, 3 down, 4 left.
 	public int napr = 3;
@@ -65,6 +66,14 @@ public class PlayerControl : MonoBehaviour {
 		dead = hp <= 0;
 		if (dead == false) {
 			inbed = false;
+		}
+		// A unit that asks for an enemy or a friend switches its sensor on to look for one; the sensor
+		// switches itself off after a while, and the next ask switches it on again.
+		if ((needEnemy || needFrend) && !finder.activeSelf) {
+			finder_chars sensor = finder.GetComponent<finder_chars> ();
+			sensor.findenemy = needEnemy;
+			sensor.findfrend = needFrend;
+			finder.SetActive (true);
 		}
 		// Plain walking: no action holds the unit (STOP) or drives its animation speed.
 		jastwalk = STOP == 0 && SKAZHI_SPIDU_STOP == 0;
