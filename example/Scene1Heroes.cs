@@ -11,6 +11,7 @@ namespace Example
 		public static GameObject inviztarget, pointer, tapPlane, nothing, herocon, archerAim, controlButton, controlCross;
 		public static GameObject squaierHC, archerHC, medicHC, wizardHC;
 		public static GameObject arrowPrefab, fireArrowPrefab, poisonArrowPrefab, healBoltPrefab, magicBoltPrefab;
+		public static GameObject projectiles;
 		public static GameObject[] beds = new GameObject[2];
 		public static GameObject heartBoard;
 		public static readtar pointerS;
@@ -31,7 +32,7 @@ namespace Example
 			sled_script sled = inviztarget.AddComponent<sled_script>();
 			sled.MEtarget = inviztarget.transform;
 			sled.camtar = camera.transform;
-			nothing = Obj("nothing", null, 0f, 4f);
+			nothing = Obj("nothing", null, 0f, 2f);
 
 			// J5: joystick (pixels, bottom left), camera and the view switch.
 			joystick.transform.position = new Vector3(160f, 160f, 0f);
@@ -104,7 +105,9 @@ namespace Example
 			hc.archerjoy = archerAim;
 			hc.archerjoyT = archerAim.transform;
 
-			// Projectiles: kept inactive, copied and switched on by the skills and the AIs.
+			// Projectiles: prefabs, active themselves under an inactive holder (so that a copy is live at once, as a
+			// copy of a prefab asset is), copied by the skills and the AIs.
+			projectiles = Obj("projectiles", null, 0f, 0f, false);
 			arrowPrefab = Projectile("arrow", false);
 			fireArrowPrefab = Projectile("fire_arrow", false);
 			fireArrowPrefab.GetComponent<arrowFLY>().attarr.GetComponent<melescriptP>().att = 15f;
@@ -292,7 +295,7 @@ namespace Example
 		// and its dodge warning (prearsc) as children. The user is set by whoever fires it.
 		static GameObject Projectile(string name, bool heal)
 		{
-			GameObject p = Obj(name, null, -100f, -100f, false);
+			GameObject p = Obj(name, projectiles);
 			p.AddComponent<Animator>();
 			arrowFLY a = p.AddComponent<arrowFLY>();
 			a.iam = p;

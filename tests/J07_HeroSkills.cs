@@ -1,0 +1,116 @@
+using Example;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests
+{
+	public class J07_HeroSkills
+	{
+		static Button B(string name) { return Loop.Find(name).GetComponent<Button>(); }
+
+		[Fact]
+		public void J07_SquireSkillTakesManaStopsAndReturnsAndTheWizardBoltHitsAnEnemy()
+		{
+			GameObject squire = Heroes.Start();
+			Assert.Equal("squaier", squire.GetComponent<PlayerControl>().class_name);
+			Heroes.Pick(squire);
+			Assert.True(Scenes.squaierHC.activeSelf);
+			Assert.False(Scenes.wizardHC.activeSelf);
+
+			// Skill one: 20 mana, the strike pose for the facing (down), the walk held.
+			PlayerControl pc = squire.GetComponent<PlayerControl>();
+			Animator anim = squire.GetComponent<Animator>();
+			Game.Do("click sq_skill1");
+			Assert.Equal(80f, pc.mp, 0);
+			Assert.True(anim.GetBool("sDown"));
+			Assert.Equal(1, pc.SKAZHI_SPIDU_STOP);
+			// The clip runs: every button locks while it does; its last frame (STAP_ME) gives control back.
+			Game.Do("set squaier(Clone).PlayerControl.USEsk1 true");
+			Game.Do("frames 1");
+			Assert.False(B("sq_skill1").interactable);
+			Assert.Equal("sq_skill1 is not interactable", Game.Do("click sq_skill1"));
+			Assert.Equal(80f, pc.mp, 0);
+			Game.Do("set squaier(Clone).PlayerControl.USEsk1 false");
+			Game.Do("set squaier(Clone).PlayerControl.STAP_ME true");
+			Game.Do("frames 1");
+			Game.Do("set squaier(Clone).PlayerControl.STAP_ME false");
+			Game.Do("frames 1");
+			Assert.False(anim.GetBool("sDown"));
+			Assert.Equal(0, pc.SKAZHI_SPIDU_STOP);
+			Assert.True(B("sq_skill1").interactable);
+
+			// A wizard: back to the build view, pick it, cast the bolt at an enemy in front of it.
+			PlayerControl wiz = Heroes.Spawn(Scenes.wizardPrefab, 2f, 4f);
+			Game.Do("click changbut");
+			Game.Do("frames 100");
+			Heroes.Pick(wiz.gameObject);
+			Assert.True(Scenes.wizardHC.activeSelf);
+			Assert.False(Scenes.squaierHC.activeSelf);
+			wiz.napr = 2;
+			PlayerControl enemy = Heroes.Enemy(wiz.transform.position.x + 1f, wiz.transform.position.y);
+			float mp = wiz.mp;
+			Game.Do("click wiz_skill1");
+			Assert.Equal(mp - 15f, wiz.mp, 1);
+			Assert.Equal(1, wiz.STOP);
+			wiz.USEsk1 = true;
+			wiz.special = true;
+			Game.Do("frames 1");
+			wiz.special = false;
+			wiz.special2 = true;
+			Game.Do("frames 1");
+			wiz.special2 = false;
+			Game.Do("frames 40");
+			Assert.True(enemy.hp < 100f);
+			Assert.Equal(1f, wiz.exp, 0);
+		}
+
+		// Each skill's cost is taken on the press; a running skill locks every button, and they come back
+		// only above their strict thresholds (squire: 20, 15, 50), so 20 mana does not unlock skill one.
+		// An archer below 25 mana holds the joystick back.
+		[Fact]
+		public void SkillCostsAndManaLocks()
+		{
+			GameObject squire = Heroes.Start();
+			Heroes.Pick(squire);
+			PlayerControl pc = squire.GetComponent<PlayerControl>();
+			Game.Do("click sq_skill2");
+			Assert.Equal(85f, pc.mp, 0);
+			pc.USEsk2 = true;
+			Game.Do("frames 1");
+			Assert.False(B("sq_skill1").interactable || B("sq_skill2").interactable || B("sq_skill3").interactable);
+			Assert.True(Scenes.flood.skilactive);
+			pc.USEsk2 = false;
+			pc.mp = 20f; pc.mpREG = 0f;
+			Game.Do("frames 1");
+			Assert.False(B("sq_skill1").interactable);
+			Assert.True(B("sq_skill2").interactable);
+			Assert.False(B("sq_skill3").interactable);
+			Assert.False(Scenes.flood.skilactive);
+			pc.mp = 51f;
+			Game.Do("frames 1");
+			Assert.True(B("sq_skill1").interactable && B("sq_skill3").interactable);
+			// Skill three is hidden until learned (sk3up -1).
+			Assert.Equal("sq_skill3 is hidden", Game.Do("click sq_skill3"));
+			pc.sk3up = 0;
+			Game.Do("frames 2");
+			Assert.Equal("clicked sq_skill3", Game.Do("click sq_skill3"));
+			Assert.Equal(1f, pc.mp, 0);
+
+			PlayerControl archer = Heroes.Spawn(Scenes.archerPrefab, 2f, 4f);
+			Game.Do("click changbut");
+			Game.Do("frames 100");
+			Heroes.Pick(archer.gameObject);
+			Assert.True(Scenes.archerHC.activeSelf);
+			archer.mp = 20f; archer.mpREG = 0f;
+			Vector3 at = archer.transform.position;
+			Heroes.Drag(100f, 0f, 10);
+			Assert.Equal(1, Scenes.joystick.GetComponent<Joy>().joyban);
+			Assert.Equal(at.x, archer.transform.position.x, 3);
+			archer.mp = 30f;
+			Heroes.Drag(100f, 0f, 10);
+			Assert.Equal(0, Scenes.joystick.GetComponent<Joy>().joyban);
+			Assert.True(archer.transform.position.x > at.x + 0.3f);
+		}
+	}
+}
