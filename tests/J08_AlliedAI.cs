@@ -1,0 +1,135 @@
+using Example;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+	public class J08_AlliedAI
+	{
+		[Fact]
+		public void J08_AnAllyFindsAnEnemyWalksToItAttacksAndHurtsIt()
+		{
+			Heroes.Start();
+			PlayerControl enemy = Heroes.Enemy(4f, 5f);
+			PlayerControl ally = Heroes.Spawn(Scenes.squaierPrefab, 2f, 5f);
+			AIsquaier1 ai = ally.GetComponent<AIsquaier1>();
+			Animator anim = ally.GetComponent<Animator>();
+			// Its sensor finds the enemy: the path follower takes it as target.
+			Game.Do("frames 1");
+			Assert.Equal(enemy.transform, ally.GetComponent<EnemyAI>().target);
+			Assert.False(ally.needEnemy);
+			// It walks up to it and swings (state 2, the strike to the right).
+			for (int i = 0; i < 200 && ai.EventID != 2; i++) Game.Do("frames 1");
+			Assert.Equal(2, ai.EventID);
+			Assert.True(anim.GetBool("sRight"));
+			Assert.Equal(2, ally.napr);
+			Assert.InRange(enemy.transform.position.x - ally.transform.position.x, 0.1f, 0.36f);
+			// The clip switches the hitbox on: the enemy loses hp, the ally gains exp.
+			FindChild(ally.gameObject, "attzone").SetActive(true);
+			Game.Do("frames 2");
+			Assert.Equal(100f - 10f, enemy.hp, 0);
+			Assert.Equal(1f, ally.exp, 0);
+		}
+
+		static GameObject FindChild(GameObject g, string name)
+		{
+			for (int i = 0; i < g.transform.childCount; i++)
+				if (g.transform.GetChild(i).name == name) return g.transform.GetChild(i).gameObject;
+			return null;
+		}
+
+		// A hitbox of the user's, switched on over the target for two frames (the second is the first stay).
+		static void Hit(PlayerControl user, PlayerControl target, float knokPOW, int anapr)
+		{
+			GameObject zone = Scenes.Obj("hit", null, target.transform.position.x, target.transform.position.y);
+			melescriptP m = zone.AddComponent<melescriptP>();
+			m.user = user.transform; m.ME = zone; m.CONC = Scenes.conc.transform;
+			m.knokPOW = knokPOW; m.knokRAND = 0; m.anapr = anapr;
+			Scenes.Box(zone, 0.2f, 0.2f, true);
+			Game.Do("frames 2");
+			Object.Destroy(zone);
+			Game.Do("frames 1");
+		}
+
+		// Damage is att + the user's att + str/2 + the class bonus - armour, never below 3; each hit gives 1 exp,
+		// a kill adds the enemy's reward (goblin swordsman 30).
+		[Fact]
+		public void DamageArmourAndExp()
+		{
+			Heroes.Start();
+			PlayerControl hero = Heroes.Spawn(Scenes.squaierPrefab, -6f, -6f);
+			hero.needEnemy = false;
+			hero.str = 4f;
+			PlayerControl enemy = Heroes.Enemy(6f, -6f);
+			enemy.hpREG = 0f;
+			enemy.arm = 12f;
+			Hit(hero, enemy, 0f, 2);
+			Assert.Equal(97f, enemy.hp, 2);
+			enemy.arm = 2f;
+			Scenes.flood.allsquaer_att = 3f;
+			Hit(hero, enemy, 0f, 2);
+			Assert.Equal(97f - (10f + 2f + 3f - 2f), enemy.hp, 2);
+			Assert.Equal(2f, hero.exp, 2);
+			enemy.hp = 5f;
+			Hit(hero, enemy, 0f, 2);
+			Assert.True(enemy.hp <= 0f);
+			Assert.Equal(3f + 30f, hero.exp, 2);
+		}
+
+		// Knock-back strength knokPOW + powpow + str/5 + roll - knokREZ: below 10 nothing, below 20 a stagger
+		// (EventID 5), from 20 a knock-back (EventID 6) with the excess as overPOW; both turn the target to the
+		// hit's direction and stop it.
+		[Fact]
+		public void KnockBackThresholds()
+		{
+			Heroes.Start();
+			PlayerControl hero = Heroes.Spawn(Scenes.squaierPrefab, -6f, -6f);
+			hero.needEnemy = false;
+			hero.str = 5f;
+			PlayerControl enemy = Heroes.Enemy(6f, -6f);
+			AIgoblinSW1 ai = enemy.GetComponent<AIgoblinSW1>();
+			enemy.knokREZ = 2f;
+			Hit(hero, enemy, 10f, 4);
+			Assert.Equal(0, ai.EventID);
+			Assert.Equal(0, enemy.STOP);
+			Hit(hero, enemy, 11f, 4);
+			Assert.Equal(5, ai.EventID);
+			Assert.Equal(1, enemy.STOP);
+			Assert.Equal(4, enemy.napr);
+			Hit(hero, enemy, 25f, 2);
+			Assert.Equal(6, ai.EventID);
+			Assert.Equal(25f + 1f - 2f - 20f, ai.overPOW, 3);
+			Assert.Equal(2, enemy.napr);
+		}
+
+		// The medic's heal bolt heals another hero by hatt + 5 per sk2up + intl/3, up to hpMAX, and not its medic.
+		[Fact]
+		public void HealIsCappedAtMaximum()
+		{
+			Heroes.Start();
+			PlayerControl medic = Heroes.Spawn(Scenes.medicPrefab, -6f, -6f);
+			PlayerControl hurt = Heroes.Spawn(Scenes.squaierPrefab, 6f, -6f);
+			medic.needEnemy = hurt.needEnemy = false;
+			medic.intl = 30f; medic.sk2up = 0;
+			hurt.hpREG = 0f;
+			hurt.hp = 50f;
+			Heal(medic, hurt);
+			Assert.Equal(70f, hurt.hp, 2);
+			hurt.hp = 95f;
+			Heal(medic, hurt);
+			Assert.Equal(100f, hurt.hp, 2);
+			medic.hpREG = 0f; medic.hp = 50f;
+			Heal(medic, medic);
+			Assert.Equal(50f, medic.hp, 2);
+		}
+
+		static void Heal(PlayerControl medic, PlayerControl target)
+		{
+			GameObject bolt = (GameObject)Object.Instantiate(Scenes.healBoltPrefab, target.transform.position, Quaternion.identity);
+			arrowFLY a = bolt.GetComponent<arrowFLY>();
+			a.attarr.GetComponent<heal_scr>().user = medic.transform;
+			a.dalnostpolyota = 3f;
+			Game.Do("frames 5");
+		}
+	}
+}
