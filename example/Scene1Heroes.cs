@@ -56,6 +56,8 @@ namespace Example
 			tapPlane = Obj("ground", null, 0f, 0f);
 			BoxCollider ground = tapPlane.AddComponent<BoxCollider>();
 			ground.size = new Vector3(100f, 100f, 1f);
+			// The field as the pointer meets it: in control mode a tap on it sets the unit's walk point.
+			Box(tapPlane, 100f, 100f, true);
 			pointer = Obj("readtar", null, 999f, 999f);
 			pointerS = pointer.AddComponent<readtar>();
 			Box(pointer, 0.2f, 0.2f, true);
