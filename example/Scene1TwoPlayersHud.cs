@@ -23,10 +23,9 @@ namespace Example
 		// J19: what the HUD shows is read from the running game each frame.
 		static void BuildHud()
 		{
-			// The status canvas (shown by charflood.start): the selected hero's hp and mp bars, hidden
+			// The status canvas (the building group's, shown by charflood.start): the selected hero's hp and mp bars, hidden
 			// while the joystick aims at no hero.
-			hudStatus = Obj("statuscanvas", canvas, 0f, 0f, false);
-			flood.statuscanvas = hudStatus;
+			hudStatus = flood.statuscanvas;
 			GameObject bars = HudBars("hpbar", hudStatus, joystick);
 			hidehpbar hide = hudStatus.AddComponent<hidehpbar>();
 			hide.target = joystick.transform;

@@ -21,7 +21,8 @@ namespace Tests
 			ToOptions();
 			Assert.Equal("clicked start", Game.Do("click start"));
 			Game.Do("set concstarter.concstarter_scr.concstart true");
-			Game.Do("frames 2");
+			// The camera's opening zoom-out to the castle view takes its frames.
+			Game.Do("frames 100");
 		}
 	}
 

@@ -6,7 +6,11 @@ namespace Tests
 {
 	public class J02_NewGame
 	{
-		static PlayerControl[] Heroes() { return Object.FindObjectsOfType<PlayerControl>(); }
+		// Spawned heroes: copies of the hero prefabs (the build view's hidden unit carries PlayerControl too).
+		static PlayerControl[] Heroes()
+		{
+			return System.Array.FindAll(Object.FindObjectsOfType<PlayerControl>(), p => p.tag == "Player" && p.name.EndsWith("(Clone)"));
+		}
 
 		[Fact]
 		public void J02_StartGivesOneHeroAnd150GoldOnce()

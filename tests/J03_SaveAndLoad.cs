@@ -43,14 +43,14 @@ namespace Tests
 			Assert.Equal("2", Loop.Find("wave_text").GetComponent<UnityEngine.UI.Text>().text);
 
 			float goldariv = Flood().goldariv, stoneariv = Flood().stoneariv, woodariv = Flood().woodariv;
-			float had = Res().gold;
+			float had = Res().gold, hadStone = Res().stone, hadWood = Res().wood;
 			Assert.Equal("clicked load", Game.Do("click load"));
 			Assert.True(Loop.Find("loading").activeSelf);
 			Assert.False(Loop.Find("load").activeSelf);
 			Game.Do("frames 12");
 			Assert.Equal(had + gold, Res().gold);
-			Assert.Equal(stone, Res().stone);
-			Assert.Equal(wood, Res().wood);
+			Assert.Equal(hadStone + stone, Res().stone);
+			Assert.Equal(hadWood + wood, Res().wood);
 			// Restored stock is not income (slip 1).
 			Assert.Equal(goldariv, Flood().goldariv);
 			Assert.Equal(stoneariv, Flood().stoneariv);
