@@ -1,5 +1,5 @@
 // Scene 1: Battle (J4, J9, J10): waves, enemies, gates, ladders, the flag, the castle's zones.
-// The castle: the flag at (0, 3); the wall along y = -4 from x = -15 to 15 with gate gaps at x = -8 and 8 and,
+// The castle: the flag at (0, 3); the wall along y = -4 from x = -15 to 15 (sides and back closed) with gate gaps at x = -8 and 8 and,
 // between x = -3 and 3, a gatehouse standing out to y = -5.97 with gate 2 in its front (wave_manager lowers a
 // ram at gate 2 by 1.97, and ladders at its "central" slots end at -5.57 instead of -3.6). Enemies come from
 // below (y = -12). Walls and gates are built by upgrades (upbrgade_script "wallsbul", "gatebul": its menu_upgr),
@@ -88,6 +88,10 @@ namespace Example
 			}
 			WallPiece("wall", -3.25f, (frontY + wallY) / 2f, 0.5f, wallY - frontY + 1f);
 			WallPiece("wall", 3.25f, (frontY + wallY) / 2f, 0.5f, wallY - frontY + 1f);
+			// The sides and the back close the castle.
+			WallPiece("wall", -15.5f, 1f, 1f, 11f);
+			WallPiece("wall", 15.5f, 1f, 1f, 11f);
+			WallPiece("wall", 0f, 6f, 30f, 1f);
 		}
 
 		// Gates: tagged "gate" (enemy hitboxes hit gateHP), a unit as the hitboxes read it, a solid door child

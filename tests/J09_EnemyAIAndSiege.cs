@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Example;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+	public class J09_EnemyAIAndSiege
+	{
+		// Frames in which each action clip of the enemies ends at once (STAP_ME on its next frame), as the
+		// absent clips would end them; stops early when done() holds.
+		static void Run(int frames, Func<bool> done)
+		{
+			for (int i = 0; i < frames && !done(); i++)
+			{
+				foreach (GameObject g in Loop.Objects().Where(o => o.tag == "Enemy" && o.activeInHierarchy).ToList())
+				{
+					PlayerControl pc = g.GetComponent<PlayerControl>();
+					AIgoblinSW1 ai = g.GetComponent<AIgoblinSW1>();
+					if (ai != null) pc.STAP_ME = ai.EventID != 0 && ai.EventID != 4;
+				}
+				Loop.Step();
+			}
+		}
+
+		static bool InWall(Vector3 p)
+		{
+			return Scenes.wallPieces.Concat(Loop.Objects().Where(g => g.name.EndsWith("_door")))
+				.Any(w => w.activeInHierarchy && Inside(w.GetComponent<BoxCollider2D>().bounds, p));
+		}
+
+		static bool Inside(Bounds b, Vector3 p)
+		{
+			return p.x > b.min.x && p.x < b.max.x && p.y > b.min.y && p.y < b.max.y;
+		}
+
+		static GameObject Sword()
+		{
+			return J04_WaveBattleCycle.Live("AIgoblinSW1(Clone)").First(g => g.GetComponent<AIgoblinSW1>().enabled);
+		}
+
+		[Fact]
+		public void J09_EnemyWalksAroundTheWallsAndAfterAGateIsBuiltTakesItAsTarget()
+		{
+			J04_WaveBattleCycle.Round(3);
+			Game.Do("set walls.GameObject.active true");
+			Game.Do("click start_but");
+			Game.Do("frames 1");
+			// No gates yet: the goblin heads for the flag through a gap in the wall, never through the wall.
+			GameObject g = Sword();
+			Assert.Equal(Scenes.flag.transform, g.GetComponent<EnemyAI>().target);
+			bool crossed = false;
+			for (int i = 0; i < 800 && g.transform.position.y < -2.5f; i++) { Run(1, () => false); crossed |= InWall(g.transform.position); }
+			Assert.True(g.transform.position.y > -2.5f);
+			Assert.False(crossed);
+			foreach (GameObject e in J04_WaveBattleCycle.Live("AIgoblinSW1(Clone)").Concat(J04_WaveBattleCycle.Live("AIgoblinAR1(Clone)")))
+				J04_WaveBattleCycle.Kill(e);
+			Game.Do("frames 5");
+			Assert.Equal(2, Scenes.flood.wave_num);
+
+			// The gates are built (the "gatebul" upgrade shows them and sets havagate); the next wave's click
+			// rescans (the wave's ram and ladder are in the graph now): a goblin takes the gate or slot that is
+			// under attack as target and walks to it, stopping before the wall.
+			Game.Do("set gates.GameObject.active true");
+			Game.Do("set CONC.charflood.havagate true");
+			Game.Do("click start_but");
+			Game.Do("frames 1");
+			g = Sword();
+			Run(1, () => false);
+			Transform target = g.GetComponent<EnemyAI>().target;
+			Assert.Contains(target.gameObject, Scenes.gates.Concat(Scenes.stairSlots));
+			crossed = false;
+			for (int i = 0; i < 900 && !g.GetComponent<PlayerControl>().staystop; i++) { Run(1, () => false); crossed |= InWall(g.transform.position); }
+			Assert.True(g.GetComponent<PlayerControl>().staystop);
+			Assert.True(Vector3.Distance(g.transform.position, target.position) < 2.5f);
+			Assert.True(g.transform.position.y < target.position.y);
+			Assert.False(crossed);
+		}
+
+		[Fact]
+		public void RamHits_ADeadCrewLowersEachHitBy40_EveryHitTheSame()
+		{
+			J04_WaveBattleCycle.Round();
+			J04_WaveBattleCycle.Fortified();
+			wave_manager w = Scenes.waves;
+			w.goblinsSW_w1 = 0; w.goblinsAR_w1 = 0; w.stairs_w1 = 0; w.tarans_w1 = 1;
+			Game.Do("click start_but");
+			Game.Do("frames 1");
+			GameObject ram = J04_WaveBattleCycle.Live("taran(Clone)")[0];
+			taran_sc ts = ram.transform.GetChild(0).GetComponent<taran_sc>();
+			gate_script gate = ts.gate.GetComponent<gate_script>();
+			goblin_taran_Sc crew1 = ram.transform.GetChild(1).GetComponent<goblin_taran_Sc>();
+			// A hit on a crew goblin plays its damage reaction.
+			crew1.damage = true;
+			Game.Do("frames 1");
+			Assert.True(crew1.GetComponent<Animator>().GetBool("damage"));
+			crew1.hp = 0f;
+			List<float> hp = new List<float> { gate.gateHP };
+			for (int i = 0; i < 3000 && hp.Count < 4; i++)
+			{
+				Loop.Step();
+				if (gate.gateHP != hp[hp.Count - 1]) hp.Add(gate.gateHP);
+			}
+			Assert.Equal(new float[] { 1000f, 880f, 760f, 640f }, hp.ToArray());
+		}
+
+		[Fact]
+		public void Ladder_ClimbsOpensTheWall_AndItsAttackerGoesOverToTheFlag()
+		{
+			J04_WaveBattleCycle.Round(2);
+			J04_WaveBattleCycle.Fortified();
+			wave_manager w = Scenes.waves;
+			w.goblinsSW_w1 = 1; w.goblinsAR_w1 = 0; w.stairs_w1 = 1; w.tarans_w1 = 0;
+			Game.Do("click start_but");
+			Game.Do("frames 1");
+			stair_scr ladder = J04_WaveBattleCycle.Live("stair(Clone)")[0].transform.GetChild(0).GetComponent<stair_scr>();
+			stair_slot_sc slot = ladder.stairslotT.GetComponent<stair_slot_sc>();
+			GameObject g = Sword();
+			Run(1, () => false);
+			// A slot with a ladder on it is what the goblin takes (so_close is off).
+			Assert.Equal(ladder.stairslotT, g.GetComponent<EnemyAI>().target);
+			Run(2500, () => ladder.onpoint);
+			Assert.True(ladder.onpoint);
+			Assert.True(slot.onstair);
+			Assert.False(ladder.stairslot.activeSelf);
+			Assert.True(ladder.UPG.activeSelf);
+			Assert.Equal(ladder.exit, slot.laztar);
+			// Up the ladder, through the opened wall, past the exit zone: now for the flag.
+			Run(1500, () => g.GetComponent<EnemyAI>().target == Scenes.flag.transform);
+			Assert.True(g.GetComponent<PlayerControl>().behaynd_wall);
+			Assert.Equal(Scenes.flag.transform, g.GetComponent<EnemyAI>().target);
+		}
+
+		// A hit on a hero: damage att + user's att + str/2, less armour, at least 3; a shield takes it first,
+		// and when it breaks the rest of the shield still absorbs.
+		[Theory]
+		[InlineData(0f, 0f, 81f)]     // 19 damage
+		[InlineData(2f, 0f, 83f)]     // 19 - 2 armour
+		[InlineData(30f, 0f, 97f)]    // armour above the hit: the least, 3
+		[InlineData(2f, 5f, 88f)]     // shield 5 breaks: 19 - 2 - 5 = 12
+		[InlineData(0f, 40f, 100f)]   // shield 40 holds
+		public void EnemyHit_ArmourAndShield(float arm, float shield, float hpAfter)
+		{
+			J04_WaveBattleCycle.Round();
+			GameObject enemy = UnityEngine.Object.Instantiate(Scenes.goblinSWTemplate, new Vector3(20f, 20f, 0f), Quaternion.identity) as GameObject;
+			PlayerControl epc = enemy.GetComponent<PlayerControl>();
+			epc.att = 5f; epc.str = 8f;
+			GameObject hero = UnityEngine.Object.Instantiate(Scenes.squaierPrefab, new Vector3(20f, 20f, 0f), Quaternion.identity) as GameObject;
+			hero.AddComponent<gameobjscript>().target = hero;
+			hero.AddComponent<EnemyAI>();
+			Scenes.Box(hero, 0.5f, 0.8f, false);
+			PlayerControl hpc = hero.GetComponent<PlayerControl>();
+			hpc.class_name = "squaier"; hpc.hp = 100f; hpc.hpREG = 0f; hpc.arm = arm; hpc.shield_baff = shield;
+			melescriptE hit = enemy.transform.GetChild(2).GetComponent<melescriptE>();
+			hit.att = 10f; hit.knokPOW = 0f; hit.knokRAND = 1;
+			hero.SetActive(true);
+			enemy.SetActive(true);
+			epc.hp = 1000f;
+			Game.Do("frames 1");
+			// The swing clip switches the hitbox on over the hero.
+			hit.gameObject.SetActive(true);
+			hit.transform.position = hero.transform.position;
+			Game.Do("frames 1");
+			Assert.Equal(hpAfter, hpc.hp, 3);
+			Assert.Equal(shield > 19f ? shield - 19f : 0f, hpc.shield_baff, 3);
+		}
+	}
+}
