@@ -96,7 +96,7 @@ namespace Example
 
 		// Gates: tagged "gate" (enemy hitboxes hit gateHP), a unit as the hitboxes read it, a solid door child
 		// (the open and crash clips switch it off), the laz_scr stop zone before it, the regate_scr passage zones
-		// outside and inside.
+		// in the gateway, its outer and inner half (touching the outer one holds a unit within the gateway).
 		static void Gates()
 		{
 			gatesGroup = Obj("gates", null, 0f, 0f, false);
@@ -121,11 +121,11 @@ namespace Example
 				Box(laz, 2f, 1f, true);
 				laz_scr lz = laz.AddComponent<laz_scr>();
 				lz.CONC = conc.transform; lz.ME = g.transform; lz.stairis = false;
-				GameObject outside = Obj("gate" + (i + 1) + "_out", g, gateX[i], y - 0.9f);
+				GameObject outside = Obj("gate" + (i + 1) + "_out", g, gateX[i], y - 0.3f);
 				Box(outside, 1.6f, 0.3f, true);
 				regate_scr ro = outside.AddComponent<regate_scr>();
 				ro.incastle = false; ro.Xleft = gateX[i] - 0.8f; ro.Xright = gateX[i] + 0.8f;
-				GameObject inside = Obj("gate" + (i + 1) + "_in", g, gateX[i], y + 0.9f);
+				GameObject inside = Obj("gate" + (i + 1) + "_in", g, gateX[i], y + 0.3f);
 				Box(inside, 1.6f, 0.3f, true);
 				regate_scr ri = inside.AddComponent<regate_scr>();
 				ri.incastle = true; ri.Xleft = gateX[i] - 0.8f; ri.Xright = gateX[i] + 0.8f;
@@ -350,7 +350,7 @@ namespace Example
 		// from wave 4 on, sub-wave 3 from wave 10 on.
 		public static void WaveCounts(wave_manager w, int n)
 		{
-			w.goblinsSW_w1 = 2 + n / 2; w.goblinsAR_w1 = (n + 1) / 2; w.goblinsGR_w1 = n / 2; w.orcs_w1 = n / 3;
+			w.goblinsSW_w1 = 1 + n / 2; w.goblinsAR_w1 = (n + 1) / 2; w.goblinsGR_w1 = n / 2; w.orcs_w1 = n / 3;
 			w.tarans_w1 = 1 + n / 10; w.stairs_w1 = 1 + n / 5;
 			if (n >= 4) { w.goblinsSW_w2 = n / 2; w.goblinsAR_w2 = n / 4; w.goblinsGR_w2 = n / 4; w.orcs_w2 = n / 4; w.stairs_w2 = n / 8; w.tarans_w2 = n / 15; }
 			if (n >= 10) { w.goblinsSW_w3 = n / 3; w.goblinsAR_w3 = n / 4; w.goblinsGR_w3 = n / 5; w.orcs_w3 = n / 3; w.stairs_w3 = n / 10; w.tarans_w3 = n / 20; }

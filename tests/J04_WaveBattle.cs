@@ -39,10 +39,10 @@ namespace Tests
 			Game.Do("frames 2");
 			Assert.True(flood.ATTACK);
 			Assert.True(Scenes.music.activeSelf);
-			// Wave 1: two sword goblins and an archer (no gates yet: its ram and ladder are dropped).
+			// Wave 1: a sword goblin and an archer (no gates yet: its ram and ladder are dropped).
 			List<GameObject> enemies = Live("AIgoblinSW1(Clone)").Concat(Live("AIgoblinAR1(Clone)")).ToList();
-			Assert.Equal(3, enemies.Count);
-			Assert.Equal(3, flood.Enemypopulation);
+			Assert.Equal(2, enemies.Count);
+			Assert.Equal(2, flood.Enemypopulation);
 			float y0 = enemies[0].transform.position.y;
 			Game.Do("frames 60");
 			Assert.True(enemies[0].transform.position.y > y0 + 1f);
@@ -51,7 +51,7 @@ namespace Tests
 			foreach (GameObject e in enemies) Kill(e);
 			Game.Do("frames 5");
 			Assert.Equal(0, flood.Enemypopulation);
-			Assert.True(Scenes.res.gold >= gold + 3 * 40);
+			Assert.True(Scenes.res.gold >= gold + 2 * 40);
 			// WIN: wave 2 is offered, the wave object is put away, the start button is back.
 			Assert.Equal(2, flood.wave_num);
 			Assert.False(flood.ATTACK);
@@ -62,7 +62,7 @@ namespace Tests
 			Game.Do("click start_but");
 			Game.Do("frames 2");
 			Assert.True(Scenes.waveObjects[1].activeSelf);
-			Assert.Equal(3 + 1 + 1, flood.Enemypopulation);
+			Assert.Equal(2 + 1 + 1, flood.Enemypopulation);
 
 			// The flag broken: the round is lost.
 			Game.Do("set flag.flagHP_scr.HP 0");
@@ -94,7 +94,7 @@ namespace Tests
 			Game.Do("frames 2");
 			Assert.Single(Live("taran(Clone)"));
 			Assert.Single(Live("stair(Clone)"));
-			Assert.Equal(5, Scenes.flood.Enemypopulation);
+			Assert.Equal(4, Scenes.flood.Enemypopulation);
 			// The ram took a gate, the ladder a slot; both stand at what they took.
 			taran_sc ram = Live("taran(Clone)")[0].transform.GetChild(0).GetComponent<taran_sc>();
 			Assert.True(ram.gate.GetComponent<gate_script>().zanyato);
@@ -105,7 +105,7 @@ namespace Tests
 
 			// Sub-wave 2 from wave 4, sub-wave 3 from wave 10.
 			wave_manager w4 = Scenes.waveObjects[3].GetComponent<wave_manager>();
-			Assert.Equal(4, w4.goblinsSW_w1);
+			Assert.Equal(3, w4.goblinsSW_w1);
 			Assert.Equal(2, w4.goblinsSW_w2);
 			Assert.Equal(0, w4.goblinsSW_w3);
 			Assert.Equal(3, Scenes.waveObjects[9].GetComponent<wave_manager>().goblinsSW_w3);
