@@ -74,8 +74,10 @@ namespace Example
 			return "pressed " + label;
 		}
 
+		// An active object of that name before an inactive one (a spawned copy before its template).
 		public static GameObject Find(string name)
 		{
+			foreach (GameObject g in Loop.Objects()) if (g.name == name && g.activeInHierarchy) return g;
 			return Loop.Find(name);
 		}
 

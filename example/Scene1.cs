@@ -23,10 +23,9 @@ namespace Example
 			canvas.AddComponent<Canvas>();
 			camera = Camera(0f, 2f, 5f).gameObject;
 
-			// The castle console: the round's state, the resources and the waves.
+			// The castle console: the round's state and the resources.
 			conc = Obj("CONC");
 			flood = conc.AddComponent<charflood>();
-			waves = conc.AddComponent<wave_manager>();
 			GameObject resources = Obj("resurs", canvas);
 			res = resources.AddComponent<resurs>();
 			flood.resurse = resources.transform;

@@ -12,7 +12,7 @@ namespace Example
 {
 	public static partial class Scenes
 	{
-		public static GameObject walls, gatesGroup, flag, nothing, waveStore, enemyStore, winlab, music, nagrada, astar;
+		public static GameObject walls, gatesGroup, flag, waveStore, enemyStore, winlab, music, nagrada, astar;
 		public static GameObject orcTemplate, goblinSWTemplate, goblinARTemplate, goblinGRTemplate, taranTemplate, stairTemplate;
 		public static GameObject[] waveObjects = new GameObject[40];
 		public static GameObject[] slotWalls = new GameObject[10];
@@ -46,8 +46,7 @@ namespace Example
 			fhp.hpanim = bar.AddComponent<Animator>();
 			bar.AddComponent<flagHP_scranim>().HP = fhp.HP;
 			fhp.hpanimT = bar.transform;
-			// What EnemyAI falls back to when a target is gone: the castle yard before the flag.
-			nothing = Obj("nothing", null, 0f, 1f);
+			// What EnemyAI falls back to when a target is gone is the heroes' "nothing", in the castle yard.
 
 			Walls();
 			Gates();
@@ -360,9 +359,6 @@ namespace Example
 		// and wave_manager hides its object when the wave is won.
 		static void Waves()
 		{
-			// The wave_manager that Scene1 put on CONC would act as a 41st wave that is always on (and win by
-			// itself while a wave's later sub-waves wait): the wave objects carry it, so it stays off.
-			waves.enabled = false;
 			waveStore = Obj("waves");
 			GameObject stuck = Obj("dontstaker", canvas, 0f, 0f, false);
 			GameObject nakapler = Obj("nakapler_icon", canvas, 0f, 0f, false);
