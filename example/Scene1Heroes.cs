@@ -254,7 +254,9 @@ namespace Example
 			Box(finder, 6f, 6f, true);
 			pc.finder = finder;
 
+			// The attack zone is also the probe that opens a trainer's board (quaryy_minigame, sawmil_minigame).
 			GameObject att = Obj("attzone", g, 0f, 0f, false);
+			att.tag = "opengameer";
 			Hitbox(att, g, 0.5f, 0.5f);
 
 			GameObject buff = Obj("buff", g);
