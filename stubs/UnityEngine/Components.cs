@@ -107,8 +107,6 @@ namespace UnityEngine
 	{
 		public float volume = 1f;
 		public bool isPlaying;
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
 	}
 
 	public class Canvas : Behaviour { }
