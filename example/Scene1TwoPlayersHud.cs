@@ -1,5 +1,4 @@
 // Scene 1: Two players and HUD (J17, J19).
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -15,7 +14,6 @@ namespace Example
 
 		static void BuildTwoPlayersHud()
 		{
-			HudSelectionIfMissing();
 			BuildHud();
 			BuildTwoPlayers();
 		}
@@ -42,60 +40,41 @@ namespace Example
 			Click(hudFlagIconButt, hudFlagIconButt.AddComponent<flagico_scr>().click);
 			flood.flagicon_visible_butt = hudFlagIconButt;
 
-			// The castle flag's hp bar: its clip lowers flagHP_scranim.HP towards the flag's HP.
-			hudFlagBar = Obj("flagHPbar", canvas);
-			hudFlagBar.AddComponent<flagHP_scranim>().HP = 2000f;
-			Animator flagAnim = hudFlagBar.AddComponent<Animator>();
-			foreach (flagHP_scr f in HudAll<flagHP_scr>())
-				if (f.hpanimT == null) { f.hpanimT = hudFlagBar.transform; f.hpanim = flagAnim; }
+			// The castle flag's hp bar is the battle group's (flagHP_scr.hpanimT).
+			hudFlagBar = flag.GetComponent<flagHP_scr>().hpanimT.gameObject;
 			hudFlagAttach = Obj("flagattachico", canvas);
 			hudFlagAttach.AddComponent<flagattachicoscr>().ME = hudFlagAttach;
 
-			// Each hero carries its portrait icon (tapped to pick it), its small hp bar and its shield meter.
+			// Each hero carries its portrait icon (the heroes' tap icon, shown with its level in the build view),
+			// its small hp bar and its shield meter.
 			foreach (GameObject hero in new[] { squaierPrefab, archerPrefab, medicPrefab, wizardPrefab })
 			{
-				if (HudIn<char_icon_scr>(hero) == null)
-				{
-					GameObject icon = Obj("char_icon", hero);
-					icon.tag = "player_reader";
-					Box(icon, 0.6f, 0.6f, true);
-					char_icon_scr c = icon.AddComponent<char_icon_scr>();
-					c.anim = icon.AddComponent<Animator>();
-					c.animlvlG = Obj("lvl", icon);
-					c.animlvl = c.animlvlG.AddComponent<Animator>();
-					c.user = hero.transform;
-				}
-				if (HudIn<php_scr>(hero) == null)
-				{
-					GameObject php = Obj("php", hero, 0f, 0.5f);
-					php.AddComponent<Animator>();
-					php.AddComponent<php_scr>().user = hero.transform;
-				}
-				if (HudIn<shieldpol_scr>(hero) == null)
-				{
-					GameObject shield = Obj("shieldpol", hero, 0f, 0.6f);
-					shield.AddComponent<Animator>();
-					shieldpol_scr s = shield.AddComponent<shieldpol_scr>();
-					s.spr = shield.AddComponent<SpriteRenderer>();
-					s.plcon = hero.transform;
-				}
-				// The slot board shows the class by class_name, which is the prefab's name.
-				PlayerControl pc = hero.GetComponent<PlayerControl>();
-				if (string.IsNullOrEmpty(pc.class_name)) pc.class_name = hero.name;
+				char_icon_scr c = HudIn<char_icon_scr>(hero);
+				c.anim = c.gameObject.AddComponent<Animator>();
+				c.animlvlG = Obj("lvl", c.gameObject);
+				c.animlvl = c.animlvlG.AddComponent<Animator>();
+
+				GameObject php = Obj("php", hero, 0f, 0.5f);
+				php.AddComponent<Animator>();
+				php.AddComponent<php_scr>().user = hero.transform;
+
+				GameObject shield = Obj("shieldpol", hero, 0f, 0.6f);
+				shield.AddComponent<Animator>();
+				shieldpol_scr s = shield.AddComponent<shieldpol_scr>();
+				s.spr = shield.AddComponent<SpriteRenderer>();
+				s.plcon = hero.transform;
 			}
 			// Each enemy carries an icon, shown while the portrait icons are.
-			if (waves != null)
-				foreach (GameObject enemy in new[] { waves.orc, waves.goblinSW, waves.goblinAR, waves.goblinGR })
-					if (enemy != null && HudIn<enemy_icon_scr>(enemy) == null)
-					{
-						GameObject icon = Obj("enemy_icon", enemy);
-						icon.AddComponent<SpriteRenderer>();
-						icon.AddComponent<enemy_icon_scr>();
-					}
+			foreach (GameObject enemy in new[] { orcTemplate, goblinSWTemplate, goblinARTemplate, goblinGRTemplate })
+			{
+				GameObject icon = Obj("enemy_icon", enemy);
+				icon.AddComponent<SpriteRenderer>();
+				icon.AddComponent<enemy_icon_scr>();
+			}
 
 			// Placed by screen size: the view button and the build button.
-			if (changbut.GetComponent<Scale_view>() == null) HudPlace(changbut.AddComponent<Scale_view>(), 1.1f, 1.2f);
-			if (molotocnopka.GetComponent<Scale_build>() == null) molotocnopka.AddComponent<Scale_build>();
+			HudPlace(changbut.AddComponent<Scale_view>(), 1.1f, 1.2f);
+			molotocnopka.AddComponent<Scale_build>();
 		}
 
 		// The hp and mp bars of the hero that a joystick aims at.
@@ -112,7 +91,6 @@ namespace Example
 		// J17: the two-player board.
 		static void BuildTwoPlayers()
 		{
-			readtar pointer = HudAll<readtar>()[0];
 			changbutscript chang = changbut.GetComponent<changbutscript>();
 
 			// The second player's joystick, camera and status bars: shown by the board in two-player mode.
@@ -120,7 +98,7 @@ namespace Example
 			joystick2.AddComponent<Joy>();
 			camera2 = Obj("Camera2", null, 0f, 2f, false);
 			camera2.AddComponent<Camera>();
-			camera2.AddComponent<CameraControl>().inviztarget = camera.GetComponent<CameraControl>().inviztarget;
+			camera2.AddComponent<CameraControl>().inviztarget = inviztarget.transform;
 			hudStatus2 = Obj("statuscanvas2", canvas, 0f, 0f, false);
 			HudBars("hpbar2", hudStatus2, joystick2);
 
@@ -178,9 +156,9 @@ namespace Example
 			for (int i = 0; i < 10; i++) slots[i] = twoPlSlots[i].transform;
 			start.twop_slot1 = slots[0]; start.twop_slot2 = slots[1]; start.twop_slot3 = slots[2]; start.twop_slot4 = slots[3]; start.twop_slot5 = slots[4];
 			start.twop_slot6 = slots[5]; start.twop_slot7 = slots[6]; start.twop_slot8 = slots[7]; start.twop_slot9 = slots[8]; start.twop_slot10 = slots[9];
-			pointer.twop_slot1 = slots[0]; pointer.twop_slot2 = slots[1]; pointer.twop_slot3 = slots[2]; pointer.twop_slot4 = slots[3]; pointer.twop_slot5 = slots[4];
-			pointer.twop_slot6 = slots[5]; pointer.twop_slot7 = slots[6]; pointer.twop_slot8 = slots[7]; pointer.twop_slot9 = slots[8]; pointer.twop_slot10 = slots[9];
-			pointer.twop_start = twoPlStart.transform;
+			pointerS.twop_slot1 = slots[0]; pointerS.twop_slot2 = slots[1]; pointerS.twop_slot3 = slots[2]; pointerS.twop_slot4 = slots[3]; pointerS.twop_slot5 = slots[4];
+			pointerS.twop_slot6 = slots[5]; pointerS.twop_slot7 = slots[6]; pointerS.twop_slot8 = slots[7]; pointerS.twop_slot9 = slots[8]; pointerS.twop_slot10 = slots[9];
+			pointerS.twop_start = twoPlStart.transform;
 
 			// The two-player button (shown by charflood in the build view when two play): taps on heroes
 			// then fill the slots.
@@ -200,46 +178,9 @@ namespace Example
 			Click(twoPlStart, () => { start.click(); two.click(); chang.click(); rever.reidone(); });
 
 			// What the view button hands over when a hero dies in two-player mode.
-			chang.joy1 = joystick.transform; chang.joy2 = joystick2.transform;
-			chang.cam1 = camera.transform; chang.cam2 = camera2.transform;
+			chang.joy2 = joystick2.transform;
+			chang.cam2 = camera2.transform;
 			chang.cross_2plbut = twoPlClose.transform;
-		}
-
-		// The tap pointer (readtar, testconnect), the invisible build-view target and the view button's
-		// links are the heroes group's (J6, J5); made here only when its file has not made them, so the
-		// two-player slots can be filled by taps.
-		static void HudSelectionIfMissing()
-		{
-			changbutscript chang = changbut.GetComponent<changbutscript>();
-			CameraControl cam = camera.GetComponent<CameraControl>();
-			if (cam.inviztarget == null)
-			{
-				GameObject inviz = Obj("inviztarget", null, 0f, 2f);
-				inviz.AddComponent<PlayerControl>();
-				cam.inviztarget = inviz.transform;
-			}
-			PlayerControl invizP = cam.inviztarget.GetComponent<PlayerControl>();
-			if (chang.camtarget == null) chang.camtarget = camera.transform;
-			if (chang.joytarget == null) chang.joytarget = joystick.transform;
-			if (chang.inviztarget == null) chang.inviztarget = cam.inviztarget;
-			if (chang.plcon == null) chang.plcon = cam.inviztarget;
-			if (HudAll<readtar>().Count == 0)
-			{
-				GameObject p = Obj("readtar", null, 999f, 999f);
-				Box(p, 0.2f, 0.2f, true);
-				readtar r = p.AddComponent<readtar>();
-				r.chengtar = changbut.transform; r.camtarget = camera.transform; r.joytarget = joystick.transform;
-				r.inviztarget = cam.inviztarget;
-				r.bulchengtar = Obj("bulchengtar").transform;
-				r.xor = 999f; r.yor = 999f;
-				testconnect t = camera.AddComponent<testconnect>();
-				t.cutarget = p.transform;
-				GameObject ground = Obj("ground", null, 0f, 0f);
-				BoxCollider g = ground.AddComponent<BoxCollider>();
-				g.size = new Vector3(200f, 200f, 1f);
-			}
-			if (chang.readnamtar == null) chang.readnamtar = HudAll<readtar>()[0].transform;
-			if (!clicks.ContainsKey(changbut)) Click(changbut, chang.click);
 		}
 
 		// Where a screen-placed element stands (a fraction of the screen) and its scale, one player or two.
@@ -248,18 +189,6 @@ namespace Example
 			v.pW = pW; v.pH = pH; v.sW = 640f; v.sH = 360f;
 			v.TpW = pW; v.TpH = pH; v.TsW = 360f; v.TsH = 320f;
 			return v;
-		}
-
-		// Every script of type T in the scene, active or not.
-		static List<T> HudAll<T>() where T : Component
-		{
-			List<T> all = new List<T>();
-			foreach (GameObject g in Loop.Objects())
-			{
-				T c = g.GetComponent<T>();
-				if (c != null) all.Add(c);
-			}
-			return all;
 		}
 
 		// The first script of type T on g or below it.

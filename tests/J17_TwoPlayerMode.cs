@@ -17,13 +17,20 @@ namespace Tests
 			return "tap " + x.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + y.ToString(System.Globalization.CultureInfo.InvariantCulture);
 		}
 
+		// A tap on the hero's portrait icon (its player_reader), as a player picks it.
+		static string TapOn(PlayerControl hero)
+		{
+			return TapAt(hero.GetComponentInHero<char_icon_scr>().transform.position);
+		}
+
 		static PlayerControl[] Heroes()
 		{
 			return Object.FindObjectsOfType<PlayerControl>();
 		}
 
-		// Two heroes started; the first is picked, walked aside, left; the two-player button is
-		// pressed and both heroes are tapped into slots. Returns the two heroes, first then second.
+		// Two heroes started; after the opening zoom out the first is picked (its icon tapped), walked aside,
+		// left; the two-player button is pressed and both heroes are tapped into slots. Returns the two
+		// heroes, first then second.
 		public static PlayerControl[] TwoInSlots()
 		{
 			Game.Boot(3);
@@ -35,19 +42,20 @@ namespace Tests
 			PlayerControl a = Scenes.camera.GetComponent<CameraControl>().target.GetComponent<PlayerControl>();
 			PlayerControl b = null;
 			foreach (PlayerControl p in Heroes()) if (p.tag == "Player" && p != a) b = p;
-			Game.Do(TapAt(a.transform.position));
+			Game.Do(TapOn(a));
 			Game.Do("frames 100");
 			Assert.True(a.incontrol);
+			Assert.Equal(0, Scenes.changbut.GetComponent<changbutscript>().mod);
 			Vector3 stick = Scenes.joystick.transform.position;
 			for (int i = 0; i < 5; i++) Game.Do("tap " + (stick.x + 100) + " " + stick.y);
 			Game.Do("click changbut");
 			Game.Do("frames 100");
 			Game.Do("click twopl_icon");
 			Game.Do("frames 2");
-			Game.Do(TapAt(a.transform.position));
+			Game.Do(TapOn(a));
 			Game.Do("frames 2");
 			Assert.False(Scenes.twoPlStart.GetComponent<Button>().interactable);
-			Game.Do(TapAt(b.transform.position));
+			Game.Do(TapOn(b));
 			Game.Do("frames 2");
 			return new[] { a, b };
 		}

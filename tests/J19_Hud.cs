@@ -18,29 +18,48 @@ namespace Tests
 			return Scenes.joystick.GetComponent<Joy>().target.GetComponent<PlayerControl>();
 		}
 
+		// The screen point over a world point, for the main camera's view.
+		static string TapAt(Vector3 w)
+		{
+			Transform c = Camera.main.transform;
+			float half = Camera.main.orthographicSize, aspect = (float)Screen.width / Screen.height;
+			float x = ((w.x - c.position.x) / (half * aspect) + 1f) / 2f * Screen.width;
+			float y = ((w.y - c.position.y) / half + 1f) / 2f * Screen.height;
+			return "tap " + x.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + y.ToString(System.Globalization.CultureInfo.InvariantCulture);
+		}
+
 		[Fact]
 		public void J19_Hud_BarsIconsAndPopulationFollowTheGame()
 		{
 			PlayerControl hero = StartOne();
 			Game.Do("set CONC.charflood.maxFREND_UNIT 12");
+			// The opening zoom out to the build view: the status bars go with it.
 			Game.Do("frames 110");
 			Assert.Equal("1/12", Scenes.hudPopulation.GetComponent<Text>().text);
+			Assert.False(Loop.Find("hpbar").activeInHierarchy);
+
+			// A tap on the hero's icon takes it: the view zooms in and its bars show again.
+			HealthBar bar = Game.Script<HealthBar>("hpbar");
+			float h = bar.h;
+			char_icon_scr icon = hero.GetComponentInHero<char_icon_scr>();
+			Game.Do(TapAt(icon.transform.position));
+			Game.Do("frames 50");
 			Assert.True(Loop.Find("hpbar").activeInHierarchy);
 
 			// The status bar climbs 0.001 a frame toward hp/hpMAX * 0.2, and falls after a hit.
-			HealthBar bar = Game.Script<HealthBar>("hpbar");
-			Assert.InRange(bar.h, 0.10f, 0.12f);
+			Assert.InRange(bar.h - h, 0.045f, 0.05f);
 			Assert.Equal(bar.h, bar.healthBar.localScale.x, 4);
+			// The hero's own bar follows the same way, at 0.15: full by now.
+			php_scr php = hero.GetComponentInHero<php_scr>();
+			Assert.InRange(php.h, 0.149f, 0.151f);
 			hero.hp = 25f; hero.hpREG = 0f;
 			Game.Do("frames 100");
 			Assert.InRange(bar.h, 0.045f, 0.055f);
+			Assert.InRange(php.h, 0.049f, 0.051f);
 
-			// The hero's own bar follows the same way, at 0.15.
-			php_scr php = hero.GetComponentInHero<php_scr>();
-			Assert.InRange(php.h, 0.0365f, 0.0385f);
-
-			// In the build view the portrait icons show once the icon toggle is on, with the level.
-			char_icon_scr icon = hero.GetComponentInHero<char_icon_scr>();
+			// Back in the build view the portrait icons show once the icon toggle is on, with the level.
+			Game.Do("click changbut");
+			Game.Do("frames 100");
 			Assert.False(icon.anim.GetBool("see"));
 			Game.Do("click charicon_butt");
 			Game.Do("frames 1");
