@@ -37,24 +37,10 @@ namespace Example
 				BuildStats();
 			}
 
-			// readtar is made by the heroes' file; without it (this group's branch alone) a bare one stands in.
+			// The tap pointer is the heroes' readtar (J6): a tap in build mode on a build mark opens its class's menu.
 			static void BuildReader()
 			{
-				foreach (GameObject g in Loop.Objects())
-					if (g.GetComponent<readtar>() != null) buildReader = g.GetComponent<readtar>();
-				if (buildReader == null)
-				{
-					GameObject rz = Obj("readzone", null, 0f, 0f, false);
-					Box(rz, 0.2f, 0.2f, true);
-					buildReader = rz.AddComponent<readtar>();
-					buildReader.chengtar = changbut.transform;
-					buildReader.camtarget = camera.transform;
-					buildReader.joytarget = joystick.transform;
-					GameObject inviz = Obj("inviz", null, 0f, 0f, false);
-					inviz.AddComponent<PlayerControl>();
-					buildReader.inviztarget = inviz.transform;
-					buildReader.bulchengtar = Obj("bulchengtar").transform;
-				}
+				buildReader = pointerS;
 			}
 
 			static GameObject Mark(string name, float x, float y, int klass)
@@ -102,17 +88,21 @@ namespace Example
 
 			static void BuildMarks()
 			{
-				for (int i = 0; i < 3; i++) plots[i] = Mark("plot" + (i + 1), 3.2f * (i + 1), 6.4f, 1);
-				for (int i = 0; i < 2; i++) wallMarks[i] = Mark("wallmark" + (i + 1), 3.2f * i - 6.4f, 9.6f, 2);
-				// The cauldron's place on the wall: building it switches on the cauldron standing there.
-				kotelMark = Mark("kotelmark", 6.4f, 9.6f, 2);
-				kotel = Obj("kotel", null, 6.4f, 9.6f, false);
+				// In the castle yard (in the opening view, on readtar's 3.2 grid): three plots, two wall marks side by side.
+				plots[0] = Mark("plot1", -6.4f, 1.6f, 1);
+				plots[1] = Mark("plot2", -3.2f, 1.6f, 1);
+				plots[2] = Mark("plot3", 3.2f, 1.6f, 1);
+				for (int i = 0; i < 2; i++) wallMarks[i] = Mark("wallmark" + (i + 1), 3.2f * i + 3.2f, -1.6f, 2);
+				// The cauldron's place on the front wall, over the ladder slots 3 and 4: building it switches on the
+				// cauldron standing there.
+				kotelMark = Mark("kotelmark", -5f, -4f, 2);
+				kotel = Obj("kotel", null, -5f, -4f, false);
 				kotel.tag = "fortif";
 				Box(kotel, 1f, 1f, true);
 				kotel.AddComponent<Animator>();
 				kotel_s_GOVNISHEM_script k = kotel.AddComponent<kotel_s_GOVNISHEM_script>();
 				// The pour: below the cauldron, on while the clip holds creatGAVNINOOOO.
-				k.govno = Obj("govno", kotel, 6.4f, 7.6f, false);
+				k.govno = Obj("govno", kotel, -5f, -6f, false);
 				Box(k.govno, 1f, 3f, true);
 				podliva_sc pour = k.govno.AddComponent<podliva_sc>();
 				pour.ME = k.govno;
@@ -233,8 +223,8 @@ namespace Example
 				// A tapped build mark opens its class's menu.
 				buildReader.bulmenu = bulmenu; buildReader.wallmenu = wallmenu; buildReader.archmenu = archmenu; buildReader.wizmenu = wizmenu;
 				buildReader.squarmenu = squarmenu; buildReader.medmenu = medmenu; buildReader.sawmenu = sawmenu; buildReader.qarmenu = qarmenu;
-				// Until a mark is tapped, the menus read the first plot.
-				if (buildReader.starget == null) buildReader.starget = plots[0].transform;
+				// The pointer's starting pick (set in the scene): the build entries read a mark from it every frame.
+				buildReader.starget = plots[0].transform;
 			}
 
 			static void BuildShop()
@@ -252,6 +242,9 @@ namespace Example
 				sb.shop = shop;
 				sb.shopTog = tog;
 				sb.buildmode = molotocnopka;
+				// While open, the shop hides the hero control panel and the view button (the heroes' canvases).
+				sb.controlUI = herocon.GetComponent<Canvas>();
+				sb.changeViewUI = changbut.GetComponent<Canvas>();
 				sb.CONC = conc.transform;
 				sb.togle = shopButton.transform;
 				ban.shop = shop.transform;
@@ -262,7 +255,6 @@ namespace Example
 				molotocnopka.GetComponent<openbuildmenuscript>().shopbutt = shopButton;
 				changbutscript cb = changbut.GetComponent<changbutscript>();
 				cb.shop = shopButton;
-				if (cb.buildknopka == null) cb.buildknopka = molotocnopka;
 
 				// Recruiting: the four entries hand their unit to the buy button, which spawns it at a
 				// building of its class. An entry shows once a building of its class stands.
@@ -295,7 +287,7 @@ namespace Example
 				Click(entry, s.click);
 			}
 
-			public static upbrgade_script upArcherybuilders, upStone1, upStone2, upStone3, upGate, upKotel;
+			public static upbrgade_script upArcherybuilders, upStone1, upStone2, upStone3, upWalls, upGate, upKotel;
 
 			static upbrgade_script Upgrade(string name, string type, float gold, float stone, float wood, bool shown)
 			{
@@ -357,7 +349,17 @@ namespace Example
 				upStone2.unlock = upStone3.gameObject;
 				upStone1 = Upgrade("up_stone1", "stoneup1", 300, 0, 100, true);
 				upStone1.unlock = upStone2.gameObject;
+				// The castle's walls and gates (the battle's objects, hidden until bought); the walls' art then draws
+				// 1.6 lower.
+				upWalls = Upgrade("up_walls", "wallsbul", 600, 400, 100, true);
+				upWalls.menu_upgr = walls;
+				GameObject art = Obj("walls_art", walls, 0f, -4f);
+				SpriteRenderer sr = art.AddComponent<SpriteRenderer>();
+				sr.sprite = new Sprite("walls");
+				art.AddComponent<layers>().order = sr;
+				upWalls.menu_upgr2 = art;
 				upGate = Upgrade("up_gate", "gatebul", 800, 300, 300, true);
+				upGate.menu_upgr = gatesGroup;
 			}
 
 			static void BuildStats()

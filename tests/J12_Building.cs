@@ -7,8 +7,8 @@ using B = Example.Scenes.Building;
 
 namespace Tests
 {
-	// The way into the building jobs: a started round, with stock, and taps on build marks done the
-	// way readtar does them (it points starget at the mark and opens the mark's menu).
+	// The way into the building jobs: a started round at rest in the castle view, with stock, and taps on
+	// build marks through the pointer (readtar), which opens the mark's menu and brings the view close.
 	static class Play
 	{
 		public static void Start(int seed = 1, float gold = 10000f, float stone = 2000f, float wood = 2000f)
@@ -16,46 +16,56 @@ namespace Tests
 			Game.Boot(seed);
 			Game.Do("set logo.logo_scr.begin true");
 			Game.Do("frames 1");
-			// The hero prefabs name their class (the heroes' scene sets more on them).
-			Scenes.squaierPrefab.GetComponent<PlayerControl>().class_name = "squaier";
-			Scenes.archerPrefab.GetComponent<PlayerControl>().class_name = "archer";
-			Scenes.medicPrefab.GetComponent<PlayerControl>().class_name = "medic";
-			Scenes.wizardPrefab.GetComponent<PlayerControl>().class_name = "wizard";
 			Game.Do("click start");
 			Game.Do("set concstarter.concstarter_scr.concstart true");
-			Game.Do("frames 2");
+			// The camera's opening zoom-out to the castle view takes its frames.
+			Game.Do("frames 100");
 			Scenes.res.gold = gold; Scenes.res.stone = stone; Scenes.res.wood = wood;
 		}
 
 		public static openbuildmenuscript Hammer { get { return Scenes.molotocnopka.GetComponent<openbuildmenuscript>(); } }
+		public static changbutscript View { get { return Scenes.changbut.GetComponent<changbutscript>(); } }
 
-		// What readtar does when a tap lands on a build mark in build mode.
-		public static void TapMark(GameObject mark, GameObject menu)
+		// Until the view's zoom has ended.
+		public static void Settle()
 		{
-			B.buildReader.starget = mark.transform;
-			menu.SetActive(true);
 			Loop.Run(1);
+			for (int i = 0; i < 100 && View.remod == 0; i++) Loop.Run(1);
 		}
 
-		// Build mode, a tap on the mark, the entry and its buy button; the hammer closes build mode after.
-		public static GameObject Build(GameObject mark, string entry, GameObject menu = null)
+		// A tap on the mark from the castle view at rest (the view button leads back there from a close-up).
+		public static void TapMark(GameObject mark)
+		{
+			if (View.remod == 0) Settle();
+			if (View.mod == 0) { Game.Do("click changbut"); Settle(); }
+			Heroes.Tap(mark.transform.position.x, mark.transform.position.y);
+			Settle();
+		}
+
+		// Build mode, a tap on the mark, the entry and its buy button; the view then returns to the castle.
+		public static GameObject Build(GameObject mark, string entry)
 		{
 			if (Hammer.mod == 0) Assert.Equal("clicked molotocnopka", Game.Do("click molotocnopka"));
-			Loop.Run(1);
-			TapMark(mark, menu ?? B.bulmenu);
+			TapMark(mark);
 			Assert.Equal("clicked " + entry, Game.Do("click " + entry));
 			Loop.Run(1);
 			Assert.Equal("clicked " + entry + "_buy", Game.Do("click " + entry + "_buy"));
-			Loop.Run(2);
+			Settle();
 			return Newest();
 		}
 
+		// The hammer again: build mode off, the shop button back.
+		public static void EndBuild()
+		{
+			Assert.Equal("clicked molotocnopka", Game.Do("click molotocnopka"));
+			Loop.Run(1);
+		}
+
 		// Build mode, a tap on the building, then the entry and its buy button (demolish or an upgrade stage).
-		public static string Use(GameObject building, GameObject menu, string entry)
+		public static string Use(GameObject building, string entry)
 		{
 			if (Hammer.mod == 0) Game.Do("click molotocnopka");
-			Loop.Run(1);
-			TapMark(building, menu);
+			TapMark(building);
 			Game.Do("click " + entry);
 			Loop.Run(1);
 			string r = Game.Do("click " + entry + "_buy");
@@ -102,30 +112,44 @@ namespace Tests
 			Assert.True(B.bulmenu.activeSelf);
 			Assert.False(B.shopButton.activeSelf);
 
+			// A tap on a plot: the pointer picks it and the view closes in on it.
 			GameObject plot = B.plots[1];
-			GameObject sq = Play.Build(plot, "build_squaery");
+			Play.TapMark(plot);
+			Assert.Equal(plot.transform, B.buildReader.starget);
+			Assert.Equal(0, Play.View.mod);
+			Assert.True(B.bulmenu.activeSelf);
+			Assert.Equal("clicked build_squaery", Game.Do("click build_squaery"));
+			Loop.Run(1);
+			Assert.Equal("clicked build_squaery_buy", Game.Do("click build_squaery_buy"));
+			Play.Settle();
+			GameObject sq = Play.Newest();
 			Assert.Equal("squaery(Clone)", sq.name);
-			Assert.Equal(new Vector3(6.4f, 6.4f, 0f), sq.transform.position);
+			Assert.Equal(new Vector3(-3.2f, 1.6f, 0f), sq.transform.position);
 			Assert.Equal(9000f, Scenes.res.gold);
 			Assert.Equal(1800f, Scenes.res.stone);
 			Assert.Equal(1800f, Scenes.res.wood);
 			Assert.False(plot.activeSelf);
 			Assert.Equal(1, flood.sqbuild_nums);
-			Assert.Equal(5.7f, flood.sqbuild1X, 3);
-			Assert.Equal(5.0f, flood.sqbuild1Y, 3);
+			Assert.Equal(-3.9f, flood.sqbuild1X, 3);
+			Assert.Equal(0.2f, flood.sqbuild1Y, 3);
 			Assert.True(Scenes.squbuy.activeSelf);
-			// Placing closes build mode.
-			Assert.Equal(0, Play.Hammer.mod);
-			Assert.False(B.bulmenu.activeSelf);
+			// Placing takes the view back to the castle; build mode stays on.
+			Assert.Equal(1, Play.View.mod);
+			Assert.Equal(1, Play.Hammer.mod);
 
-			// An upgrade stage: its object comes on and adds its bonus once.
-			Play.Use(sq, B.squarmenu, "squaery_attup");
+			// A tap on the building opens its menu; an upgrade stage's object comes on and adds its bonus once.
+			Play.TapMark(sq);
+			Assert.True(B.squarmenu.activeSelf);
+			Assert.Equal("clicked squaery_attup", Game.Do("click squaery_attup"));
+			Loop.Run(1);
+			Assert.Equal("clicked squaery_attup_buy", Game.Do("click squaery_attup_buy"));
+			Loop.Run(2);
 			Assert.True(Play.Child(sq, "type_2_up_1").activeSelf);
 			Assert.Equal(1f, flood.allsquaer_att);
 			Assert.Equal(8700f, Scenes.res.gold);
 
 			// Demolish: the plot comes back, the refund is paid and the slot is cleared.
-			Play.Use(sq, B.squarmenu, "destroy_squaery");
+			Play.Use(sq, "destroy_squaery");
 			Assert.True(sq == null);
 			Assert.True(plot.activeSelf);
 			Assert.False(plot.GetComponent<build_mark_script>().zanyato);
@@ -145,8 +169,7 @@ namespace Tests
 			Assert.Equal(1, Scenes.flood.wizbuild_nums);
 			Assert.True(Scenes.wizbuy.activeSelf);
 			// The price label shows the surcharge while the entry is picked.
-			Game.Do("click molotocnopka");
-			Play.TapMark(B.plots[1], B.bulmenu);
+			Play.TapMark(B.plots[1]);
 			Game.Do("click build_wizardy");
 			Loop.Run(1);
 			Assert.Equal("-2000", Scenes.flood.gold_text.GetComponent<Text>().text);
@@ -155,7 +178,7 @@ namespace Tests
 			Assert.Equal(6500f, Scenes.res.gold);
 			Assert.Equal(2, Scenes.flood.wizbuild_nums);
 			// Demolishing one gives the second slot back; the tower buy entry stays while one stands.
-			Play.Use(Play.Newest(), B.wizmenu, "destroy_wizardy");
+			Play.Use(Play.Newest(), "destroy_wizardy");
 			Assert.Equal(1, Scenes.flood.wizbuild_nums);
 			Assert.Equal(0f, Scenes.flood.wizbuild2X);
 			Assert.NotEqual(0f, Scenes.flood.wizbuild1X);
@@ -168,13 +191,13 @@ namespace Tests
 			Play.Start();
 			GameObject first = Play.Build(B.plots[0], "build_squaery");
 			Play.Build(B.plots[1], "build_squaery");
-			Assert.Equal(2.5f, Scenes.flood.sqbuild1X, 3);
-			Assert.Equal(5.7f, Scenes.flood.sqbuild2X, 3);
-			Play.Use(first, B.squarmenu, "destroy_squaery");
+			Assert.Equal(-7.1f, Scenes.flood.sqbuild1X, 3);
+			Assert.Equal(-3.9f, Scenes.flood.sqbuild2X, 3);
+			Play.Use(first, "destroy_squaery");
 			Assert.Equal(0f, Scenes.flood.sqbuild1X);
 			Play.Build(B.plots[2], "build_squaery");
-			Assert.Equal(8.9f, Scenes.flood.sqbuild1X, 3);
-			Assert.Equal(5.7f, Scenes.flood.sqbuild2X, 3);
+			Assert.Equal(2.5f, Scenes.flood.sqbuild1X, 3);
+			Assert.Equal(-3.9f, Scenes.flood.sqbuild2X, 3);
 			Assert.Equal(2, Scenes.flood.sqbuild_nums);
 		}
 
@@ -183,7 +206,7 @@ namespace Tests
 		{
 			Play.Start(1, 900f);
 			Game.Do("click molotocnopka");
-			Play.TapMark(B.plots[0], B.bulmenu);
+			Play.TapMark(B.plots[0]);
 			Game.Do("click build_squaery");
 			Loop.Run(1);
 			Assert.Equal("build_squaery_buy is not interactable", Game.Do("click build_squaery_buy"));
@@ -199,9 +222,9 @@ namespace Tests
 			Play.Start();
 			B.buildArchery.intaractable_now = true;
 			GameObject ar = Play.Build(B.plots[0], "build_archery");
-			for (int i = 0; i < 4; i++) Assert.Equal("clicked archery_simplearrow_buy", Play.Use(ar, B.archmenu, "archery_simplearrow"));
+			for (int i = 0; i < 4; i++) Assert.Equal("clicked archery_simplearrow_buy", Play.Use(ar, "archery_simplearrow"));
 			Assert.Equal(4f, Scenes.flood.allarcher_att);
-			Play.TapMark(ar, B.archmenu);
+			Play.TapMark(ar);
 			Assert.False(Loop.Find("archery_simplearrow").GetComponent<Button>().interactable);
 			Assert.False(Loop.Find("archery_simplearrow_buy").activeSelf);
 
@@ -210,7 +233,7 @@ namespace Tests
 			B.buildArchery.intaractable_now = true;
 			ar = Play.Build(B.plots[0], "build_archery");
 			Loop.Find("archery_simplearrow").GetComponent<viborpostriki>().intaractable_now = false;
-			Play.TapMark(ar, B.archmenu);
+			Play.TapMark(ar);
 			Assert.Equal("archery_simplearrow is not interactable", Game.Do("click archery_simplearrow"));
 		}
 
@@ -218,20 +241,20 @@ namespace Tests
 		public void PlacingABuildingRescansThePathsAroundIt()
 		{
 			Play.Start();
-			Vector3 below = new Vector3(6.4f, 4f, 0f), above = new Vector3(6.4f, 9f, 0f);
+			Vector3 below = new Vector3(-3.2f, -0.8f, 0f), above = new Vector3(-3.2f, 4f, 0f);
 			Play.Build(B.plots[1], "build_squaery");
 			List<Vector3> path = AstarPath.active.GetPath(below, above);
 			Assert.True(path.Count > 1);
-			foreach (Vector3 p in path) Assert.False(Mathf.Abs(p.x - 6.4f) < 0.8f && Mathf.Abs(p.y - 6.4f) < 0.8f);
+			foreach (Vector3 p in path) Assert.False(Mathf.Abs(p.x + 3.2f) < 0.8f && Mathf.Abs(p.y - 1.6f) < 0.8f);
 		}
 
 		[Fact]
 		public void WallsSideBySideHideTheirJointCapsAndAWalledInJointHidesItsCover()
 		{
 			Play.Start();
-			GameObject w1 = Play.Build(B.wallMarks[0], "build_wall", B.wallmenu);
+			GameObject w1 = Play.Build(B.wallMarks[0], "build_wall");
 			Assert.True(Play.Child(w1, "jointR/cap").activeSelf);
-			GameObject w2 = Play.Build(B.wallMarks[1], "build_wall", B.wallmenu);
+			GameObject w2 = Play.Build(B.wallMarks[1], "build_wall");
 			Loop.Run(1);
 			Assert.False(Play.Child(w1, "jointR/cap").activeSelf);
 			Assert.False(Play.Child(w2, "jointL/cap").activeSelf);
@@ -258,24 +281,26 @@ namespace Tests
 			Play.Start();
 			B.buildKotel.intaractable_now = true;
 			B.buildKotel.GetComponent<Button>().interactable = true;
-			Play.Build(B.kotelMark, "build_kotel", B.wallmenu);
+			Play.Build(B.kotelMark, "build_kotel");
 			Assert.True(B.kotel.activeSelf);
 			Assert.False(B.kotelMark.activeSelf);
 			Assert.Equal(9700f, Scenes.res.gold);
 
 			GameObject enemy = new GameObject("goblin");
 			enemy.tag = "Enemy";
-			enemy.transform.position = new Vector3(6.4f, 7f, 0f);
+			enemy.transform.position = new Vector3(-5f, -6.5f, 0f);
 			Scenes.Box(enemy, 0.5f, 0.5f, false);
 			PlayerControl pc = enemy.AddComponent<PlayerControl>();
 			pc.arm = 2f;
 			pc.hpREG = 0f;
 			enemy.AddComponent<gameobjscript>();
 
-			// readtar's tap on a fortification, then the clip's frames.
+			// Out of build mode, a tap on the cauldron (a fortification) pours it; then the clip's frames.
 			kotel_s_GOVNISHEM_script k = B.kotel.GetComponent<kotel_s_GOVNISHEM_script>();
-			k.click = true;
-			Loop.Run(1);
+			Game.Do("click molotocnopka");
+			Heroes.Tap(-5f, -4f);
+			// The pointer gets there on the next frame, the cauldron takes the click on the one after.
+			Loop.Run(2);
 			Assert.True(B.kotel.GetComponent<Animator>().GetBool("click"));
 			Assert.False(k.reload);
 			k.creatGAVNINOOOO = true;

@@ -22,6 +22,7 @@ namespace Tests
 			Play.Start();
 			Assert.False(Scenes.squbuy.activeSelf);
 			Play.Build(B.plots[0], "build_squaery");
+			Play.EndBuild();
 			Assert.True(B.shopButton.activeSelf);
 			Assert.Equal("clicked shopbutton", Game.Do("click shopbutton"));
 			Loop.Run(1);
@@ -29,7 +30,7 @@ namespace Tests
 			float gold = Scenes.res.gold;
 			GameObject unit = Buy("squbuy");
 			Assert.Equal("squaier(Clone)", unit.name);
-			Assert.Equal(new Vector3(2.5f, 5.0f, 0f), unit.transform.position);
+			Assert.Equal(new Vector3(-7.1f, 0.2f, 0f), unit.transform.position);
 			Assert.False(unit.GetComponent<PlayerControl>().incontrol);
 			// Population 1 (the starting hero): 100 + 1 * 10, no squire yet.
 			Assert.Equal(gold - 110f, Scenes.res.gold);
@@ -48,6 +49,7 @@ namespace Tests
 			B.buildInfirmary.intaractable_now = true;
 			Play.Build(B.plots[0], "build_archery");
 			Play.Build(B.plots[1], "build_infirmary");
+			Play.EndBuild();
 			Game.Do("click shopbutton");
 			float gold = Scenes.res.gold, stone = Scenes.res.stone, wood = Scenes.res.wood;
 			Buy("archbuy");
@@ -73,12 +75,13 @@ namespace Tests
 			Play.Build(B.plots[0], "build_squaery");
 			Play.Build(B.plots[1], "build_wizardy");
 			Play.Build(B.plots[2], "build_wizardy");
+			Play.EndBuild();
 			Game.Do("click shopbutton");
 			for (int i = 0; i < 6; i++)
 			{
 				Vector3 p = Buy("wizbuy").transform.position;
-				Assert.True(Mathf.Abs(p.x - 5.7f) < 0.01f || Mathf.Abs(p.x - 8.9f) < 0.01f);
-				Assert.Equal(5.0f, p.y, 3);
+				Assert.True(Mathf.Abs(p.x + 3.9f) < 0.01f || Mathf.Abs(p.x - 2.5f) < 0.01f);
+				Assert.Equal(0.2f, p.y, 3);
 			}
 		}
 
@@ -87,6 +90,7 @@ namespace Tests
 		{
 			Play.Start();
 			Play.Build(B.plots[0], "build_squaery");
+			Play.EndBuild();
 			Game.Do("click shopbutton");
 			Game.Do("click squbuy");
 			Scenes.flood.population = Scenes.flood.maxFREND_UNIT;

@@ -26,6 +26,7 @@ namespace Tests
 			Assert.True(Scenes.flood.shopeopen);
 			Assert.True(B.shop.GetComponent<Canvas>().enabled);
 			Assert.False(Scenes.molotocnopka.activeSelf);
+			Assert.False(Scenes.changbut.GetComponent<Canvas>().enabled);
 
 			Assert.Equal("clicked upgrades", Game.Do("click upgrades"));
 			Loop.Run(1);
@@ -54,6 +55,7 @@ namespace Tests
 			Loop.Run(1);
 			Assert.False(Scenes.flood.shopeopen);
 			Assert.True(Scenes.molotocnopka.activeSelf);
+			Assert.True(Scenes.changbut.GetComponent<Canvas>().enabled);
 			List<Vector3> path = AstarPath.active.GetPath(new Vector3(20f, 17f, 0f), new Vector3(20f, 23f, 0f));
 			Assert.True(path.Count > 1);
 
@@ -92,9 +94,13 @@ namespace Tests
 			Upgrade("up_stone2");
 			Assert.Equal(2, Scenes.flood.quarryUPER);
 			Assert.True(B.upStone3.gameObject.activeSelf);
-			// The gate: the castle has gates from now on, and what comes next is shown.
+			// The walls, then the gate: the castle has them from now on, and what comes next is shown.
+			Upgrade("up_walls");
+			Assert.True(Scenes.walls.activeSelf);
+			Assert.False(B.upWalls.GetComponent<Button>().interactable);
 			B.upGate.unlock.SetActive(false);
 			Upgrade("up_gate");
+			Assert.True(Scenes.gatesGroup.activeSelf);
 			Assert.True(Scenes.flood.havagate);
 			Assert.True(B.upGate.unlock.activeSelf);
 			Assert.True(B.upGate.suki.activeSelf);

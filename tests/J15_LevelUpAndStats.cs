@@ -10,6 +10,18 @@ namespace Tests
 	{
 		static PlayerControl Hero() { return Scenes.joystick.GetComponent<Joy>().target.GetComponent<PlayerControl>(); }
 
+		// A round started and its hero picked by a tap on its icon: the view closes in on it and the stats show.
+		static PlayerControl Start()
+		{
+			Play.Start();
+			PlayerControl hero = Hero();
+			Heroes.Tap(hero.transform.position.x, hero.transform.position.y + 0.4f);
+			Play.Settle();
+			Assert.Equal(0, Play.View.mod);
+			Assert.True(B.statusCanvas.activeSelf);
+			return hero;
+		}
+
 		static chang_upgr_char Card(int n) { return Loop.Find("card" + n).GetComponent<chang_upgr_char>(); }
 
 		static string Label(string name) { return Loop.Find(name).GetComponent<Text>().text; }
@@ -17,10 +29,8 @@ namespace Tests
 		[Fact]
 		public void J15_AHeroLevelsUpAndSpendsItsPointOnACard()
 		{
-			Play.Start();
-			PlayerControl hero = Hero();
-			// The hero view (the stats window opens only there).
-			Scenes.changbut.GetComponent<changbutscript>().mod = 0;
+			PlayerControl hero = Start();
+			// The stats window (it opens only in the hero view).
 			Assert.Equal("clicked charhar", Game.Do("click charhar"));
 			Assert.True(B.charhar.GetComponent<charhar_op>().open);
 			Assert.True(B.charWindow.GetComponent<Animator>().GetBool("open"));
@@ -64,8 +74,7 @@ namespace Tests
 		[Fact]
 		public void CardBonusesFollowTheRollAndTheHerosClass()
 		{
-			Play.Start();
-			PlayerControl h = Hero();
+			PlayerControl h = Start();
 			float hpMAX = h.hpMAX, arm = h.arm;
 			Spend("squaier", 2);
 			Assert.Equal(hpMAX + 50f, h.hpMAX);
@@ -86,8 +95,7 @@ namespace Tests
 		[Fact]
 		public void AnUnspentPointHoldsTheNextLevelAndLevelElevenIsMax()
 		{
-			Play.Start();
-			PlayerControl h = Hero();
+			PlayerControl h = Start();
 			h.exp = 350f;
 			Loop.Run(5);
 			Assert.Equal(2, h.lvl);
@@ -109,8 +117,7 @@ namespace Tests
 		[Fact]
 		public void TheExtraSlotGivesItsBonusOnceTimesItsMultiplier()
 		{
-			Play.Start();
-			PlayerControl h = Hero();
+			PlayerControl h = Start();
 			float str = h.str;
 			h.adishinBON = 1;
 			h.adishinBONX = 2;
