@@ -51,6 +51,9 @@ namespace Example
 				build_mark_script m = g.AddComponent<build_mark_script>();
 				m.iam = g;
 				m.mark_klass = klass;
+				// A tapped mark is what the camera and the joystick follow, and the scripts that read them
+				// (sled_script, the stats window) take its PlayerControl, as they take a unit's.
+				g.AddComponent<PlayerControl>();
 				return g;
 			}
 
