@@ -8,7 +8,8 @@ namespace Tests
 {
 	public class J04_WaveBattleCycle
 	{
-		// Scene 1 with the round started (intro clip, start button: one hero and the castle).
+		// Scene 1 with the round started (intro clip, start button: one hero and the castle), after the camera's
+		// opening zoom-out to the castle view, where the wave's start button shows.
 		public static void Round(int seed = 1)
 		{
 			Game.Boot(seed);
@@ -16,7 +17,7 @@ namespace Tests
 			Game.Do("set logo.logo_scr.begin true");
 			Game.Do("frames 1");
 			Game.Do("click start");
-			Game.Do("frames 3");
+			Game.Do("frames 100");
 		}
 
 		public static List<GameObject> Live(string name)

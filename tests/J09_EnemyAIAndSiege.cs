@@ -153,6 +153,12 @@ namespace Tests
 			Scenes.Box(hero, 0.5f, 0.8f, false);
 			PlayerControl hpc = hero.GetComponent<PlayerControl>();
 			hpc.class_name = "squaier"; hpc.hp = 100f; hpc.hpREG = 0f; hpc.arm = arm; hpc.shield_baff = shield;
+			// The hero's shield meter takes a point off the shield every 41 frames: it has just taken one.
+			for (int i = 0; i < hero.transform.childCount; i++)
+			{
+				shieldpol_scr meter = hero.transform.GetChild(i).GetComponent<shieldpol_scr>();
+				if (meter != null) meter.shieldtimer = 40;
+			}
 			melescriptE hit = enemy.transform.GetChild(2).GetComponent<melescriptE>();
 			hit.att = 10f; hit.knokPOW = 0f; hit.knokRAND = 1;
 			hero.SetActive(true);
