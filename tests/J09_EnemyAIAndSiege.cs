@@ -135,13 +135,8 @@ namespace Tests
 
 		// A hit on a hero: damage att + user's att + str/2, less armour, at least 3; a shield takes it first,
 		// and when it breaks the rest of the shield still absorbs.
-		[Theory]
-		[InlineData(0f, 0f, 81f)]     // 19 damage
-		[InlineData(2f, 0f, 83f)]     // 19 - 2 armour
-		[InlineData(30f, 0f, 97f)]    // armour above the hit: the least, 3
-		[InlineData(2f, 5f, 88f)]     // shield 5 breaks: 19 - 2 - 5 = 12
-		[InlineData(0f, 40f, 100f)]   // shield 40 holds
-		public void EnemyHit_ArmourAndShield(float arm, float shield, float hpAfter)
+		// A sword goblin's hitbox beside a squire hero: the hit (10, with the goblin's 5 + 8 / 2) is 19.
+		static melescriptE Duel(float arm, float shield, out PlayerControl hpc)
 		{
 			J04_WaveBattleCycle.Round();
 			GameObject enemy = UnityEngine.Object.Instantiate(Scenes.goblinSWTemplate, new Vector3(20f, 20f, 0f), Quaternion.identity) as GameObject;
@@ -151,7 +146,7 @@ namespace Tests
 			hero.AddComponent<gameobjscript>().target = hero;
 			hero.AddComponent<EnemyAI>();
 			Scenes.Box(hero, 0.5f, 0.8f, false);
-			PlayerControl hpc = hero.GetComponent<PlayerControl>();
+			hpc = hero.GetComponent<PlayerControl>();
 			hpc.class_name = "squaier"; hpc.hp = 100f; hpc.hpREG = 0f; hpc.arm = arm; hpc.shield_baff = shield;
 			// The hero's shield meter takes a point off the shield every 41 frames: it has just taken one.
 			for (int i = 0; i < hero.transform.childCount; i++)
@@ -165,10 +160,48 @@ namespace Tests
 			enemy.SetActive(true);
 			epc.hp = 1000f;
 			Game.Do("frames 1");
-			// The swing clip switches the hitbox on over the hero.
+			return hit;
+		}
+
+		// The swing clip switches the hitbox on over the hero.
+		static void Swing(melescriptE hit, PlayerControl hpc)
+		{
+			hit.gameObject.SetActive(false);
 			hit.gameObject.SetActive(true);
-			hit.transform.position = hero.transform.position;
+			hit.transform.position = hpc.transform.position;
 			Game.Do("frames 1");
+		}
+
+		[Fact]
+		public void HitSlots_WithAllFiveTakenNoHitLands_AndTheyFreeAgain()
+		{
+			PlayerControl hpc;
+			melescriptE hit = Duel(0f, 0f, out hpc);
+			// Five other hits are still held in the hero's slots.
+			hpc.serial1 = 1; hpc.serial2 = 2; hpc.serial3 = 3; hpc.serial4 = 4; hpc.serial5 = 5;
+			Swing(hit, hpc);
+			Assert.Equal(100f, hpc.hp, 3);
+			// The slots free themselves; the same hitbox then lands once, and not again while its slot is held.
+			hit.gameObject.SetActive(false);
+			Game.Do("frames 60");
+			Assert.Equal(-1, hpc.serial1);
+			Swing(hit, hpc);
+			Assert.Equal(81f, hpc.hp, 3);
+			Swing(hit, hpc);
+			Assert.Equal(81f, hpc.hp, 3);
+		}
+
+		[Theory]
+		[InlineData(0f, 0f, 81f)]     // 19 damage
+		[InlineData(2f, 0f, 83f)]     // 19 - 2 armour
+		[InlineData(30f, 0f, 97f)]    // armour above the hit: the least, 3
+		[InlineData(2f, 5f, 88f)]     // shield 5 breaks: 19 - 2 - 5 = 12
+		[InlineData(0f, 40f, 100f)]   // shield 40 holds
+		public void EnemyHit_ArmourAndShield(float arm, float shield, float hpAfter)
+		{
+			PlayerControl hpc;
+			melescriptE hit = Duel(arm, shield, out hpc);
+			Swing(hit, hpc);
 			Assert.Equal(hpAfter, hpc.hp, 3);
 			Assert.Equal(shield > 19f ? shield - 19f : 0f, hpc.shield_baff, 3);
 		}
