@@ -21,9 +21,10 @@ namespace Example
 
 		static void BuildMinigames()
 		{
-			// The canvases a board hides while open and closegamescript shows again.
-			controlUI = Obj("controlUI", canvas).AddComponent<Canvas>();
-			changeViewUI = Obj("changeViewUI", canvas).AddComponent<Canvas>();
+			// The canvases a board hides while open and closegamescript shows again: the heroes' controls and
+			// the view switch.
+			controlUI = herocon.GetComponent<Canvas>();
+			changeViewUI = changbut.GetComponent<Canvas>();
 
 			// Quarry (type 1, stone) and its bucket board.
 			quarryBoard = Board("quarry_board");
