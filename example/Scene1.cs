@@ -165,6 +165,7 @@ namespace Example
 			BuildBuilding();
 			BuildMinigames();
 			BuildTwoPlayersHud();
+			LoseScreen();
 		}
 	}
 }

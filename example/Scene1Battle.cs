@@ -396,6 +396,15 @@ namespace Example
 
 		// Win and loss: the win/lose label (its LOSE clip closes the interface through losescr), the battle music,
 		// the reward zone a dead enemy leaves (its XP to the heroes inside).
+		// What the lose screen closes: the panels the other jobs have made by now.
+		static void LoseScreen()
+		{
+			losescr ls = winlab.GetComponent<losescr>();
+			ls.status = flood.statuscanvas; ls.hero = flood.herocon; ls.shop = flood.shopbut; ls.buildokn = molotocnopka;
+			ls.flagic = flood.flagicon_visible_butt; ls.but2p = flood.twopl_icon; ls.butcontrol = flood.control_butt.gameObject;
+			ls.flaghp = flag.GetComponent<flagHP_scr>().hpanimT.gameObject;
+		}
+
 		static void RoundEnd()
 		{
 			winlab = Obj("winlab", canvas);
