@@ -252,7 +252,6 @@ namespace Example
 			f.Finder = g.transform; f.ME = finder; f.CONC = conc.transform;
 			f.findenemy = true;
 			Box(finder, 6f, 6f, true);
-			pc.finder = finder;
 
 			// The attack zone is also the probe that opens a trainer's board (quaryy_minigame, sawmil_minigame).
 			GameObject att = Obj("attzone", g, 0f, 0f, false);

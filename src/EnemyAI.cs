@@ -40,11 +40,6 @@ public class EnemyAI : MonoBehaviour {
 		if (target == null) {
 			target = nothing;
 		}
-		if (target == null) {
-			pc.jostikX = 0;
-			pc.jostikY = 0;
-			return;
-		}
 
 		// The walk is on the plane: depth is left out.
 		Vector3 pos = new Vector3(transform.position.x, transform.position.y, 0);

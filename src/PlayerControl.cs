@@ -13,7 +13,6 @@ public class PlayerControl : MonoBehaviour {
 	public string class_name;
 	public Transform CONC, target, personalTAR, bufanimator;
 	public GameObject personalFLAG;
-	public GameObject finder; //the sensor child (finder_chars)
 
 	// 1 up, 2 right, 3 down, 4 left.
 	public int napr = 3;
@@ -69,11 +68,19 @@ public class PlayerControl : MonoBehaviour {
 		}
 		// A unit that asks for an enemy or a friend switches its sensor on to look for one; the sensor
 		// switches itself off after a while, and the next ask switches it on again.
-		if ((needEnemy || needFrend) && !finder.activeSelf) {
-			finder_chars sensor = finder.GetComponent<finder_chars> ();
-			sensor.findenemy = needEnemy;
-			sensor.findfrend = needFrend;
-			finder.SetActive (true);
+		if (needEnemy || needFrend) {
+			for (int i = 0; i < transform.childCount; i++) {
+				finder_chars sensor = transform.GetChild (i).GetComponent<finder_chars> ();
+				if (sensor != null && !sensor.gameObject.activeSelf) {
+					sensor.findenemy = needEnemy;
+					sensor.findfrend = needFrend;
+					sensor.gameObject.SetActive (true);
+				}
+			}
+		}
+		// A second player's hero is under control: the second joystick drives it.
+		if (second_player) {
+			incontrol = true;
 		}
 		// Plain walking: no action holds the unit (STOP) or drives its animation speed.
 		jastwalk = STOP == 0 && SKAZHI_SPIDU_STOP == 0;
@@ -116,14 +123,16 @@ public class PlayerControl : MonoBehaviour {
 				if (mp > mpMAX) mp = mpMAX;
 			}
 		}
-		// Poison: each poisoned hit adds 351 frames (melescriptP); 0.02 hp is lost per frame.
+		// Poison: each poisoned hit adds 351 frames (melescriptP); 0.02 hp is lost per frame
+		// (no caller gives the rate: this figure is this class's own).
 		if (poisonedtimer > 0) {
 			poisonedtimer--;
 			hp = hp - 0.02f;
 		}
 
-		// Nothing else frees a hit slot: each is freed 50 frames after it was taken, so the same
-		// hit zone (a hitbox reused on the next swing) can hit again.
+		// Nothing else frees a hit slot: each is freed 50 frames after it was taken, so the same hit
+		// zone (a hitbox reused on the next swing) can hit again. No caller gives the time: this
+		// figure is this class's own.
 		if (serial1 != -1) { slottime1++; if (slottime1 > 50) { serial1 = -1; slottime1 = 0; } }
 		if (serial2 != -1) { slottime2++; if (slottime2 > 50) { serial2 = -1; slottime2 = 0; } }
 		if (serial3 != -1) { slottime3++; if (slottime3 > 50) { serial3 = -1; slottime3 = 0; } }
@@ -131,7 +140,8 @@ public class PlayerControl : MonoBehaviour {
 		if (serial5 != -1) { slottime5++; if (slottime5 > 50) { serial5 = -1; slottime5 = 0; } }
 
 		// Level up from exp, up to level 11 ("MAX"); each level gives one point, and the next level
-		// waits until that point is spent (ten slots for levels 2..11). Each level needs 100 more.
+		// waits until that point is spent (ten slots for levels 2..11). Each level needs 100 more
+		// (no caller gives the figures: they are this class's own).
 		if (lvl < 11 && point == false && exp >= NEXTexp) {
 			exp = exp - NEXTexp;
 			lvl++;

@@ -170,8 +170,6 @@ public class start_twop_modgame_scr : MonoBehaviour {
 			PlayerControl p10 = vp6.target.GetComponent<PlayerControl>();
 			p10.second_player=true;
 		}
-		// The second player's hero walks by the second joystick.
-		vp6.target.GetComponent<PlayerControl>().incontrol = true;
 
 	}
 

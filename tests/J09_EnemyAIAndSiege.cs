@@ -143,9 +143,6 @@ namespace Tests
 			PlayerControl epc = enemy.GetComponent<PlayerControl>();
 			epc.att = 5f; epc.str = 8f;
 			GameObject hero = UnityEngine.Object.Instantiate(Scenes.squaierPrefab, new Vector3(20f, 20f, 0f), Quaternion.identity) as GameObject;
-			hero.AddComponent<gameobjscript>().target = hero;
-			hero.AddComponent<EnemyAI>();
-			Scenes.Box(hero, 0.5f, 0.8f, false);
 			hpc = hero.GetComponent<PlayerControl>();
 			hpc.class_name = "squaier"; hpc.hp = 100f; hpc.hpREG = 0f; hpc.arm = arm; hpc.shield_baff = shield;
 			// The hero's shield meter takes a point off the shield every 41 frames: it has just taken one.
