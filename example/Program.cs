@@ -13,7 +13,7 @@ namespace Example
 			string line;
 			while (!Loop.quit && (line = Console.ReadLine()) != null)
 			{
-				if (line.Trim().Length == 0 || line.TrimStart().StartsWith("#")) continue;
+				if (line.Trim().Length == 0) continue;
 				Console.WriteLine("> " + line.Trim());
 				Console.WriteLine(Commands.Run(line));
 			}

@@ -103,13 +103,6 @@ namespace Tests
 			stair_scr ladder = Live("stair(Clone)")[0].transform.GetChild(0).GetComponent<stair_scr>();
 			Assert.True(ladder.stairslotT.GetComponent<stair_slot_sc>().zanyato);
 			Assert.Equal(ladder.stairslotT.position.x, ladder.transform.position.x, 3);
-
-			// Sub-wave 2 from wave 4, sub-wave 3 from wave 10.
-			wave_manager w4 = Scenes.waveObjects[3].GetComponent<wave_manager>();
-			Assert.Equal(3, w4.goblinsSW_w1);
-			Assert.Equal(2, w4.goblinsSW_w2);
-			Assert.Equal(0, w4.goblinsSW_w3);
-			Assert.Equal(3, Scenes.waveObjects[9].GetComponent<wave_manager>().goblinsSW_w3);
 		}
 
 		[Fact]

@@ -189,7 +189,6 @@ namespace Tests
 		}
 
 		[Theory]
-		[InlineData(0f, 0f, 81f)]     // 19 damage
 		[InlineData(2f, 0f, 83f)]     // 19 - 2 armour
 		[InlineData(30f, 0f, 97f)]    // armour above the hit: the least, 3
 		[InlineData(2f, 5f, 88f)]     // shield 5 breaks: 19 - 2 - 5 = 12

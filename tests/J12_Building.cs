@@ -263,7 +263,7 @@ namespace Tests
 
 			// A piece with neighbours on all four sides hides its middle cover; the others keep theirs.
 			List<GameObject> w = new List<GameObject>();
-			foreach (Vector3 p in new[] { new Vector3(20f, 20f), new Vector3(23.2f, 20f), new Vector3(16.8f, 20f), new Vector3(20f, 23.2f), new Vector3(20f, 16.8f) })
+			foreach (Vector3 p in new[] { new Vector3(20f, 20f, 0f), new Vector3(23.2f, 20f, 0f), new Vector3(16.8f, 20f, 0f), new Vector3(20f, 23.2f, 0f), new Vector3(20f, 16.8f, 0f) })
 			{
 				GameObject g = (GameObject)Object.Instantiate(B.wallPrefab, p, Quaternion.identity);
 				g.SetActive(true);

@@ -64,7 +64,7 @@ namespace Tests
 			Game.Do("click charicon_butt");
 			Game.Do("frames 1");
 			Assert.True(icon.anim.GetBool("see"));
-			Assert.Equal(1, icon.animlvl.GetInteger("lvl"));
+			Assert.Equal(1, icon.animlvl.parameters["lvl"]);
 
 			// A shield given to the hero shows on its meter.
 			hero.shield_baff = 12f;

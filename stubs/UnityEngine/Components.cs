@@ -28,14 +28,13 @@ namespace UnityEngine
 
 	public class Collider : Behaviour
 	{
-		public Vector3 center;
 		public Vector3 size = Vector3.one;
 		public Bounds bounds
 		{
 			get
 			{
-				Vector3 s = transform.lossyScale, p = transform.position;
-				return new Bounds(p + new Vector3(center.x * s.x, center.y * s.y, center.z * s.z),
+				Vector3 s = transform.lossyScale;
+				return new Bounds(transform.position,
 					new Vector3(System.Math.Abs(size.x * s.x), System.Math.Abs(size.y * s.y), System.Math.Abs(size.z * s.z)));
 			}
 		}
@@ -45,26 +44,19 @@ namespace UnityEngine
 	public class Collider2D : Behaviour
 	{
 		public bool isTrigger;
-		public Vector2 offset;
 		public Vector2 size = new Vector2(1f, 1f);
 		public Bounds bounds
 		{
 			get
 			{
-				Vector3 s = transform.lossyScale, p = transform.position;
-				return new Bounds(new Vector3(p.x + offset.x * s.x, p.y + offset.y * s.y, p.z),
-					new Vector3(System.Math.Abs(size.x * s.x), System.Math.Abs(size.y * s.y), 0f));
+				Vector3 s = transform.lossyScale;
+				return new Bounds(transform.position, new Vector3(System.Math.Abs(size.x * s.x), System.Math.Abs(size.y * s.y), 0f));
 			}
 		}
 	}
 	public class BoxCollider2D : Collider2D { }
 
-	public class Collision2D
-	{
-		public Collider2D collider;
-		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
-	}
+	public class Collision2D { }
 
 	public class RuntimeAnimatorController : Object { }
 
@@ -79,9 +71,6 @@ namespace UnityEngine
 		public void SetBool(string name, bool value) { parameters[name] = value; }
 		public bool GetBool(string name) { object v; return parameters.TryGetValue(name, out v) && (bool)v; }
 		public void SetInteger(string name, int value) { parameters[name] = value; }
-		public int GetInteger(string name) { object v; return parameters.TryGetValue(name, out v) ? (int)v : 0; }
-		public void SetFloat(string name, float value) { parameters[name] = value; }
-		public float GetFloat(string name) { object v; return parameters.TryGetValue(name, out v) ? (float)v : 0f; }
 		public void Play(string stateName) { state = stateName; }
 	}
 

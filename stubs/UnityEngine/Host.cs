@@ -7,8 +7,8 @@ using System.IO;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None, Escape, Mouse0 }
-	public enum ScreenOrientation { Unknown, Portrait, LandscapeLeft }
+	public enum KeyCode { Escape, Mouse0 }
+	public enum ScreenOrientation { Unknown, LandscapeLeft }
 
 	public static class Input
 	{

@@ -63,7 +63,6 @@ namespace UnityEngine
 			AddComponent<Transform>();
 			Loop.roots.Add(this);
 		}
-		public GameObject() : this("New Game Object") { }
 
 		public Transform transform { get { return (Transform)components[0]; } }
 		public GameObject gameObject { get { return this; } }
@@ -189,7 +188,6 @@ namespace UnityEngine
 				localRot = new Quaternion(-pr.x, -pr.y, -pr.z, pr.w) * value;
 			}
 		}
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 lossyScale
 		{
 			get
