@@ -12,12 +12,7 @@ namespace Tests
 		// opening zoom-out to the castle view, where the wave's start button shows.
 		public static void Round(int seed = 1)
 		{
-			Game.Boot(seed);
-			Game.Do("frames 20");
-			Game.Do("set logo.logo_scr.begin true");
-			Game.Do("frames 1");
-			Game.Do("click start");
-			Game.Do("frames 100");
+			Heroes.Start(seed);
 		}
 
 		public static List<GameObject> Live(string name)
