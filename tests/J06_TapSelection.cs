@@ -20,7 +20,7 @@ namespace Tests
 			Assert.True(Scenes.flood.controlmod);
 			// The unit: the cross shows, the pointer hides for 20 frames.
 			Heroes.Tap(ally.transform.position.x, ally.transform.position.y + 0.4f);
-			Game.Do("frames 1");
+			Game.Do("frames 2");
 			Assert.Equal(ally.transform, pointer.control_user);
 			Assert.True(Scenes.controlCross.activeSelf);
 			Assert.Equal(999f, pointer.transform.position.x);

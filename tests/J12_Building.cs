@@ -26,10 +26,10 @@ namespace Tests
 		public static openbuildmenuscript Hammer { get { return Scenes.molotocnopka.GetComponent<openbuildmenuscript>(); } }
 		public static changbutscript View { get { return Scenes.changbut.GetComponent<changbutscript>(); } }
 
-		// Until the view's zoom has ended.
+		// Until the view's zoom has ended (a tap is picked up by the pointer two frames on).
 		public static void Settle()
 		{
-			Loop.Run(1);
+			Loop.Run(2);
 			for (int i = 0; i < 100 && View.remod == 0; i++) Loop.Run(1);
 		}
 

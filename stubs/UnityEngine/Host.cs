@@ -50,7 +50,7 @@ namespace UnityEngine
 	// Kept in a file, so that what one run saves the next run loads.
 	public static class PlayerPrefs
 	{
-		public static string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "castle-defence", "playerprefs.txt");
+		public static string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify), "castle-defence", "playerprefs.txt");
 		static Dictionary<string, string> values;
 
 		static Dictionary<string, string> All()
