@@ -28,7 +28,7 @@ namespace Tests
 				Assert.True(Loop.Find("option_board").activeSelf);
 				Assert.True(Loop.Find("option_fon").activeSelf);
 				Assert.True(Loop.Find("statusique").GetComponent<Scale_view>().hide);
-				Assert.Equal("save_but is not interactable", Game.Do("click save_but"));
+				Assert.Equal("url_but is not interactable", Game.Do("click url_but"));
 				Assert.Equal("option_but is not interactable", Game.Do("click option_but"));
 
 				Game.Do("click music3");
