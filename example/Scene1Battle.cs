@@ -208,6 +208,11 @@ namespace Example
 			me.user = g.transform; me.CONC = conc.transform; me.ME = hit;
 			me.knokPOW = 5f; me.knokRAND = 10;
 			hit.AddComponent<layer_refer_scr>().refer = g;
+			// The sensor: switched on while the enemy has no hero to fight, it makes the hero it meets the target.
+			GameObject finder = Obj("finder", g, 0f, -100f, false);
+			finder_chars f = finder.AddComponent<finder_chars>();
+			f.Finder = g.transform; f.ME = finder; f.CONC = conc.transform; f.enemy = true;
+			Box(finder, 6f, 6f, true);
 			return g;
 		}
 
@@ -267,6 +272,8 @@ namespace Example
 			AIorc1 orc = orcTemplate.AddComponent<AIorc1>();
 			orc.CONC = conc.transform; orc.netarget = orcTemplate.transform.GetChild(0); orc.myvolume_pack = orcTemplate.transform.GetChild(1).gameObject;
 			orc.GetComponent<PlayerControl>().arm = 2f;
+			// The orc strikes from 0.5 to 1.1 off its target.
+			orc.GetComponent<EnemyAI>().reach = 0.8f;
 
 			// Templates stay in the scene inactive, as prefabs do; wave_manager copies and activates them.
 			foreach (GameObject t in new[] { goblinSWTemplate, goblinARTemplate, goblinGRTemplate, orcTemplate }) t.SetActive(false);

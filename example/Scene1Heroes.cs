@@ -37,6 +37,7 @@ namespace Example
 			// J5: joystick (pixels, bottom left), camera and the view switch.
 			joystick.transform.position = new Vector3(160f, 160f, 0f);
 			joy.target = inviztarget.transform;
+			joy.inviztarget = inviztarget.transform;
 			cam.target = inviztarget.transform;
 			cam.inviztarget = inviztarget.transform;
 			herocon = Obj("herocon", canvas);

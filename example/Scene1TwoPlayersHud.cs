@@ -95,7 +95,7 @@ namespace Example
 
 			// The second player's joystick, camera and status bars: shown by the board in two-player mode.
 			joystick2 = Obj("joystick2", canvas, Screen.width - 150f, 150f, false);
-			joystick2.AddComponent<Joy>();
+			joystick2.AddComponent<Joy>().inviztarget = inviztarget.transform;
 			camera2 = Obj("Camera2", null, 0f, 2f, false);
 			camera2.AddComponent<Camera>();
 			camera2.AddComponent<CameraControl>().inviztarget = inviztarget.transform;

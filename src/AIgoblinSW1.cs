@@ -1119,7 +1119,7 @@ public class AIgoblinSW1 : MonoBehaviour {
                                 anim.SetBool("fUp", true);
                                 SUPER_FPS_SAVER = true;
                                 break;
-                            case 4:
+                            case 2:
                                 anim.SetBool("fRight", true);
                                 SUPER_FPS_SAVER = true;
                                 break;
@@ -1127,7 +1127,7 @@ public class AIgoblinSW1 : MonoBehaviour {
                                 anim.SetBool("fDown", true);
                                 SUPER_FPS_SAVER = true;
                                 break;
-                            case 2:
+                            case 4:
                                 anim.SetBool("fLeft", true);
                                 SUPER_FPS_SAVER = true;
                                 break;

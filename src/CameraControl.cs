@@ -3,7 +3,9 @@ using UnityEngine;
 /// <summary>
 /// Camera over (cx, cy) at z distance. cx, cy are the point it looks at: it is carried along with
 /// target, and changbutscript pans them between target and inviztarget while it zooms. In the
-/// zoomed-out build view (dlanomod 1) it stands over inviztarget, which the joystick moves.
+/// zoomed-out build view (dlanomod 1) it stands over inviztarget, which the joystick moves, and the
+/// hero it followed goes back to its AI (not the second player's). A target that is gone falls
+/// back to inviztarget.
 /// </summary>
 public class CameraControl : MonoBehaviour {
 
@@ -24,9 +26,16 @@ public class CameraControl : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
+		if (target == null) {
+			target = inviztarget;
+		}
 		if (dlanomod == 1) {
 			cx = inviztarget.position.x;
 			cy = inviztarget.position.y;
+			PlayerControl left = target.GetComponent<PlayerControl>();
+			if (target.tag == "Player" && !left.second_player) {
+				left.incontrol = false;
+			}
 		} else {
 			// Just out of the build view, changbutscript pans from here onto the target; otherwise
 			// a new target is jumped onto, and the same one is followed by its movement.

@@ -2,9 +2,10 @@ using UnityEngine;
 
 /// <summary>
 /// The unit controller on every hero, ally, enemy, gate and flag: stats, hit slots, levels and the
-/// flags the AI scripts, hitboxes and zones read and write. It moves the unit by the joystick
-/// values (set by Joy for the unit under control), holds it still while STOP is 1, turns napr to
-/// the direction (1 up, 2 right, 3 down, 4 left), regenerates, and levels from exp.
+/// flags the AI scripts, hitboxes and zones read and write. It moves the unit under control by the
+/// joystick values (set by Joy), and any other unit by the steps its EnemyAI asks for, holds it
+/// still while STOP is 1, turns napr to the direction (1 up, 2 right, 3 down, 4 left),
+/// regenerates, and levels from exp.
 /// Set only by animation clips, so plain fields here: STAP_ME (a clip's last frame), ANIMOV_X/Y,
 /// special, special2, USEsk1..3, haveadamage, keepdown, stairanim, USHDIE.
 /// </summary>
@@ -50,6 +51,7 @@ public class PlayerControl : MonoBehaviour {
 	public bool unarrow, invalid, outunstack, staystop, recolsield, needEnemy, needFrend, GOtoTAR;
 
 	int slottime1, slottime2, slottime3, slottime4, slottime5;
+	bool wasdead;
 
 	// Use this for initialization
 	void Start () {
@@ -66,13 +68,31 @@ public class PlayerControl : MonoBehaviour {
 		if (dead == false) {
 			inbed = false;
 		}
+		// The death of a unit under control is handed to the view button once: it switches the
+		// view, or in two-player mode hands the camera and stick on (amadead2p for the second
+		// player's hero, which is then no longer the second player's).
+		if (dead && !wasdead && incontrol) {
+			changbutscript chang = CONC.GetComponent<charflood> ().changbut.GetComponent<changbutscript> ();
+			chang.amadead = true;
+			if (second_player) {
+				chang.amadead2p = true;
+				second_player = false;
+			}
+		}
+		wasdead = dead;
+		// An enemy looks for a hero whenever it has none to fight.
+		bool seekhero = false;
+		EnemyAI ai = GetComponent<EnemyAI> ();
+		if (tag == "Enemy" && ai != null && !dead) {
+			seekhero = ai.target == null || ai.target.tag != "Player" || ai.target.GetComponent<PlayerControl> ().dead;
+		}
 		// A unit that asks for an enemy or a friend switches its sensor on to look for one; the sensor
 		// switches itself off after a while, and the next ask switches it on again.
-		if (needEnemy || needFrend) {
+		if (needEnemy || needFrend || seekhero) {
 			for (int i = 0; i < transform.childCount; i++) {
 				finder_chars sensor = transform.GetChild (i).GetComponent<finder_chars> ();
 				if (sensor != null && !sensor.gameObject.activeSelf) {
-					sensor.findenemy = needEnemy;
+					sensor.findenemy = needEnemy || seekhero;
 					sensor.findfrend = needFrend;
 					sensor.gameObject.SetActive (true);
 				}
@@ -82,18 +102,30 @@ public class PlayerControl : MonoBehaviour {
 		if (second_player) {
 			incontrol = true;
 		}
-		// Plain walking: no action holds the unit (STOP) or drives its animation speed.
-		jastwalk = STOP == 0 && SKAZHI_SPIDU_STOP == 0;
+		// Plain walking: no action drives the unit's animation (its clip's end clears
+		// SKAZHI_SPIDU_STOP). A unit under control that is back to plain walking is released from a
+		// STOP that no action holds any more (a stair); the AIs release the others.
+		jastwalk = SKAZHI_SPIDU_STOP == 0;
+		if (incontrol && jastwalk) {
+			STOP = 0;
+		}
 
-		// Step is jostik * speed * deltaTime; STOP holds the unit still.
+		// Step is jostik * speed * deltaTime for the unit under control, the step its EnemyAI asks
+		// for otherwise; STOP holds the unit still.
+		float walkX = jostikX;
+		float walkY = jostikY;
+		if (!incontrol) {
+			walkX = ai != null ? ai.walkX : 0;
+			walkY = ai != null ? ai.walkY : 0;
+		}
 		if (STOP == 0) {
-			transV = jostikY * (playerSpeed + walkspeed) * Time.deltaTime;
-			transH = jostikX * (playerSpeed + walkspeed) * Time.deltaTime;
-			if (jostikX != 0 || jostikY != 0) {
-				if (Mathf.Abs (jostikX) > Mathf.Abs (jostikY)) {
-					if (jostikX > 0) napr = 2; else napr = 4;
+			transV = walkY * (playerSpeed + walkspeed) * Time.deltaTime;
+			transH = walkX * (playerSpeed + walkspeed) * Time.deltaTime;
+			if (walkX != 0 || walkY != 0) {
+				if (Mathf.Abs (walkX) > Mathf.Abs (walkY)) {
+					if (walkX > 0) napr = 2; else napr = 4;
 				} else {
-					if (jostikY > 0) napr = 1; else napr = 3;
+					if (walkY > 0) napr = 1; else napr = 3;
 				}
 			}
 		} else {

@@ -103,20 +103,33 @@ namespace Tests
 			Heroes.Drag(0f, -60f, 5);
 			Assert.Equal(3, pc.napr);
 
-			// The view button: out to the build view over the hidden unit, then back onto the hero.
+			// The view button: out to the build view over the hidden unit, where the stick moves that unit only and the
+			// hero goes back to its AI (it walks to its fallback target, left of it); then back onto the hero.
 			Game.Do("click changbut");
 			Game.Do("frames 100");
 			Assert.Equal(1, chang.mod);
 			Assert.Equal(1, cam.dlanomod);
 			Assert.True(cam.distance < -7f);
 			Assert.Equal(hero.transform, chang.privostar);
+			Assert.False(pc.incontrol);
+			float heroX = hero.transform.position.x, markX = Scenes.inviztarget.transform.position.x;
+			Heroes.Drag(120f, 0f, 10);
+			Assert.Equal(markX + 3f * 3f * 0.02f * 10, Scenes.inviztarget.transform.position.x, 2);
+			Assert.True(hero.transform.position.x < heroX);
+			// The way back waits for the hidden unit to stand still (it copies the stick a frame late).
+			Game.Do("frames 1");
 			Game.Do("click changbut");
 			Game.Do("frames 60");
 			Assert.Equal(0, chang.mod);
 			Assert.Equal(0, cam.dlanomod);
 			Assert.Equal(-0.078f * 70f, cam.distance, 3);
 			Assert.Equal(hero.transform, cam.target);
-			Assert.Equal(hero.transform.position.x, Scenes.camera.transform.position.x, 1);
+			Assert.True(pc.incontrol);
+			// The camera pans from the hidden unit onto the hero in a fortieth a frame, the zoom ending a step or two short.
+			Assert.InRange(Scenes.camera.transform.position.x - hero.transform.position.x, -0.5f, 0.5f);
+			heroX = hero.transform.position.x;
+			Heroes.Drag(120f, 0f, 10);
+			Assert.Equal(heroX + 3f * 3f * 0.02f * 10, hero.transform.position.x, 2);
 		}
 	}
 }

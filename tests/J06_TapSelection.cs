@@ -11,7 +11,7 @@ namespace Tests
 		{
 			Heroes.Start();
 			readtar pointer = Scenes.pointerS;
-			PlayerControl ally = Heroes.Spawn(Scenes.squaierPrefab, 0f, 2f);
+			PlayerControl ally = Heroes.Spawn(Scenes.squaierPrefab, -3f, 2f);
 			ally.needEnemy = false;
 			Game.Do("frames 5");
 

@@ -41,9 +41,9 @@ namespace Tests
 			Assert.True(B("sq_skill1").interactable);
 
 			// A wizard: back to the build view, pick it, cast the bolt at an enemy in front of it.
-			PlayerControl wiz = Heroes.Spawn(Scenes.wizardPrefab, 2f, 4f);
 			Game.Do("click changbut");
 			Game.Do("frames 100");
+			PlayerControl wiz = Heroes.Spawn(Scenes.wizardPrefab, 2f, 4f);
 			Heroes.Pick(wiz.gameObject);
 			Assert.True(Scenes.wizardHC.activeSelf);
 			Assert.False(Scenes.squaierHC.activeSelf);
@@ -97,9 +97,9 @@ namespace Tests
 			Assert.Equal("clicked sq_skill3", Game.Do("click sq_skill3"));
 			Assert.Equal(1f, pc.mp, 0);
 
-			PlayerControl archer = Heroes.Spawn(Scenes.archerPrefab, 2f, 4f);
 			Game.Do("click changbut");
 			Game.Do("frames 100");
+			PlayerControl archer = Heroes.Spawn(Scenes.archerPrefab, 2f, 4f);
 			Heroes.Pick(archer.gameObject);
 			Assert.True(Scenes.archerHC.activeSelf);
 			archer.mp = 20f; archer.mpREG = 0f;

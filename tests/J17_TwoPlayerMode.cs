@@ -46,10 +46,10 @@ namespace Tests
 			Game.Do("frames 100");
 			Assert.True(a.incontrol);
 			Assert.Equal(0, Scenes.changbut.GetComponent<changbutscript>().mod);
-			Vector3 stick = Scenes.joystick.transform.position;
-			for (int i = 0; i < 5; i++) Game.Do("tap " + (stick.x + 100) + " " + stick.y);
+			// Walked well aside: in the build view it goes back to its AI and walks back to the other.
+			Tests.Heroes.Drag(100f, 0f, 30);
 			Game.Do("click changbut");
-			Game.Do("frames 100");
+			Game.Do("frames 45");
 			Game.Do("click twopl_icon");
 			Game.Do("frames 2");
 			Game.Do(TapOn(a));
@@ -105,9 +105,8 @@ namespace Tests
 			Game.Do("click start_twop");
 			Game.Do("frames 150");
 			Assert.True(Scenes.flood.TWOplayers);
-			// What a death raises on the view button.
-			Game.Do("set changbut.changbutscript.amadead2p true");
-			Game.Do("set changbut.changbutscript.amadead true");
+			// The second player's hero dies: its controller raises the hand-over on the view button.
+			Scenes.joystick2.GetComponent<Joy>().target.GetComponent<PlayerControl>().hp = 0f;
 			Game.Do("frames 3");
 			Assert.False(Scenes.flood.TWOplayers);
 			Assert.False(Scenes.twoPlayersBoard.activeSelf);

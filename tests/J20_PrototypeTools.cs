@@ -66,11 +66,11 @@ namespace Tests
 
 			PlayerControl pc = arrows.target.GetComponent<PlayerControl>();
 			GUI.pressed = "Up"; Loop.Step();
-			Assert.Equal(3f, pc.jostikX);
-			Loop.Step();
-			Assert.Equal(0f, pc.jostikX);
-			GUI.pressed = "Right"; Loop.Step();
 			Assert.Equal(3f, pc.jostikY);
+			Loop.Step();
+			Assert.Equal(0f, pc.jostikY);
+			GUI.pressed = "Right"; Loop.Step();
+			Assert.Equal(3f, pc.jostikX);
 		}
 
 		[Fact]
