@@ -17,6 +17,9 @@ namespace Example
 		public static void Boot()
 		{
 			Loop.buildScene = Build;
+			// The project's Script Execution Order: the heroes' AI state machines run before the skill buttons, which end
+			// any clip of the selected hero on its last frame (so the medic's carry can start when its grab clip ends).
+			Loop.updateFirst = new[] { "AIsquaier1", "AIarcher1", "AImedic1", "AIwizard1" };
 			Loop.quit = false;
 			Loop.LoadScene(0);
 		}

@@ -44,7 +44,9 @@ public class PlayerControl : MonoBehaviour {
 	public int serial1 = -1, serial2 = -1, serial3 = -1, serial4 = -1, serial5 = -1;
 	public int poisonedtimer, enemySeek;
 
-	public bool dead, fallen, jastwalk, incontrol, second_player, start_char;
+	public bool dead, fallen, incontrol, second_player, start_char;
+	// Plain walking: no action drives the unit's animation (its clip's end clears SKAZHI_SPIDU_STOP).
+	public bool jastwalk { get { return SKAZHI_SPIDU_STOP == 0; } }
 	public bool STAP_ME, special, special2, USEsk1, USEsk2, USEsk3, haveadamage, keepdown, stairanim, USHDIE;
 	public float ANIMOV_X, ANIMOV_Y;
 	public bool inbed, intrupovoz, inroom, onTower, onBigTower, onWall, gofrow_gate, behaynd_wall;
@@ -102,10 +104,8 @@ public class PlayerControl : MonoBehaviour {
 		if (second_player) {
 			incontrol = true;
 		}
-		// Plain walking: no action drives the unit's animation (its clip's end clears
-		// SKAZHI_SPIDU_STOP). A unit under control that is back to plain walking is released from a
-		// STOP that no action holds any more (a stair); the AIs release the others.
-		jastwalk = SKAZHI_SPIDU_STOP == 0;
+		// A unit under control that is back to plain walking is released from a STOP that no action
+		// holds any more (a stair); the AIs release the others.
 		if (incontrol && jastwalk) {
 			STOP = 0;
 		}

@@ -6,17 +6,36 @@ namespace Tests
 {
 	public class J11_DeathAndRecovery
 	{
-		// A dead hero laid in the first bed (as the medic carries it there); the board opens.
+		// A dead hero carried into the first bed by the medic under control; the board opens.
 		static PlayerControl LayDown()
 		{
 			Heroes.Start();
-			PlayerControl hero = Heroes.Spawn(Scenes.squaierPrefab, -6f, -6f);
-			hero.needEnemy = false;
+			Game.Do("frames 10");
+			PlayerControl medic = Heroes.Spawn(Scenes.medicPrefab, 2f, 3f);
+			Heroes.Pick(medic.gameObject);
+			Assert.Equal(4, medic.napr);
+			PlayerControl hero = Heroes.Spawn(Scenes.squaierPrefab, medic.transform.position.x - 0.3f, medic.transform.position.y);
 			hero.hp = 0f;
 			Game.Do("frames 2");
 			Assert.True(hero.dead);
-			hero.transform.position = Scenes.beds[0].transform.position;
+			// The carry: the grab clip switches on the drag zone it faces, which finds the body; at the clip's end the
+			// medic turns round and drags it behind.
+			Assert.Equal("clicked med_skill3", Game.Do("click med_skill3"));
+			Game.Do("set medic(Clone)/zhvozL.GameObject.active true");
+			Game.Do("set medic(Clone).PlayerControl.USEsk3 true");
 			Game.Do("frames 1");
+			Game.Do("set medic(Clone).PlayerControl.USEsk3 false");
+			Game.Do("set medic(Clone).PlayerControl.STAP_ME true");
+			Game.Do("frames 1");
+			Game.Do("set medic(Clone).PlayerControl.STAP_ME false");
+			Assert.True(medic.GetComponent<AImedic1>().tashim_maslynoo);
+			// The stick moves it along one axis at a time: right under the bed, then up until the body lies in it.
+			float y = medic.transform.position.y;
+			Heroes.Drag(60f, 30f, 6);
+			Assert.Equal(y, medic.transform.position.y, 3);
+			for (int i = 0; i < 100 && medic.transform.position.x < 2.95f; i++) Heroes.Drag(30f, 0f, 1);
+			for (int i = 0; i < 100 && !hero.inbed; i++) Heroes.Drag(0f, 30f, 1);
+			Assert.False(medic.GetComponent<AImedic1>().tashim_maslynoo);
 			return hero;
 		}
 
