@@ -139,7 +139,7 @@ namespace Example
 			ar1.target = ar2.target = ar3.target = arc2.target = arc3.target = joystick.transform;
 			ar1.joytarget = archerAim.transform;
 			ar2.s1 = ar3.s1 = arc2.s1 = arc3.s1 = archerAim.transform;
-			ar2.s2 = ar3.s2 = ar[0]; ar2.s3 = ar3.s3 = ar[2];
+			ar2.s2 = ar3.s2 = ar[0]; ar2.s3 = ar3.s3 = ar3.GetComponent<Button>();
 			arc2.s11 = ar[0]; arc2.s2 = ar[1]; arc2.s3 = ar[2];
 			arc3.s2 = ar[1]; arc3.s3 = ar[2];
 			ar2.skillB = ar[0]; ar3.skillB = ar3.GetComponent<Button>(); arc2.skillB = ar[1]; arc3.skillB = ar[2];

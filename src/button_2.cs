@@ -48,6 +48,7 @@ public class button_2 : MonoBehaviour {
 				GameObject wallattack =  Instantiate (Attakuyashaya_zona, new Vector3(-100, -100, 0), Quaternion.identity) as GameObject;
 				wallattack.transform.position = new Vector3(netarget.position.x, netarget.position.y-0.3f, 0);
 				EBANY_UNTY = wallattack;
+				wallattack.GetComponent<arrowFLY>().attarr.GetComponent<melescriptP>().user = netarget;
 				animstarted = 1;
 			}
 			
@@ -57,6 +58,7 @@ public class button_2 : MonoBehaviour {
 				wallattack.transform.rotation = Quaternion.Euler (0, 0, 90);
 				wallattack.transform.position = new Vector3(netarget.position.x-0.1f, netarget.position.y-0.2f, 0);
 				EBANY_UNTY = wallattack;
+				wallattack.GetComponent<arrowFLY>().attarr.GetComponent<melescriptP>().user = netarget;
 				animstarted = 1;
 			}
 			
@@ -66,6 +68,7 @@ public class button_2 : MonoBehaviour {
 				wallattack.transform.rotation = Quaternion.Euler (0, 0, 90);
 				wallattack.transform.position = new Vector3(netarget.position.x+0.1f, netarget.position.y-0.1f, 0);
 				EBANY_UNTY = wallattack;
+				wallattack.GetComponent<arrowFLY>().attarr.GetComponent<melescriptP>().user = netarget;
 				animstarted = 1;
 			}
 			
@@ -74,6 +77,7 @@ public class button_2 : MonoBehaviour {
 				GameObject wallattack =  Instantiate (Attakuyashaya_zona, new Vector3(-100, -100, 0), Quaternion.identity) as GameObject;
 				wallattack.transform.position = new Vector3(netarget.position.x, netarget.position.y+0.15f, 0);
 				EBANY_UNTY = wallattack;
+				wallattack.GetComponent<arrowFLY>().attarr.GetComponent<melescriptP>().user = netarget;
 				animstarted = 1;
 			}
 

@@ -196,6 +196,7 @@ public class button_3 : MonoBehaviour {
 		// Range 70 and speed 0.06 by default, editable in the inspector.
 		arrowflyscr.speed_fly = speed_fly;
 		arrowflyscr.dalnostpolyota = dalnostpolyota;
+		arrowflyscr.attarr.GetComponent<melescriptP>().user = netarget;
 	}
 	
 

@@ -65,6 +65,34 @@ namespace Tests
 			Assert.Equal(1f, wiz.exp, 0);
 		}
 
+		// The archer's normal shot: its clip's release frame spawns the arrow below him (facing down), held there
+		// until the clip's end frame removes it; it hits the enemy it touches.
+		[Fact]
+		public void ArcherNormalShotSpawnsOnItsSpriteFrameAndHits()
+		{
+			Heroes.Start();
+			PlayerControl archer = Heroes.Spawn(Scenes.archerPrefab, 2f, 4f);
+			Game.Do("click changbut");
+			Game.Do("frames 100");
+			Heroes.Pick(archer.gameObject);
+			Vector3 at = archer.transform.position;
+			PlayerControl enemy = Heroes.Enemy(at.x, at.y - 0.5f);
+			enemy.hpREG = 0f;
+			Assert.Equal("clicked ar_skill1", Game.Do("click ar_skill1"));
+			Assert.Equal(1, archer.SKAZHI_SPIDU_STOP);
+			Game.Do("set archer(Clone).SpriteRenderer.sprite archer2_37");
+			Game.Do("frames 1");
+			GameObject arrow = Loop.Find("arrow(Clone)");
+			Assert.Equal(new Vector3(at.x, at.y - 0.3f, 0f), arrow.transform.position);
+			Game.Do("frames 2");
+			Assert.Equal(90f, enemy.hp, 2);
+			Assert.Equal(1f, archer.exp, 0);
+			Game.Do("set archer(Clone).SpriteRenderer.sprite archer2_1");
+			Game.Do("frames 1");
+			Assert.True(arrow == null);
+			Assert.Equal(0, archer.SKAZHI_SPIDU_STOP);
+		}
+
 		// Each skill's cost is taken on the press; a running skill locks every button, and they come back
 		// only above their strict thresholds (squire: 20, 15, 50), so 20 mana does not unlock skill one.
 		// An archer below 25 mana holds the joystick back.
