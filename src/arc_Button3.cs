@@ -74,6 +74,7 @@ public class arc_Button3 : MonoBehaviour {
 							dalnostpolyota = pl.dalnostpolyota;
 							poisn.dalnostpolyota = dalnostpolyota;
 							poisn.angle = (180 / (arrowrainMAX + 1)) * arrowrainNOW - ((pl.napr - 1) * 90);
+							poisn.attarr.GetComponent<melescriptP> ().user = netarget;
 							aa.poison_arrow_X--;
 						} else if (aa.fire_arrow_X > 0) {
 							GameObject newcircle = Instantiate ((Object)Attakuyashaya_zona_fire, new Vector3 (-100f, -100f, 0f), Quaternion.identity) as GameObject;
@@ -85,6 +86,7 @@ public class arc_Button3 : MonoBehaviour {
 							dalnostpolyota = pl.dalnostpolyota;
 							fire.dalnostpolyota = dalnostpolyota;
 							fire.angle = (180 / (arrowrainMAX + 1)) * arrowrainNOW - ((pl.napr - 1) * 90);
+							fire.attarr.GetComponent<melescriptP> ().user = netarget;
 							aa.fire_arrow_X--;
 						} else if (aa.simpl_arrow_X > 0) {
 							GameObject newcircle = Instantiate ((Object)Attakuyashaya_zona, new Vector3 (-100f, -100f, 0f), Quaternion.identity) as GameObject;
@@ -96,6 +98,7 @@ public class arc_Button3 : MonoBehaviour {
 							dalnostpolyota = pl.dalnostpolyota;
 							simpl.dalnostpolyota = dalnostpolyota;
 							simpl.angle = (180 / (arrowrainMAX + 1)) * arrowrainNOW - ((pl.napr - 1) * 90);
+							simpl.attarr.GetComponent<melescriptP> ().user = netarget;
 							aa.simpl_arrow_X--;
 						}
 						arrowrainNOW++;

@@ -133,6 +133,42 @@ namespace Tests
 			Assert.Equal(Scenes.flag.transform, g.GetComponent<EnemyAI>().target);
 		}
 
+		// An enemy's sensor finds the hero it comes near and makes it the target (it was the flag); the goblin walks to
+		// where it strikes, and its hitbox, switched on as the strike clip does, lowers the hero's hp.
+		[Fact]
+		public void AGoblinNearAHeroGoesForItAndItsHitHurts()
+		{
+			J04_WaveBattleCycle.Round();
+			Game.Do("click start_but");
+			Game.Do("frames 1");
+			GameObject g = Sword();
+			AIgoblinSW1 ai = g.GetComponent<AIgoblinSW1>();
+			for (int i = 0; i < 800 && ai.EventID == 0; i++) Loop.Step();
+			PlayerControl hero = g.GetComponent<EnemyAI>().target.GetComponent<PlayerControl>();
+			Assert.Equal("Player", hero.tag);
+			float hp = hero.hp;
+			Game.Do("set AIgoblinSW1(Clone)/hitbox.GameObject.active true");
+			Game.Do("frames 1");
+			Assert.True(hero.hp < hp - 5f);
+		}
+
+		// Ten sword goblins sent in from the field: none stands beside its target (the flag or a hero met on the way)
+		// without striking it.
+		[Fact]
+		public void TenGoblinsEachStopWhereTheyStrike()
+		{
+			J04_WaveBattleCycle.Round();
+			List<AIgoblinSW1> all = new List<AIgoblinSW1>();
+			for (int i = 0; i < 10; i++)
+			{
+				GameObject g = UnityEngine.Object.Instantiate(Scenes.goblinSWTemplate, new Vector3(-8f + i * 1.7f, -6f - i % 3, 0f), Quaternion.identity) as GameObject;
+				g.SetActive(true);
+				all.Add(g.GetComponent<AIgoblinSW1>());
+			}
+			Game.Do("frames 400");
+			Assert.All(all, a => Assert.NotEqual(0, a.EventID));
+		}
+
 		// A hit on a hero: damage att + user's att + str/2, less armour, at least 3; a shield takes it first,
 		// and when it breaks the rest of the shield still absorbs.
 		// A sword goblin's hitbox beside a squire hero: the hit (10, with the goblin's 5 + 8 / 2) is 19.

@@ -157,6 +157,12 @@ namespace Tests
 			Assert.Equal(0, flood.sqbuild_nums);
 			Assert.Equal(0f, flood.sqbuild1X);
 			Assert.False(Scenes.squbuy.activeSelf);
+			// The stick and the camera, aimed at the building, fall back to the view marker, which the stick pans.
+			Assert.Equal(Scenes.inviztarget.transform, Scenes.joystick.GetComponent<Joy>().target);
+			Assert.Equal(Scenes.inviztarget.transform, Scenes.camera.GetComponent<CameraControl>().target);
+			float x = Scenes.camera.transform.position.x;
+			Heroes.Drag(120f, 0f, 10);
+			Assert.True(Scenes.camera.transform.position.x > x + 1f);
 		}
 
 		[Fact]
