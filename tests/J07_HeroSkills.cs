@@ -72,8 +72,6 @@ namespace Tests
 		{
 			Heroes.Start();
 			PlayerControl archer = Heroes.Spawn(Scenes.archerPrefab, 2f, 4f);
-			Game.Do("click changbut");
-			Game.Do("frames 100");
 			Heroes.Pick(archer.gameObject);
 			Vector3 at = archer.transform.position;
 			PlayerControl enemy = Heroes.Enemy(at.x, at.y - 0.5f);
