@@ -43,5 +43,39 @@ namespace Tests
 			Game.Do("frames 10");
 			Assert.True(flag == null);
 		}
+
+		// A hero left for a newly picked one goes back to its AI: it walks to an enemy near it, and its strike (the clip
+		// switches its hitbox on) lowers the enemy's hp.
+		[Fact]
+		public void TheHeroPickedBeforeFightsByItsAI()
+		{
+			GameObject a = Heroes.Start();
+			Heroes.Pick(a);
+			Game.Do("click changbut");
+			Game.Do("frames 100");
+			PlayerControl b = Heroes.Spawn(Scenes.wizardPrefab, 3f, 0f);
+			Heroes.Pick(b.gameObject);
+			Assert.True(b.incontrol);
+			PlayerControl pa = a.GetComponent<PlayerControl>();
+			Assert.False(pa.incontrol);
+			// A goblin standing still (its AI off) two steps away.
+			GameObject g = Object.Instantiate(Scenes.goblinSWTemplate, a.transform.position + new Vector3(-2f, 0f, 0f), Quaternion.identity) as GameObject;
+			g.GetComponent<AIgoblinSW1>().enabled = false;
+			g.GetComponent<EnemyAI>().target = g.transform;
+			g.SetActive(true);
+			AIsquaier1 ai = a.GetComponent<AIsquaier1>();
+			// Its strikes end on their clips' last frames until it strikes the goblin.
+			for (int i = 0; i < 400 && !(ai.EventID == 2 && a.GetComponent<EnemyAI>().target == g.transform); i++)
+			{
+				pa.STAP_ME = ai.EventID != 0;
+				Game.Do("frames 1");
+			}
+			pa.STAP_ME = false;
+			Assert.Equal(g.transform, a.GetComponent<EnemyAI>().target);
+			Assert.Equal(2, ai.EventID);
+			Game.Do("set squaier(Clone)/attzone.GameObject.active true");
+			Game.Do("frames 1");
+			Assert.True(g.GetComponent<PlayerControl>().hp < 60f);
+		}
 	}
 }

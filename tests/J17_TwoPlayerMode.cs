@@ -98,15 +98,26 @@ namespace Tests
 			Assert.False(Scenes.camera2.activeInHierarchy);
 		}
 
+		// The second player's hero dies: its controller raises the hand-over on the view button, which gives the second
+		// stick and camera to the hero in the next slot; when that one dies with no hero left in a slot, two-player
+		// mode ends.
 		[Fact]
-		public void SecondPlayersHeroDyingWithNoHeroInASlot_EndsTwoPlayerMode()
+		public void SecondPlayersHeroDying_HandsOnToTheNextSlotsHero_ThenWithNoneLeftEndsTwoPlayerMode()
 		{
-			TwoInSlots();
+			PlayerControl b = TwoInSlots()[1];
+			PlayerControl c = Tests.Heroes.Spawn(Scenes.squaierPrefab, -4f, 0f);
+			Game.Do(TapOn(c));
+			Game.Do("frames 2");
 			Game.Do("click start_twop");
 			Game.Do("frames 150");
 			Assert.True(Scenes.flood.TWOplayers);
-			// The second player's hero dies: its controller raises the hand-over on the view button.
-			Scenes.joystick2.GetComponent<Joy>().target.GetComponent<PlayerControl>().hp = 0f;
+			b.hp = 0f;
+			Game.Do("frames 3");
+			Assert.Equal(c.transform, Scenes.joystick2.GetComponent<Joy>().target);
+			Assert.Equal(c.transform, Scenes.camera2.GetComponent<CameraControl>().target);
+			Assert.True(c.second_player && c.incontrol);
+			Assert.False(b.second_player || b.incontrol);
+			c.hp = 0f;
 			Game.Do("frames 3");
 			Assert.False(Scenes.flood.TWOplayers);
 			Assert.False(Scenes.twoPlayersBoard.activeSelf);
