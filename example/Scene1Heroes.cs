@@ -228,10 +228,15 @@ namespace Example
 			switch (className)
 			{
 				case "squaier": g.AddComponent<AIsquaier1>().CONC = conc.transform; break;
-				case "archer": g.AddComponent<AIarcher1>().CONC = conc.transform; break;
+				case "archer":
+					// netarget (archer, medic, wizard): where its shots start.
+					AIarcher1 a = g.AddComponent<AIarcher1>();
+					a.CONC = conc.transform; a.netarget = Obj("netarget", g).transform;
+					break;
 				case "medic":
 					AImedic1 m = g.AddComponent<AImedic1>();
 					m.CONC = conc.transform;
+					m.netarget = Obj("netarget", g).transform;
 					// The drag zones: the one facing napr is on while carrying (find_zhmoorik).
 					m.zhvozU = Zhvoz(g, "zhvozU", 0f, 0.3f, 1); m.zhvozR = Zhvoz(g, "zhvozR", 0.3f, 0f, 2);
 					m.zhvozD = Zhvoz(g, "zhvozD", 0f, -0.3f, 3); m.zhvozL = Zhvoz(g, "zhvozL", -0.3f, 0f, 4);
@@ -239,6 +244,7 @@ namespace Example
 				case "wizard":
 					AIwizard1 w = g.AddComponent<AIwizard1>();
 					w.CONC = conc.transform;
+					w.netarget = Obj("netarget", g).transform;
 					w.wavesound = Obj("wavesound", g, 0f, 0f, false);
 					GameObject wave = Obj("rashwav", g, 0f, 0f, false);
 					w.rashwav = wave.transform;

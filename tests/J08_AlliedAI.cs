@@ -25,17 +25,36 @@ namespace Tests
 			Assert.Equal(2, ally.napr);
 			Assert.InRange(enemy.transform.position.x - ally.transform.position.x, 0.1f, 0.36f);
 			// The clip switches the hitbox on: the enemy loses hp, the ally gains exp.
-			FindChild(ally.gameObject, "attzone").SetActive(true);
+			Game.Do("set squaier(Clone)#2/attzone.GameObject.active true");
 			Game.Do("frames 2");
 			Assert.Equal(100f - 10f, enemy.hp, 0);
 			Assert.Equal(1f, ally.exp, 0);
 		}
 
-		static GameObject FindChild(GameObject g, string name)
+		// An archer not under control shoots at an enemy in range: its clip raises USEsk1 and special, then special2; the arrow
+		// starts at the archer and flies to the enemy.
+		[Fact]
+		public void AnAiArchersArrowFliesAndHits()
 		{
-			for (int i = 0; i < g.transform.childCount; i++)
-				if (g.transform.GetChild(i).name == name) return g.transform.GetChild(i).gameObject;
-			return null;
+			Heroes.Start();
+			PlayerControl archer = Heroes.Spawn(Scenes.archerPrefab, -6f, -6f);
+			PlayerControl enemy = Heroes.Enemy(-3.2f, -6f);
+			AIarcher1 ai = archer.GetComponent<AIarcher1>();
+			for (int i = 0; i < 300 && ai.EventID != 3; i++) Game.Do("frames 1");
+			Game.Do("set archer(Clone).PlayerControl.USEsk1 true");
+			Game.Do("set archer(Clone).PlayerControl.special true");
+			Game.Do("frames 1");
+			Game.Do("set archer(Clone).PlayerControl.special false");
+			Game.Do("set archer(Clone).PlayerControl.special2 true");
+			Game.Do("frames 1");
+			Game.Do("set archer(Clone).PlayerControl.special2 false");
+			Transform arrow = Loop.Find("arrow(Clone)").transform;
+			float x = arrow.position.x;
+			Game.Do("frames 10");
+			Assert.Equal(x + 0.6f, arrow.position.x, 1);
+			Game.Do("frames 40");
+			Assert.Equal(90f, enemy.hp, 0);
+			Assert.Equal(1f, archer.exp, 0);
 		}
 
 		// A hitbox of the user's, switched on over the target for two frames (the second is the first stay).
