@@ -110,13 +110,13 @@ namespace Example
 			// Projectiles: prefabs, active themselves under an inactive holder (so that a copy is live at once, as a
 			// copy of a prefab asset is), copied by the skills and the AIs.
 			projectiles = Obj("projectiles", null, 0f, 0f, false);
-			arrowPrefab = Projectile("arrow", false);
-			fireArrowPrefab = Projectile("fire_arrow", false);
+			arrowPrefab = Projectile("arrow", archerPrefab);
+			fireArrowPrefab = Projectile("fire_arrow", archerPrefab);
 			fireArrowPrefab.GetComponent<arrowFLY>().attarr.GetComponent<melescriptP>().att = 15f;
-			poisonArrowPrefab = Projectile("poison_arrow", false);
+			poisonArrowPrefab = Projectile("poison_arrow", archerPrefab);
 			poisonArrowPrefab.GetComponent<arrowFLY>().attarr.GetComponent<melescriptP>().bafftype = 1;
-			healBoltPrefab = Projectile("heal_bolt", true);
-			magicBoltPrefab = Projectile("magic_bolt", false);
+			healBoltPrefab = Projectile("heal_bolt", medicPrefab);
+			magicBoltPrefab = Projectile("magic_bolt", wizardPrefab);
 
 			// Squire.
 			SqButton_1 sq1 = SkillButton<SqButton_1>("sq_skill1", squaierHC);
@@ -300,26 +300,25 @@ namespace Example
 			return z;
 		}
 
-		// A projectile: arrowFLY on the flying object, its hitbox (melescriptP, or heal_scr for the medic's bolt)
-		// and its dodge warning (prearsc) as children. The user is set by whoever fires it.
-		static GameObject Projectile(string name, bool heal)
+		// A projectile: arrowFLY on the flying object, its hitbox (melescriptP, and heal_scr too for the medic's bolt)
+		// and its dodge warning (prearsc) as children. Its user is its class's prefab, which the one who fires it
+		// replaces with itself where its script does so (the archer's skill buttons and volleys do not).
+		static GameObject Projectile(string name, GameObject shooter)
 		{
 			GameObject p = Obj(name, projectiles);
 			p.AddComponent<Animator>();
 			arrowFLY a = p.AddComponent<arrowFLY>();
 			a.iam = p;
 			GameObject att = Obj("attarr", p);
-			if (heal)
+			melescriptP m = att.AddComponent<melescriptP>();
+			m.ME = att; m.CONC = conc.transform; m.arrow = true; m.onepunch = true; m.user = shooter.transform;
+			Box(att, 0.2f, 0.2f, true);
+			if (shooter == medicPrefab)
 			{
+				// The medic's bolt heals allies and hurts enemies: AImedic1 fires it to heal or to attack and names
+				// its medic in the one script it means.
 				heal_scr h = att.AddComponent<heal_scr>();
-				h.ME = att; h.CONC = conc.transform; h.onepunch = true;
-				Box(att, 0.2f, 0.2f, true);
-			}
-			else
-			{
-				melescriptP m = att.AddComponent<melescriptP>();
-				m.ME = att; m.CONC = conc.transform; m.arrow = true; m.onepunch = true;
-				Box(att, 0.2f, 0.2f, true);
+				h.ME = att; h.CONC = conc.transform; h.onepunch = true; h.user = m.user;
 			}
 			GameObject pre = Obj("perarr", p, 0.5f, 0f);
 			prearsc pr = pre.AddComponent<prearsc>();

@@ -63,6 +63,33 @@ namespace Tests
 			Game.Do("frames 40");
 			Assert.True(enemy.hp < 100f);
 			Assert.Equal(1f, wiz.exp, 0);
+
+			// A medic beside the hurt wizard: its heal bolt flies from it and heals the wizard by 10 - 5 (skill 2
+			// not learned, sk2up -1), then ends at its range.
+			PlayerControl med = Heroes.Spawn(Scenes.medicPrefab, 2f, 4f);
+			wiz.USEsk1 = false;
+			Game.Do("frames 1");
+			Assert.Equal("clicked changbut", Game.Do("click changbut"));
+			Game.Do("frames 100");
+			Heroes.Pick(med.gameObject);
+			med.napr = 2;
+			wiz.transform.position = med.transform.position + new Vector3(0.35f, 0f, 0f);
+			wiz.hp = 50f;
+			Game.Do("click med_skill2");
+			Game.Do("set medic(Clone).PlayerControl.USEsk2 true");
+			Game.Do("set medic(Clone).PlayerControl.special true");
+			Game.Do("frames 1");
+			Game.Do("set medic(Clone).PlayerControl.special false");
+			Game.Do("set medic(Clone).PlayerControl.special2 true");
+			Game.Do("frames 1");
+			Game.Do("set medic(Clone).PlayerControl.special2 false");
+			Transform bolt = Loop.Find("heal_bolt(Clone)").transform;
+			float x = bolt.position.x;
+			Game.Do("frames 3");
+			Assert.True(bolt.position.x > x);
+			Assert.Equal(55f, wiz.hp, 0);
+			Game.Do("frames 10");
+			Assert.Null(Commands.Find("heal_bolt(Clone)"));
 		}
 
 		// Each skill's cost is taken on the press; a running skill locks every button, and they come back
