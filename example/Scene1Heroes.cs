@@ -144,6 +144,8 @@ namespace Example
 			arc3.s2 = ar[1]; arc3.s3 = ar[2];
 			ar2.skillB = ar[0]; ar3.skillB = ar3.GetComponent<Button>(); arc2.skillB = ar[1]; arc3.skillB = ar[2];
 			ar2.Attakuyashaya_zona = ar3.Attakuyashaya_zona = arrowPrefab;
+			// The hard shot's arrow, whose range and speed it sets every frame: the prefab until it has shot.
+			ar3.EBANY_UNTY = arrowPrefab;
 			arc3.Attakuyashaya_zona = arrowPrefab; arc3.Attakuyashaya_zona_fire = fireArrowPrefab; arc3.Attakuyashaya_zona_poison = poisonArrowPrefab;
 			Click(ar2.gameObject, ar2.skill); Click(ar3.gameObject, ar3.skill); Click(arc2.gameObject, arc2.skill); Click(arc3.gameObject, arc3.skill);
 			hc.arsk3 = arc3.gameObject;
