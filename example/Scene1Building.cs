@@ -112,6 +112,8 @@ namespace Example
 				pour.user = kotel.transform;
 				pour.CONC = conc.transform;
 				kotelMark.GetComponent<build_mark_script>().special1 = kotel;
+				// What the cauldron replaces there; a mark without one is offered no cauldron.
+				kotelMark.GetComponent<build_mark_script>().special_block = Obj("kotel_place", kotelMark, -5f, -4f);
 
 				archeryPrefab = Prefab("archery", 3, "archer_att", "archer_att");
 				wizardyPrefab = Prefab("wizardy", 4, "wizard_armor", "wizarrd_mpreg");

@@ -78,7 +78,10 @@ namespace Example
 		// Scene art and plain UI parts that no script has wired explicitly: each public field of a leaf type
 		// (an object, text, button, animator, canvas, image, toggle, renderer, sprite, sound; not a Transform, which
 		// names a scripted object) still empty is given
-		// a placeholder of its own, a child of the script's object, named after the field.
+		// a placeholder of its own, a child of the script's object, named after the field. The objects that scripts
+		// test against null (== null, != null) are left empty where no job wires them: there the scene means none.
+		static readonly string[] maybeNone = { "special_block", "iam", "attarrG" };
+
 		static void Fill()
 		{
 			foreach (GameObject g in new List<GameObject>(Loop.Objects()))
@@ -90,7 +93,7 @@ namespace Example
 						// Every script's CONC is the castle console.
 						if (f.Name == "CONC" && t == typeof(Transform) && conc != null) { f.SetValue(m, conc.transform); continue; }
 						if (t == typeof(Sprite)) { f.SetValue(m, new Sprite(f.Name)); continue; }
-						if (t == typeof(GameObject)) { f.SetValue(m, Leaf(g, f.Name, null, t)); continue; }
+						if (t == typeof(GameObject)) { if (Array.IndexOf(maybeNone, f.Name) < 0) f.SetValue(m, Leaf(g, f.Name, null, t)); continue; }
 						if (t == typeof(Text) || t == typeof(Button) || t == typeof(Animator) || t == typeof(Canvas) || t == typeof(Image)
 							|| t == typeof(Toggle) || t == typeof(SpriteRenderer) || t == typeof(Renderer) || t == typeof(AudioSource))
 							f.SetValue(m, Leaf(g, f.Name, t == typeof(Renderer) ? typeof(SpriteRenderer) : t, t));
