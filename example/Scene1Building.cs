@@ -241,7 +241,8 @@ namespace Example
 				ban_shop_batt_scr ban = shopButton.AddComponent<ban_shop_batt_scr>();
 				shop = Obj("shop", canvas);
 				sb.shopMenu = shop.AddComponent<Canvas>();
-				shop.AddComponent<Animator>();
+				// Its animator is off (no "shopanimOut" clip hides it), so ShopButtonScr hides the canvas itself on close.
+				shop.AddComponent<Animator>().enabled = false;
 				Scale_view sv = shop.AddComponent<Scale_view>();
 				sv.notwo = true; sv.passive = true; sv.pastime = 0;
 				sb.shop = shop;
