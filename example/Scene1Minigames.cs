@@ -223,6 +223,8 @@ namespace Example
 			prod.resur = res.transform;
 			button = Obj(name + "_game", g, x, y + 1f, false);
 			button.tag = "game_butt";
+			// A tapped game button is what the camera and the joystick follow, as a build mark is (its PlayerControl).
+			button.AddComponent<PlayerControl>();
 			Box(button, 1f, 1f, true);
 			prod.mygame = button;
 			quaryy_minigame open = button.AddComponent<quaryy_minigame>();
