@@ -164,11 +164,18 @@ namespace Example
 			Zone("exit_zone", 0f, -3.0f, 30f, 0.8f).AddComponent<exit_zonescript>();
 			// The spawn strip: enemies leaving it take their waypoints closely again.
 			Zone("antistart_zone", 0f, -12f, 30f, 2f).AddComponent<antistart_stack_scr>();
-			// Stairs up onto the wall (ground 13 <-> wall 11) and into the big tower (13 <-> 12, camera moves).
+			// Stairs up onto the wall (ground 13 <-> wall 11) and into the big tower (13 <-> 12, camera moves). A stair has
+			// two ends: its foot takes a unit on the ground up (layer, flags, range) to the top at Y2, and one coming
+			// back to the ground layer; its head, between the foot and Y2, gives the flags and range back on the way
+			// down (up_and_down: the layer is left to the foot).
 			up_down_platform ws = Zone("wallstair", -10f, -2.2f, 0.6f, 0.6f).AddComponent<up_down_platform>();
-			ws.A = 13; ws.B = 11;
-			up_down_platform ts = Zone("towerstair", 11f, 1f, 0.6f, 0.6f).AddComponent<up_down_platform>();
-			ts.A = 13; ts.B = 12; ts.stairtype = true; ts.camtar = camera.transform;
+			ws.A = 13; ws.B = 11; ws.Y2 = -3.6f;
+			up_down_platform wh = Zone("wallstair_head", -10f, -2.9f, 0.6f, 0.3f).AddComponent<up_down_platform>();
+			wh.A = 11; wh.up_and_down = true;
+			up_down_platform ts = Zone("towerstair", 12.5f, 1f, 0.6f, 0.6f).AddComponent<up_down_platform>();
+			ts.A = 13; ts.B = 12; ts.stairtype = true; ts.camtar = camera.transform; ts.Y2 = 2.2f;
+			up_down_platform th = Zone("towerstair_head", 12.5f, 1.55f, 0.6f, 0.3f).AddComponent<up_down_platform>();
+			th.A = 12; th.up_and_down = true; th.stairtype = true; th.camtar = camera.transform;
 			// A room (units inside draw and fight on layer 20), the gatehouse roof (no arrows), the wall foot.
 			Zone("room", -11f, 1.5f, 2f, 2f).AddComponent<inroom_scr>();
 			Zone("unarrow_zone", 0f, -4.98f, 5.5f, 2f).AddComponent<unarrow_zone_scr>();

@@ -220,7 +220,11 @@ namespace Example
 			pc.needEnemy = true;
 			if (className == "archer") { pc.dalnostpolyota = 70f; pc.speed_fly = 0.06f; }
 			g.AddComponent<Animator>();
-			g.AddComponent<SpriteRenderer>().sprite = new Sprite(className);
+			SpriteRenderer sr = g.AddComponent<SpriteRenderer>();
+			sr.sprite = new Sprite(className);
+			// Draw order from height and the layer it stands on (stairs, walls, towers).
+			layers ly = g.AddComponent<layers>();
+			ly.order = sr; ly.charac = true;
 			gameobjscript gos = g.AddComponent<gameobjscript>();
 			gos.target = g;
 			EnemyAI ea = g.AddComponent<EnemyAI>();

@@ -7,7 +7,7 @@ namespace Tests
 {
 	public class J10_MovingThroughTheCastle
 	{
-		// A walking unit as the scene's units are: tagged, with its body, draw order and layer holder.
+		// A walking unit as the scene's units are: tagged, with its body.
 		static PlayerControl Unit(GameObject prefab, string tag, float x, float y)
 		{
 			GameObject u = Object.Instantiate(prefab, new Vector3(x, y, 0f), Quaternion.identity) as GameObject;
@@ -15,7 +15,6 @@ namespace Tests
 			u.layer = 13;
 			if (u.GetComponent<gameobjscript>() == null) u.AddComponent<gameobjscript>().target = u;
 			if (u.GetComponent<BoxCollider2D>() == null) Scenes.Box(u, 0.5f, 0.8f, false);
-			if (u.GetComponent<layers>() == null) u.AddComponent<layers>().order = u.AddComponent<SpriteRenderer>();
 			u.SetActive(true);
 			return u.GetComponent<PlayerControl>();
 		}
@@ -53,6 +52,11 @@ namespace Tests
 			Assert.True(sq.onWall);
 			Assert.Equal(20f, sq.rangper, 3);
 			Assert.Equal(100f, sq.GetComponent<layers>().layUP, 3);
+			// Back up the stair: its head takes the flags and range back, its foot the layer.
+			Walk(sq, 0f, 1f, 25);
+			Assert.Equal(13, sq.gameObject.layer);
+			Assert.False(sq.onWall);
+			Assert.Equal(0f, sq.rangper, 3);
 			// The same stair takes a unit on the wall (11) back to the ground (13).
 			PlayerControl e = Unit(Scenes.goblinSWTemplate, "Enemy", -10f, -1f);
 			e.GetComponent<EnemyAI>().enabled = false;
