@@ -144,7 +144,7 @@ namespace Example
 			starterS.status = Obj("status_canvas", canvas).AddComponent<Canvas>();
 			starterS.status.enabled = false;
 			starterS.statusique = Obj("statusique", canvas).transform;
-			starterS.statusique.gameObject.AddComponent<Scale_view>();
+			HudPlace(starterS.statusique.gameObject.AddComponent<Scale_view>(), 6f, 6f);
 
 			Obj("replace", canvas).AddComponent<replacescr>();
 		}
