@@ -42,6 +42,14 @@ namespace Tests
 			float y0 = enemies[0].transform.position.y;
 			Game.Do("frames 60");
 			Assert.True(enemies[0].transform.position.y > y0 + 1f);
+			// The hero strikes the sword goblin: its attack clip switches the hero's attzone child on.
+			GameObject hero = Scenes.joystick.GetComponent<Joy>().target.gameObject;
+			PlayerControl goblin = enemies[0].GetComponent<PlayerControl>();
+			float hp = goblin.hp;
+			hero.transform.position = enemies[0].transform.position;
+			Game.Do("set " + hero.name + "/attzone.GameObject.active true");
+			Game.Do("frames 2");
+			Assert.Equal(hp - 10f, goblin.hp, 0);
 
 			float gold = Scenes.res.gold;
 			foreach (GameObject e in enemies) Kill(e);

@@ -36,18 +36,14 @@ namespace Tests
 			Game.Do("set " + board + "_readygo.readygo_sc.GO false");
 		}
 
-		// A hero's probe (its hitbox, tagged opengameer) held on a trainer's zone.
+		// The hero at a trainer's zone strikes: its attack clip switches its probe, the attzone child (tagged
+		// opengameer), on and off.
 		static void Probe(PlayerControl hero, GameObject zone)
 		{
-			GameObject probe = Scenes.Obj("probe", null, zone.transform.position.x, zone.transform.position.y);
-			probe.tag = "opengameer";
-			Scenes.Box(probe, 0.5f, 0.5f, true);
-			melescriptP hit = probe.AddComponent<melescriptP>();
-			hit.disable = true;
-			hit.user = hero.transform;
-			hit.ME = probe;
+			hero.transform.position = zone.transform.position;
+			Game.Do("set " + hero.name + "/attzone.GameObject.active true");
 			Game.Do("frames 2");
-			Object.Destroy(probe);
+			Game.Do("set " + hero.name + "/attzone.GameObject.active false");
 			Game.Do("frames 1");
 		}
 
