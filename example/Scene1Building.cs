@@ -112,6 +112,8 @@ namespace Example
 				pour.user = kotel.transform;
 				pour.CONC = conc.transform;
 				kotelMark.GetComponent<build_mark_script>().special1 = kotel;
+				// What the cauldron replaces there; a mark without one is offered no cauldron.
+				kotelMark.GetComponent<build_mark_script>().special_block = Obj("kotel_place", kotelMark, -5f, -4f);
 
 				archeryPrefab = Prefab("archery", 3, "archer_att", "archer_att");
 				wizardyPrefab = Prefab("wizardy", 4, "wizard_armor", "wizarrd_mpreg");
@@ -239,7 +241,8 @@ namespace Example
 				ban_shop_batt_scr ban = shopButton.AddComponent<ban_shop_batt_scr>();
 				shop = Obj("shop", canvas);
 				sb.shopMenu = shop.AddComponent<Canvas>();
-				shop.AddComponent<Animator>();
+				// Its animator is off (no "shopanimOut" clip hides it), so ShopButtonScr hides the canvas itself on close.
+				shop.AddComponent<Animator>().enabled = false;
 				Scale_view sv = shop.AddComponent<Scale_view>();
 				sv.notwo = true; sv.passive = true; sv.pastime = 0;
 				sb.shop = shop;

@@ -111,13 +111,13 @@ namespace Example
 			// Projectiles: prefabs, active themselves under an inactive holder (so that a copy is live at once, as a
 			// copy of a prefab asset is), copied by the skills and the AIs.
 			projectiles = Obj("projectiles", null, 0f, 0f, false);
-			arrowPrefab = Projectile("arrow", false);
-			fireArrowPrefab = Projectile("fire_arrow", false);
+			arrowPrefab = Projectile("arrow", archerPrefab);
+			fireArrowPrefab = Projectile("fire_arrow", archerPrefab);
 			fireArrowPrefab.GetComponent<arrowFLY>().attarr.GetComponent<melescriptP>().att = 15f;
-			poisonArrowPrefab = Projectile("poison_arrow", false);
+			poisonArrowPrefab = Projectile("poison_arrow", archerPrefab);
 			poisonArrowPrefab.GetComponent<arrowFLY>().attarr.GetComponent<melescriptP>().bafftype = 1;
-			healBoltPrefab = Projectile("heal_bolt", true);
-			magicBoltPrefab = Projectile("magic_bolt", false);
+			healBoltPrefab = Projectile("heal_bolt", medicPrefab);
+			magicBoltPrefab = Projectile("magic_bolt", wizardPrefab);
 
 			// Squire.
 			SqButton_1 sq1 = SkillButton<SqButton_1>("sq_skill1", squaierHC);
@@ -145,6 +145,8 @@ namespace Example
 			arc3.s2 = ar[1]; arc3.s3 = ar[2];
 			ar2.skillB = ar[0]; ar3.skillB = ar3.GetComponent<Button>(); arc2.skillB = ar[1]; arc3.skillB = ar[2];
 			ar2.Attakuyashaya_zona = ar3.Attakuyashaya_zona = arrowPrefab;
+			// The hard shot's arrow, whose range and speed it sets every frame: the prefab until it has shot.
+			ar3.EBANY_UNTY = arrowPrefab;
 			arc3.Attakuyashaya_zona = arrowPrefab; arc3.Attakuyashaya_zona_fire = fireArrowPrefab; arc3.Attakuyashaya_zona_poison = poisonArrowPrefab;
 			Click(ar2.gameObject, ar2.skill); Click(ar3.gameObject, ar3.skill); Click(arc2.gameObject, arc2.skill); Click(arc3.gameObject, arc3.skill);
 			hc.arsk3 = arc3.gameObject;
@@ -219,7 +221,11 @@ namespace Example
 			pc.needEnemy = true;
 			if (className == "archer") { pc.dalnostpolyota = 70f; pc.speed_fly = 0.06f; }
 			g.AddComponent<Animator>();
-			g.AddComponent<SpriteRenderer>().sprite = new Sprite(className);
+			SpriteRenderer sr = g.AddComponent<SpriteRenderer>();
+			sr.sprite = new Sprite(className);
+			// Draw order from height and the layer it stands on (stairs, walls, towers).
+			layers ly = g.AddComponent<layers>();
+			ly.order = sr; ly.charac = true;
 			gameobjscript gos = g.AddComponent<gameobjscript>();
 			gos.target = g;
 			EnemyAI ea = g.AddComponent<EnemyAI>();
@@ -229,10 +235,15 @@ namespace Example
 			switch (className)
 			{
 				case "squaier": g.AddComponent<AIsquaier1>().CONC = conc.transform; break;
-				case "archer": g.AddComponent<AIarcher1>().CONC = conc.transform; break;
+				case "archer":
+					// netarget (archer, medic, wizard): where its shots start.
+					AIarcher1 a = g.AddComponent<AIarcher1>();
+					a.CONC = conc.transform; a.netarget = Obj("netarget", g).transform;
+					break;
 				case "medic":
 					AImedic1 m = g.AddComponent<AImedic1>();
 					m.CONC = conc.transform;
+					m.netarget = Obj("netarget", g).transform;
 					// The drag zones: the one facing napr is on while carrying (find_zhmoorik).
 					m.zhvozU = Zhvoz(g, "zhvozU", 0f, 0.3f, 1); m.zhvozR = Zhvoz(g, "zhvozR", 0.3f, 0f, 2);
 					m.zhvozD = Zhvoz(g, "zhvozD", 0f, -0.3f, 3); m.zhvozL = Zhvoz(g, "zhvozL", -0.3f, 0f, 4);
@@ -240,6 +251,7 @@ namespace Example
 				case "wizard":
 					AIwizard1 w = g.AddComponent<AIwizard1>();
 					w.CONC = conc.transform;
+					w.netarget = Obj("netarget", g).transform;
 					w.wavesound = Obj("wavesound", g, 0f, 0f, false);
 					GameObject wave = Obj("rashwav", g, 0f, 0f, false);
 					w.rashwav = wave.transform;
@@ -295,26 +307,25 @@ namespace Example
 			return z;
 		}
 
-		// A projectile: arrowFLY on the flying object, its hitbox (melescriptP, or heal_scr for the medic's bolt)
-		// and its dodge warning (prearsc) as children. The user is set by whoever fires it.
-		static GameObject Projectile(string name, bool heal)
+		// A projectile: arrowFLY on the flying object, its hitbox (melescriptP, and heal_scr too for the medic's bolt)
+		// and its dodge warning (prearsc) as children. Its user is its class's prefab, which the one who fires it
+		// replaces with itself where its script does so (the archer's skill buttons and volleys do not).
+		static GameObject Projectile(string name, GameObject shooter)
 		{
 			GameObject p = Obj(name, projectiles);
 			p.AddComponent<Animator>();
 			arrowFLY a = p.AddComponent<arrowFLY>();
 			a.iam = p;
 			GameObject att = Obj("attarr", p);
-			if (heal)
+			melescriptP m = att.AddComponent<melescriptP>();
+			m.ME = att; m.CONC = conc.transform; m.arrow = true; m.onepunch = true; m.user = shooter.transform;
+			Box(att, 0.2f, 0.2f, true);
+			if (shooter == medicPrefab)
 			{
+				// The medic's bolt heals allies and hurts enemies: AImedic1 fires it to heal or to attack and names
+				// its medic in the one script it means.
 				heal_scr h = att.AddComponent<heal_scr>();
-				h.ME = att; h.CONC = conc.transform; h.onepunch = true;
-				Box(att, 0.2f, 0.2f, true);
-			}
-			else
-			{
-				melescriptP m = att.AddComponent<melescriptP>();
-				m.ME = att; m.CONC = conc.transform; m.arrow = true; m.onepunch = true;
-				Box(att, 0.2f, 0.2f, true);
+				h.ME = att; h.CONC = conc.transform; h.onepunch = true; h.user = m.user;
 			}
 			GameObject pre = Obj("perarr", p, 0.5f, 0f);
 			prearsc pr = pre.AddComponent<prearsc>();
