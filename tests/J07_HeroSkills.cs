@@ -66,11 +66,11 @@ namespace Tests
 
 			// A medic beside the hurt wizard: its heal bolt flies from it and heals the wizard by 10 - 5 (skill 2
 			// not learned, sk2up -1), then ends at its range.
-			PlayerControl med = Heroes.Spawn(Scenes.medicPrefab, 2f, 4f);
 			wiz.USEsk1 = false;
 			Game.Do("frames 1");
 			Assert.Equal("clicked changbut", Game.Do("click changbut"));
 			Game.Do("frames 100");
+			PlayerControl med = Heroes.Spawn(Scenes.medicPrefab, -3f, 4f);
 			Heroes.Pick(med.gameObject);
 			med.napr = 2;
 			wiz.transform.position = med.transform.position + new Vector3(0.35f, 0f, 0f);
