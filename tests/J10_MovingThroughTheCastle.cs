@@ -80,6 +80,33 @@ namespace Tests
 			Assert.Equal(13, sq.gameObject.layer);
 		}
 
+		// A squire under the stick is held by the tower stair (its clip plays); at the clip's last frame it walks again.
+		[Fact]
+		public void AControlledSquireWalksAgainAfterTheTowerStair()
+		{
+			GameObject sq = Heroes.Start();
+			Heroes.Pick(sq);
+			PlayerControl pc = sq.GetComponent<PlayerControl>();
+			// What its AI was doing ends with its clip.
+			Game.Do("set squaier(Clone).PlayerControl.STAP_ME true");
+			Game.Do("frames 1");
+			Game.Do("set squaier(Clone).PlayerControl.STAP_ME false");
+			Assert.Equal(0, sq.GetComponent<AIsquaier1>().EventID);
+			sq.transform.position = new Vector3(12.5f, 0.2f, 0f);
+			for (int i = 0; i < 20 && pc.STOP == 0; i++) Heroes.Drag(0f, 60f, 1);
+			Assert.Equal(1, pc.STOP);
+			Assert.Equal(12, sq.layer);
+			Vector3 at = sq.transform.position;
+			Heroes.Drag(100f, 0f, 5);
+			Assert.Equal(at, sq.transform.position);
+			Game.Do("set squaier(Clone).PlayerControl.STAP_ME true");
+			Game.Do("frames 1");
+			Game.Do("set squaier(Clone).PlayerControl.STAP_ME false");
+			Heroes.Drag(100f, 0f, 5);
+			Assert.Equal(0, pc.STOP);
+			Assert.True(sq.transform.position.x > at.x + 0.5f);
+		}
+
 		// An enemy passes the anti-down zone: layer 12 inside, 13 again when it leaves (unless outunstack).
 		[Fact]
 		public void AntiDownZone_EnemyLeavingIsBackOnTheGround()
