@@ -299,6 +299,9 @@ namespace Example
 			PlayerControl pc = c.AddComponent<PlayerControl>();
 			pc.class_name = cls; pc.CONC = conc.transform;
 			c.AddComponent<gameobjscript>().target = c;
+			// The zones read the path follower of every enemy that enters them (laz_scr, exit_zonescript); the crew's is
+			// off, as its ram or ladder carries it.
+			c.AddComponent<EnemyAI>().enabled = false;
 			return c;
 		}
 
