@@ -60,6 +60,17 @@ namespace Tests
 			Loop.Run(1);
 		}
 
+		// A shot clip's two frames on the unit of that name: special arms the shot, special2 lets it go.
+		public static void Shoot(string unit)
+		{
+			foreach (string field in new[] { "special", "special2" })
+			{
+				Game.Do("set " + unit + ".PlayerControl." + field + " true");
+				Game.Do("frames 1");
+				Game.Do("set " + unit + ".PlayerControl." + field + " false");
+			}
+		}
+
 		// A minimal enemy: tagged Enemy, with PlayerControl and a body box; the goblin swordsman's AI is
 		// there for the knock-back to reach, switched off.
 		public static PlayerControl Enemy(float x, float y)

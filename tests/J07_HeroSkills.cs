@@ -54,12 +54,7 @@ namespace Tests
 			Assert.Equal(mp - 15f, wiz.mp, 1);
 			Assert.Equal(1, wiz.STOP);
 			wiz.USEsk1 = true;
-			wiz.special = true;
-			Game.Do("frames 1");
-			wiz.special = false;
-			wiz.special2 = true;
-			Game.Do("frames 1");
-			wiz.special2 = false;
+			Heroes.Shoot("wizard(Clone)");
 			Game.Do("frames 40");
 			Assert.True(enemy.hp < 100f);
 			Assert.Equal(1f, wiz.exp, 0);
@@ -77,12 +72,7 @@ namespace Tests
 			wiz.hp = 50f;
 			Game.Do("click med_skill2");
 			Game.Do("set medic(Clone).PlayerControl.USEsk2 true");
-			Game.Do("set medic(Clone).PlayerControl.special true");
-			Game.Do("frames 1");
-			Game.Do("set medic(Clone).PlayerControl.special false");
-			Game.Do("set medic(Clone).PlayerControl.special2 true");
-			Game.Do("frames 1");
-			Game.Do("set medic(Clone).PlayerControl.special2 false");
+			Heroes.Shoot("medic(Clone)");
 			Transform bolt = Loop.Find("heal_bolt(Clone)").transform;
 			float x = bolt.position.x;
 			Game.Do("frames 3");

@@ -42,12 +42,7 @@ namespace Tests
 			AIarcher1 ai = archer.GetComponent<AIarcher1>();
 			for (int i = 0; i < 300 && ai.EventID != 3; i++) Game.Do("frames 1");
 			Game.Do("set archer(Clone).PlayerControl.USEsk1 true");
-			Game.Do("set archer(Clone).PlayerControl.special true");
-			Game.Do("frames 1");
-			Game.Do("set archer(Clone).PlayerControl.special false");
-			Game.Do("set archer(Clone).PlayerControl.special2 true");
-			Game.Do("frames 1");
-			Game.Do("set archer(Clone).PlayerControl.special2 false");
+			Heroes.Shoot("archer(Clone)");
 			Transform arrow = Loop.Find("arrow(Clone)").transform;
 			float x = arrow.position.x;
 			Game.Do("frames 10");
