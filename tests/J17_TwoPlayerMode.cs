@@ -88,6 +88,12 @@ namespace Tests
 			Game.Do("tap " + stick2.x + " " + (stick2.y + 100));
 			Assert.True(b.transform.position.y > by);
 			Assert.Equal(ax, a.transform.position.x);
+			// A press off the second stick ends its drag: the next tap, on the first stick, walks the first hero only.
+			by = b.transform.position.y;
+			Vector3 stick1 = Scenes.joystick.transform.position;
+			Game.Do("tap " + (stick1.x + 100) + " " + stick1.y);
+			Assert.True(a.transform.position.x > ax);
+			Assert.Equal(by, b.transform.position.y);
 
 			// The cross ends the mode: the board, second stick and camera go.
 			Game.Do("click close2play");
