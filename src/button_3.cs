@@ -65,6 +65,7 @@ public class button_3 : MonoBehaviour {
 				GameObject wallattack =  Instantiate (Attakuyashaya_zona, new Vector3(-100, -100, 0), Quaternion.identity) as GameObject;
 				wallattack.transform.position = new Vector3(netarget.position.x, netarget.position.y-0.3f, 0);
 				EBANY_UNTY = wallattack;
+				wallattack.GetComponent<arrowFLY>().attarr.GetComponent<melescriptP>().user = netarget;
 				debcadr = 1;
 				animstarted = 1;
 			}
@@ -75,6 +76,7 @@ public class button_3 : MonoBehaviour {
 				wallattack.transform.rotation = Quaternion.Euler (0, 0, -90);
 				wallattack.transform.position = new Vector3(netarget.position.x-0.1f, netarget.position.y-0.2f, 0);
 				EBANY_UNTY = wallattack;
+				wallattack.GetComponent<arrowFLY>().attarr.GetComponent<melescriptP>().user = netarget;
 				debcadr = 1;
 				animstarted = 1;
 			}
@@ -85,6 +87,7 @@ public class button_3 : MonoBehaviour {
 				wallattack.transform.rotation = Quaternion.Euler (0, 0, 90);
 				wallattack.transform.position = new Vector3(netarget.position.x+0.1f, netarget.position.y-0.1f, 0);
 				EBANY_UNTY = wallattack;
+				wallattack.GetComponent<arrowFLY>().attarr.GetComponent<melescriptP>().user = netarget;
 				debcadr = 1;
 				animstarted = 1;
 			}
@@ -95,6 +98,7 @@ public class button_3 : MonoBehaviour {
 				wallattack.transform.position = new Vector3(netarget.position.x, netarget.position.y+0.15f, 0);
 				wallattack.transform.rotation = Quaternion.Euler (0, 0, 180);
 				EBANY_UNTY = wallattack;
+				wallattack.GetComponent<arrowFLY>().attarr.GetComponent<melescriptP>().user = netarget;
 				debcadr = 1;
 				animstarted = 1;
 			}
@@ -196,7 +200,6 @@ public class button_3 : MonoBehaviour {
 		// Range 70 and speed 0.06 by default, editable in the inspector.
 		arrowflyscr.speed_fly = speed_fly;
 		arrowflyscr.dalnostpolyota = dalnostpolyota;
-		arrowflyscr.attarr.GetComponent<melescriptP>().user = netarget;
 	}
 	
 
