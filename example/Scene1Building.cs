@@ -273,6 +273,8 @@ namespace Example
 				bb.shopTog = tog;
 				Click(buyUnit, bb.click);
 				sb.buyButton = buyUnit.GetComponent<Button>();
+				// Locked until an entry hands it a unit (buy_sold_buybutt then sets it by the price).
+				sb.buyButton.interactable = false;
 				Recruit(squbuy, squaierPrefab, "squaier", 100, 0, 0, buyUnit);
 				Recruit(archbuy, archerPrefab, "archer", 100, 0, 50, buyUnit);
 				Recruit(medbuy, medicPrefab, "medic", 100, 50, 0, buyUnit);
