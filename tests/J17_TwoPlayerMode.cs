@@ -7,20 +7,11 @@ namespace Tests
 {
 	public class J17_TwoPlayerMode
 	{
-		// The screen point over a world point, for the main camera's view.
-		static string TapAt(Vector3 w)
-		{
-			Transform c = Camera.main.transform;
-			float half = Camera.main.orthographicSize, aspect = (float)Screen.width / Screen.height;
-			float x = ((w.x - c.position.x) / (half * aspect) + 1f) / 2f * Screen.width;
-			float y = ((w.y - c.position.y) / half + 1f) / 2f * Screen.height;
-			return "tap " + x.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + y.ToString(System.Globalization.CultureInfo.InvariantCulture);
-		}
-
 		// A tap on the hero's portrait icon (its player_reader), as a player picks it.
-		static string TapOn(PlayerControl hero)
+		static void TapOn(PlayerControl hero)
 		{
-			return TapAt(hero.GetComponentInHero<char_icon_scr>().transform.position);
+			Vector3 icon = hero.GetComponentInHero<char_icon_scr>().transform.position;
+			Tests.Heroes.Tap(icon.x, icon.y);
 		}
 
 		static PlayerControl[] Heroes()
@@ -42,7 +33,7 @@ namespace Tests
 			PlayerControl a = Scenes.camera.GetComponent<CameraControl>().target.GetComponent<PlayerControl>();
 			PlayerControl b = null;
 			foreach (PlayerControl p in Heroes()) if (p.tag == "Player" && p != a) b = p;
-			Game.Do(TapOn(a));
+			TapOn(a);
 			Game.Do("frames 100");
 			Assert.True(a.incontrol);
 			Assert.Equal(0, Scenes.changbut.GetComponent<changbutscript>().mod);
@@ -52,10 +43,10 @@ namespace Tests
 			Game.Do("frames 45");
 			Game.Do("click twopl_icon");
 			Game.Do("frames 2");
-			Game.Do(TapOn(a));
+			TapOn(a);
 			Game.Do("frames 2");
 			Assert.False(Scenes.twoPlStart.GetComponent<Button>().interactable);
-			Game.Do(TapOn(b));
+			TapOn(b);
 			Game.Do("frames 2");
 			return new[] { a, b };
 		}
@@ -112,7 +103,7 @@ namespace Tests
 		{
 			PlayerControl b = TwoInSlots()[1];
 			PlayerControl c = Tests.Heroes.Spawn(Scenes.squaierPrefab, -4f, 0f);
-			Game.Do(TapOn(c));
+			TapOn(c);
 			Game.Do("frames 2");
 			Game.Do("click start_twop");
 			Game.Do("frames 150");

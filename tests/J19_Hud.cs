@@ -18,16 +18,6 @@ namespace Tests
 			return Scenes.joystick.GetComponent<Joy>().target.GetComponent<PlayerControl>();
 		}
 
-		// The screen point over a world point, for the main camera's view.
-		static string TapAt(Vector3 w)
-		{
-			Transform c = Camera.main.transform;
-			float half = Camera.main.orthographicSize, aspect = (float)Screen.width / Screen.height;
-			float x = ((w.x - c.position.x) / (half * aspect) + 1f) / 2f * Screen.width;
-			float y = ((w.y - c.position.y) / half + 1f) / 2f * Screen.height;
-			return "tap " + x.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + y.ToString(System.Globalization.CultureInfo.InvariantCulture);
-		}
-
 		[Fact]
 		public void J19_Hud_BarsIconsAndPopulationFollowTheGame()
 		{
@@ -42,7 +32,7 @@ namespace Tests
 			HealthBar bar = Game.Script<HealthBar>("hpbar");
 			float h = bar.h;
 			char_icon_scr icon = hero.GetComponentInHero<char_icon_scr>();
-			Game.Do(TapAt(icon.transform.position));
+			Heroes.Tap(icon.transform.position.x, icon.transform.position.y);
 			Game.Do("frames 50");
 			Assert.True(Loop.Find("hpbar").activeInHierarchy);
 
