@@ -201,6 +201,8 @@ namespace Example
 			AIarcher1 arAI = archerPrefab.GetComponent<AIarcher1>();
 			arAI.Attakuyashaya_zona = arrowPrefab; arAI.Attakuyashaya_zona_fire = fireArrowPrefab; arAI.Attakuyashaya_zona_poison = poisonArrowPrefab;
 			arAI.simpl_arrow_X = 20;
+			// The archer strikes close from 0.1 to 0.2 off its target.
+			archerPrefab.GetComponent<EnemyAI>().reach = 0.15f;
 			AImedic1 mdAI = medicPrefab.GetComponent<AImedic1>();
 			mdAI.Attakuyashaya_zona = healBoltPrefab;
 			mdAI.jo1 = joystick.transform; mdAI.joytar = joystick.transform;

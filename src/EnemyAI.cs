@@ -43,8 +43,8 @@ public class EnemyAI : MonoBehaviour {
 		if (pc.GOtoTAR && pc.personalTAR != null) {
 			target = pc.personalTAR;
 		}
-		// A target that is gone falls back to nothing.
-		if (target == null) {
+		// A target that is gone, or a unit that is dead, falls back to nothing.
+		if (target == null || target.GetComponent<PlayerControl>() != null && target.GetComponent<PlayerControl>().dead) {
 			target = nothing;
 		}
 

@@ -4,7 +4,7 @@ using UnityEngine;
 /// The unit controller on every hero, ally, enemy, gate and flag: stats, hit slots, levels and the
 /// flags the AI scripts, hitboxes and zones read and write. It moves the unit under control by the
 /// joystick values (set by Joy), and any other unit by the steps its EnemyAI asks for, holds it
-/// still while STOP is 1, turns napr to the direction (1 up, 2 right, 3 down, 4 left),
+/// still while STOP is 1, turns napr to the direction of a plain walk (1 up, 2 right, 3 down, 4 left),
 /// regenerates, and levels from exp.
 /// Set only by animation clips, so plain fields here: STAP_ME (a clip's last frame), ANIMOV_X/Y,
 /// special, special2, USEsk1..3, haveadamage, keepdown, stairanim, USHDIE.
@@ -82,21 +82,26 @@ public class PlayerControl : MonoBehaviour {
 			}
 		}
 		wasdead = dead;
-		// An enemy looks for a hero whenever it has none to fight.
-		bool seekhero = false;
+		// A unit not under control looks for an enemy whenever its target is gone, nothing or dead; an
+		// enemy also whenever it has no hero to fight.
+		bool seek = false;
 		EnemyAI ai = GetComponent<EnemyAI> ();
-		if (tag == "Enemy" && ai != null && !dead) {
-			seekhero = ai.target == null || ai.target.tag != "Player" || ai.target.GetComponent<PlayerControl> ().dead;
+		if (ai != null && !dead && !incontrol) {
+			PlayerControl aim = ai.target != null ? ai.target.GetComponent<PlayerControl> () : null;
+			seek = ai.target == null || ai.target == ai.nothing || (aim != null && aim.dead) || (tag == "Enemy" && ai.target.tag != "Player");
 		}
-		// A unit that asks for an enemy or a friend switches its sensor on to look for one; the sensor
-		// switches itself off after a while, and the next ask switches it on again.
-		if (needEnemy || needFrend || seekhero) {
+		// A unit that asks for an enemy or a friend switches its sensor on to look for one. A sensor
+		// switches itself off after a while of searching; one that has stopped searching (after a find)
+		// is switched off here, so that the next frame switches it on to search anew.
+		if (needEnemy || needFrend || seek) {
 			for (int i = 0; i < transform.childCount; i++) {
 				finder_chars sensor = transform.GetChild (i).GetComponent<finder_chars> ();
 				if (sensor != null && !sensor.gameObject.activeSelf) {
-					sensor.findenemy = needEnemy || seekhero;
+					sensor.findenemy = needEnemy || seek;
 					sensor.findfrend = needFrend;
 					sensor.gameObject.SetActive (true);
+				} else if (sensor != null && !sensor.findenemy && !sensor.findfrend) {
+					sensor.gameObject.SetActive (false);
 				}
 			}
 		}
@@ -121,7 +126,8 @@ public class PlayerControl : MonoBehaviour {
 		if (STOP == 0) {
 			transV = walkY * (playerSpeed + walkspeed) * Time.deltaTime;
 			transH = walkX * (playerSpeed + walkspeed) * Time.deltaTime;
-			if (walkX != 0 || walkY != 0) {
+			// The facing follows the walk in plain walking only: an action keeps the facing its AI set.
+			if ((walkX != 0 || walkY != 0) && jastwalk) {
 				if (Mathf.Abs (walkX) > Mathf.Abs (walkY)) {
 					if (walkX > 0) napr = 2; else napr = 4;
 				} else {

@@ -101,7 +101,11 @@ namespace Tests
 			Assert.Equal(0, cam.dlanomod);
 			Assert.Equal(-0.078f * 70f, cam.distance, 3);
 
-			// A drag to the right: the hero walks right and faces right (napr 2); the camera keeps over it.
+			// The swing its AI began ends (the clip's last frame); a drag to the right: the hero walks right and faces
+			// right (napr 2); the camera keeps over it.
+			Game.Do("set " + hero.name + ".PlayerControl.STAP_ME true");
+			Game.Do("frames 1");
+			Game.Do("set " + hero.name + ".PlayerControl.STAP_ME false");
 			Vector3 start = hero.transform.position;
 			float camStart = cam.cx;
 			Heroes.Drag(120f, 0f, 50);

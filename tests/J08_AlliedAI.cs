@@ -31,6 +31,32 @@ namespace Tests
 			Assert.Equal(1f, ally.exp, 0);
 		}
 
+		// After its kill the ally takes the next enemy: it leaves the body, and its sensor, looking again, finds the other.
+		[Fact]
+		public void AnAllyTakesTheNextEnemyAfterAKill()
+		{
+			Heroes.Start();
+			PlayerControl first = Heroes.Enemy(4f, 5f);
+			PlayerControl next = Heroes.Enemy(0.5f, 3.5f);
+			PlayerControl ally = Heroes.Spawn(Scenes.squaierPrefab, 2f, 5f);
+			AIsquaier1 ai = ally.GetComponent<AIsquaier1>();
+			EnemyAI path = ally.GetComponent<EnemyAI>();
+			Game.Do("frames 1");
+			Assert.Equal(first.transform, path.target);
+			first.hp = 5f;
+			first.hpREG = 0f;
+			for (int i = 0; i < 200 && ai.EventID != 2; i++) Game.Do("frames 1");
+			Game.Do("set squaier(Clone)#2/attzone.GameObject.active true");
+			Game.Do("frames 2");
+			Assert.True(first.dead);
+			Game.Do("set squaier(Clone)#2/attzone.GameObject.active false");
+			Game.Do("set squaier(Clone)#2.PlayerControl.STAP_ME true");
+			Game.Do("frames 1");
+			Game.Do("set squaier(Clone)#2.PlayerControl.STAP_ME false");
+			for (int i = 0; i < 300 && path.target != next.transform; i++) Game.Do("frames 1");
+			Assert.Equal(next.transform, path.target);
+		}
+
 		// An archer not under control shoots at an enemy in range: its clip raises USEsk1 and special, then special2; the arrow
 		// starts at the archer and flies to the enemy.
 		[Fact]

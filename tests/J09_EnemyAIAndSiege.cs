@@ -152,6 +152,23 @@ namespace Tests
 			Assert.True(hero.hp < hp - 5f);
 		}
 
+		// An enemy keeps looking once it has found a hero: a goblin sent on to the flag (as the exit zone sends it) takes
+		// the hero beside it again.
+		[Fact]
+		public void AGoblinSentToTheFlagAfterItsFirstFindTakesTheHeroNearIt()
+		{
+			J04_WaveBattleCycle.Round();
+			PlayerControl hero = Heroes.Spawn(Scenes.squaierPrefab, -6f, -6f);
+			GameObject g = UnityEngine.Object.Instantiate(Scenes.goblinSWTemplate, new Vector3(-5f, -6f, 0f), Quaternion.identity) as GameObject;
+			g.SetActive(true);
+			EnemyAI ai = g.GetComponent<EnemyAI>();
+			Game.Do("frames 3");
+			Assert.Equal(hero.transform, ai.target);
+			ai.target = ai.flag;
+			Game.Do("frames 3");
+			Assert.Equal(hero.transform, ai.target);
+		}
+
 		// Ten sword goblins sent in from the field: none stands beside its target (the flag or a hero met on the way)
 		// without striking it.
 		[Fact]
