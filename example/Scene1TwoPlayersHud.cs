@@ -177,6 +177,9 @@ namespace Example
 			// the second joystick and camera; the slot board closes and the camera turns for two.
 			Click(twoPlStart, () => { start.click(); two.click(); chang.click(); rever.reidone(); });
 
+			// A medic as the second player's hero answers to the second joystick.
+			medicPrefab.GetComponent<AImedic1>().jo2 = joystick2.transform;
+
 			// What the view button hands over when a hero dies in two-player mode.
 			chang.joy2 = joystick2.transform;
 			chang.cam2 = camera2.transform;

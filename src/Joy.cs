@@ -4,8 +4,8 @@ using UnityEngine;
 /// On-screen joystick. target is the selected unit that the skill buttons, HUD and stats read; the
 /// drag goes into its PlayerControl.jostikX (right +) and jostikY (up +), which walk it while it
 /// is under control (and which sled_script copies into the view marker in the build view). A new
-/// target releases the unit picked before to its AI (not the second player's). A target that is
-/// gone falls back to the view marker, inviztarget.
+/// target, a unit, is taken under control, and the unit picked before goes back to its AI (not the
+/// second player's). A target that is gone falls back to the view marker, inviztarget.
 /// The stick sits at its own position on the screen (a UI object, so in pixels).
 /// </summary>
 public class Joy : MonoBehaviour {
@@ -34,6 +34,9 @@ public class Joy : MonoBehaviour {
 				if (!left.second_player) {
 					left.incontrol = false;
 				}
+			}
+			if (target.tag == "Player") {
+				target.GetComponent<PlayerControl>().incontrol = true;
 			}
 			picked = target;
 		}

@@ -72,13 +72,14 @@ public class PlayerControl : MonoBehaviour {
 		}
 		// The death of a unit under control is handed to the view button once: it switches the
 		// view, or in two-player mode hands the camera and stick on (amadead2p for the second
-		// player's hero, which is then no longer the second player's).
+		// player's hero, which is then no longer the second player's, nor under control).
 		if (dead && !wasdead && incontrol) {
 			changbutscript chang = CONC.GetComponent<charflood> ().changbut.GetComponent<changbutscript> ();
 			chang.amadead = true;
 			if (second_player) {
 				chang.amadead2p = true;
 				second_player = false;
+				incontrol = false;
 			}
 		}
 		wasdead = dead;
@@ -105,9 +106,11 @@ public class PlayerControl : MonoBehaviour {
 				}
 			}
 		}
-		// A second player's hero is under control: the second joystick drives it.
+		// A second player's hero is under control: the second joystick drives it. Once two-player
+		// mode is off, it is no longer the second player's and goes back to its AI.
 		if (second_player) {
-			incontrol = true;
+			incontrol = CONC.GetComponent<charflood> ().TWOplayers;
+			second_player = incontrol;
 		}
 		// A unit under control that is back to plain walking is released from a STOP that no action
 		// holds any more (a stair); the AIs release the others.

@@ -93,6 +93,31 @@ namespace Tests
 			Assert.False(Scenes.twoPlayersBoard.activeSelf);
 			Assert.False(Scenes.joystick2.activeInHierarchy);
 			Assert.False(Scenes.camera2.activeInHierarchy);
+			// The second player's hero goes back to its AI.
+			Assert.False(b.second_player || b.incontrol);
+		}
+
+		// The first player's hero dies: the first stick and camera go to the hero in the next slot, which the stick then
+		// walks, and whose own death is handed on in turn (no hero is left in a slot: two-player mode ends).
+		[Fact]
+		public void FirstPlayersHeroDying_HandsTheFirstStickToTheNextSlotsHero_WhichItWalks()
+		{
+			PlayerControl a = TwoInSlots()[0];
+			PlayerControl c = Tests.Heroes.Spawn(Scenes.squaierPrefab, -4f, 0f);
+			TapOn(c);
+			Game.Do("frames 2");
+			Game.Do("click start_twop");
+			Game.Do("frames 150");
+			a.hp = 0f;
+			Game.Do("frames 3");
+			Assert.Equal(c.transform, Scenes.joystick.GetComponent<Joy>().target);
+			Assert.Equal(c.transform, Scenes.camera.GetComponent<CameraControl>().target);
+			float x = c.transform.position.x;
+			Tests.Heroes.Drag(100f, 0f, 10);
+			Assert.True(c.transform.position.x > x + 0.3f);
+			c.hp = 0f;
+			Game.Do("frames 3");
+			Assert.False(Scenes.flood.TWOplayers);
 		}
 
 		// The second player's hero dies: its controller raises the hand-over on the view button, which gives the second
