@@ -268,7 +268,9 @@ namespace Example
 			f.findenemy = true;
 			Box(finder, 6f, 6f, true);
 
-			// The attack zone is also the probe that opens a trainer's board (quaryy_minigame, sawmil_minigame).
+			// The attack zone is also a probe that opens a trainer's board (quaryy_minigame, sawmil_minigame). Its
+			// melescriptP reads ME only as a one-punch zone, so its ME is Fill's placeholder, not the zone: a trainer's
+			// zone that uses up its probe takes that, not the hero's hitbox.
 			GameObject att = Obj("attzone", g, 0f, 0f, false);
 			att.tag = "opengameer";
 			Hitbox(att, g, 0.5f, 0.5f);
@@ -294,7 +296,7 @@ namespace Example
 		static melescriptP Hitbox(GameObject zone, GameObject user, float w, float h)
 		{
 			melescriptP m = zone.AddComponent<melescriptP>();
-			m.user = user.transform; m.ME = zone; m.CONC = conc.transform;
+			m.user = user.transform; m.CONC = conc.transform;
 			m.knokPOW = 5f; m.knokRAND = 10;
 			Box(zone, w, h, true);
 			return m;
@@ -329,6 +331,9 @@ namespace Example
 				heal_scr h = att.AddComponent<heal_scr>();
 				h.ME = att; h.CONC = conc.transform; h.onepunch = true; h.user = m.user;
 			}
+			// The archer's arrows and the wizard's bolt are the probes that open their trainers' boards (quaryy_minigame),
+			// which use them up.
+			else att.tag = "opengameer";
 			GameObject pre = Obj("perarr", p, 0.5f, 0f);
 			prearsc pr = pre.AddComponent<prearsc>();
 			pr.ME = pre; pr.CONC = conc.transform;

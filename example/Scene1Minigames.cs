@@ -1,7 +1,7 @@
 // Scene 1: Minigames (J16): quarry, sawmill and the training boards.
 // The quarry and sawmill pay stone and wood on each production pulse (clip gimires) while Nakapl holds; at a wave's
 // end (vsempoint) they pause and show their game button (tag game_butt, tapped through readtar), which opens a board.
-// The three trainers show a zone at a wave's end; a hero's probe (a hitbox tagged opengameer) opens their board.
+// The three trainers show a zone at a wave's end; a hero's probe (a hitbox or shot tagged opengameer) opens their board.
 // Each board: readygo (clips GO and closethisbuullshit), a meter (AWSOMETR_SCR), a reward screen, its close button
 // (closegamescript: clip close hides the board), and its game's own parts, each tap wired to the script's click.
 using UnityEngine;

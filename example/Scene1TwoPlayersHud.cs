@@ -67,7 +67,7 @@ namespace Example
 			// Each enemy carries an icon, shown while the portrait icons are.
 			foreach (GameObject enemy in new[] { orcTemplate, goblinSWTemplate, goblinARTemplate, goblinGRTemplate })
 			{
-				GameObject icon = Obj("enemy_icon", enemy);
+				GameObject icon = Obj("enemy_icon", enemy, enemy.transform.position.x, enemy.transform.position.y);
 				icon.AddComponent<SpriteRenderer>();
 				icon.AddComponent<enemy_icon_scr>();
 			}

@@ -205,11 +205,20 @@ namespace Tests
 		[Fact]
 		public void ArrowsScoreByTheCrossingAndGiveOneStepPerStarted200()
 		{
-			StartGame();
-			PlayerControl archer = Hero(Scenes.archerPrefab, "archer");
+			Heroes.Start();
+			PlayerControl archer = Heroes.Spawn(Scenes.archerPrefab, 2f, 4f);
+			Heroes.Pick(archer.gameObject);
 			EndWave();
-			Probe(archer, Scenes.archerZone);
+			// The picked archer's normal shot (its clip's release frame) into the trainer's zone opens the board and is used
+			// up there; the archer's own hitbox, struck inside the zone, is not.
+			archer.transform.position = Scenes.archerZone.transform.position + new Vector3(0f, 0.3f, 0f);
+			Game.Do("click ar_skill1");
+			Game.Do("set archer(Clone).SpriteRenderer.sprite archer2_37");
+			Game.Do("frames 2");
 			Assert.True(Scenes.archerBoard.activeSelf);
+			Assert.Null(Commands.Find("arrow(Clone)/attarr"));
+			Probe(archer, Scenes.archerZone);
+			Assert.NotNull(Commands.Find("archer(Clone)/attzone"));
 			Go("archer");
 			arrower_sript arr = Scenes.archerBoard.GetComponent<arrower_sript>();
 			// Every second tap scores where the arrows cross: x 440 scores 150 on x, then (300, 300) 125 on y,
