@@ -43,9 +43,13 @@ public class EnemyAI : MonoBehaviour {
 		if (pc.GOtoTAR && pc.personalTAR != null) {
 			target = pc.personalTAR;
 		}
-		// A target that is gone, or a unit that is dead, falls back to nothing.
-		if (target == null || target.GetComponent<PlayerControl>() != null && target.GetComponent<PlayerControl>().dead) {
+		// A target that is gone falls back to nothing. So does a unit that is dead, but an enemy past the
+		// wall goes on for the flag, where the exit zone sent it.
+		if (target == null) {
 			target = nothing;
+		}
+		if (target.GetComponent<PlayerControl>() != null && target.GetComponent<PlayerControl>().dead) {
+			target = pc.behaynd_wall && flag != null ? flag : nothing;
 		}
 
 		// The walk is on the plane: depth is left out.

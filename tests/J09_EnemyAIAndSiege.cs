@@ -153,9 +153,9 @@ namespace Tests
 		}
 
 		// An enemy keeps looking once it has found a hero: a goblin sent on to the flag (as the exit zone sends it) takes
-		// the hero beside it again.
+		// the hero beside it again. When that hero dies, the goblin (past the wall: there is no gate) goes on for the flag.
 		[Fact]
-		public void AGoblinSentToTheFlagAfterItsFirstFindTakesTheHeroNearIt()
+		public void AGoblinSentToTheFlagAfterItsFirstFindTakesTheHeroNearIt_AndGoesOnForTheFlagWhenItDies()
 		{
 			J04_WaveBattleCycle.Round();
 			PlayerControl hero = Heroes.Spawn(Scenes.squaierPrefab, -6f, -6f);
@@ -167,6 +167,9 @@ namespace Tests
 			ai.target = ai.flag;
 			Game.Do("frames 3");
 			Assert.Equal(hero.transform, ai.target);
+			hero.hp = 0f;
+			Game.Do("frames 3");
+			Assert.Equal(ai.flag, ai.target);
 		}
 
 		// Ten sword goblins sent in from the field: none stands beside its target (the flag or a hero met on the way)
