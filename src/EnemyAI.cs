@@ -48,7 +48,8 @@ public class EnemyAI : MonoBehaviour {
 		if (target == null) {
 			target = nothing;
 		}
-		if (target.GetComponent<PlayerControl>() != null && target.GetComponent<PlayerControl>().dead) {
+		PlayerControl unit = target.GetComponent<PlayerControl>();
+		if (unit != null && unit.dead) {
 			target = pc.behaynd_wall && flag != null ? flag : nothing;
 		}
 

@@ -51,6 +51,19 @@ namespace Tests
 			return new[] { a, b };
 		}
 
+		// Two heroes in slots and a third, recruited, in the next; two-player mode started with the first two. Returns the
+		// three, first player's, second player's, then the spare.
+		static PlayerControl[] ThreeInSlotsStarted()
+		{
+			PlayerControl[] two = TwoInSlots();
+			PlayerControl c = Tests.Heroes.Spawn(Scenes.squaierPrefab, -4f, 0f);
+			TapOn(c);
+			Game.Do("frames 2");
+			Game.Do("click start_twop");
+			Game.Do("frames 150");
+			return new[] { two[0], two[1], c };
+		}
+
 		[Fact]
 		public void J17_TwoPlayerMode_TappedHeroesFillSlotsAndStartGivesTheSecondJoystickAndCamera()
 		{
@@ -102,12 +115,8 @@ namespace Tests
 		[Fact]
 		public void FirstPlayersHeroDying_HandsTheFirstStickToTheNextSlotsHero_WhichItWalks()
 		{
-			PlayerControl a = TwoInSlots()[0];
-			PlayerControl c = Tests.Heroes.Spawn(Scenes.squaierPrefab, -4f, 0f);
-			TapOn(c);
-			Game.Do("frames 2");
-			Game.Do("click start_twop");
-			Game.Do("frames 150");
+			PlayerControl[] h = ThreeInSlotsStarted();
+			PlayerControl a = h[0], c = h[2];
 			a.hp = 0f;
 			Game.Do("frames 3");
 			Assert.Equal(c.transform, Scenes.joystick.GetComponent<Joy>().target);
@@ -126,12 +135,8 @@ namespace Tests
 		[Fact]
 		public void SecondPlayersHeroDying_HandsOnToTheNextSlotsHero_ThenWithNoneLeftEndsTwoPlayerMode()
 		{
-			PlayerControl b = TwoInSlots()[1];
-			PlayerControl c = Tests.Heroes.Spawn(Scenes.squaierPrefab, -4f, 0f);
-			TapOn(c);
-			Game.Do("frames 2");
-			Game.Do("click start_twop");
-			Game.Do("frames 150");
+			PlayerControl[] h = ThreeInSlotsStarted();
+			PlayerControl b = h[1], c = h[2];
 			Assert.True(Scenes.flood.TWOplayers);
 			b.hp = 0f;
 			Game.Do("frames 3");
