@@ -724,6 +724,7 @@ public class AIarcher1 : MonoBehaviour {
 		// waits for the animator's STAP_ME.
 		case 5:
 			pc.STOP=1;
+			pc.SKAZHI_SPIDU_STOP=1;
 			anim.speed=1;
             if (SUPER_FPS_SAVER == true)
             {

@@ -692,6 +692,7 @@ public class AIgoblinGR1 : MonoBehaviour {
 			granade_script scriptoid = EBANY_UNTY.GetComponent<granade_script>();
 			scriptoid.dalnost_broska = Mathf.Sqrt((target.position.y - transform.position.y) * (target.position.y - transform.position.y) + (target.position.x - transform.position.x) * (target.position.x - transform.position.x));
 			scriptoid.animsp = 0.45f;
+			scriptoid.EXPLODE.GetComponent<melescriptE>().user = transform;
 		}
 			
 		if (control.STAP_ME && STAP_HIM) {

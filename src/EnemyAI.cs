@@ -43,13 +43,14 @@ public class EnemyAI : MonoBehaviour {
 		if (pc.GOtoTAR && pc.personalTAR != null) {
 			target = pc.personalTAR;
 		}
-		// A target that is gone falls back to nothing. So does a unit that is dead, but an enemy past the
-		// wall goes on for the flag, where the exit zone sent it.
+		// A target that is gone falls back to nothing. So does a dead unit of the other side, but an enemy
+		// past the wall goes on for the flag, where the exit zone sent it. A dead friend (the medic's) is
+		// left to the unit's AI.
 		if (target == null) {
 			target = nothing;
 		}
 		PlayerControl unit = target.GetComponent<PlayerControl>();
-		if (unit != null && unit.dead) {
+		if (unit != null && unit.dead && unit.tag != tag) {
 			target = pc.behaynd_wall && flag != null ? flag : nothing;
 		}
 

@@ -83,13 +83,13 @@ public class PlayerControl : MonoBehaviour {
 			}
 		}
 		wasdead = dead;
-		// A unit not under control looks for an enemy whenever its target is gone, nothing or dead; an
-		// enemy also whenever it has no hero to fight.
+		// A unit not under control looks for an enemy whenever its target is gone, nothing or a dead unit of
+		// the other side; an enemy also whenever it has no hero to fight.
 		bool seek = false;
 		EnemyAI ai = GetComponent<EnemyAI> ();
 		if (ai != null && !dead && !incontrol) {
 			PlayerControl aim = ai.target != null ? ai.target.GetComponent<PlayerControl> () : null;
-			seek = ai.target == null || ai.target == ai.nothing || (aim != null && aim.dead) || (tag == "Enemy" && ai.target.tag != "Player");
+			seek = ai.target == null || ai.target == ai.nothing || (aim != null && aim.dead && aim.tag != tag) || (tag == "Enemy" && ai.target.tag != "Player");
 		}
 		// A unit that asks for an enemy or a friend switches its sensor on to look for one. A sensor
 		// switches itself off after a while of searching; one that has stopped searching (after a find)

@@ -78,6 +78,60 @@ namespace Tests
 			Assert.Equal(1f, archer.exp, 0);
 		}
 
+		// An enemy's hit staggers an AI archer that walks to its enemy: it is pushed back, and at the hit clip's end
+		// (STAP_ME) it walks and fights again.
+		[Fact]
+		public void AnAiArchersHitReactionEndsAtTheClipsEnd()
+		{
+			Heroes.Start();
+			PlayerControl archer = Heroes.Spawn(Scenes.archerPrefab, -6f, -6f);
+			PlayerControl enemy = Heroes.Enemy(-2f, -6f);
+			AIarcher1 ai = archer.GetComponent<AIarcher1>();
+			Game.Do("frames 5");
+			float x = archer.transform.position.x;
+			GameObject zone = Scenes.Obj("hit", null, archer.transform.position.x, archer.transform.position.y);
+			melescriptE m = zone.AddComponent<melescriptE>();
+			m.user = enemy.transform; m.ME = zone; m.CONC = Scenes.conc.transform; m.att = 1f;
+			m.knokPOW = 15f; m.knokRAND = 1; m.anapr = 2;
+			Scenes.Box(zone, 0.2f, 0.2f, true);
+			Game.Do("frames 1");
+			Object.Destroy(zone);
+			Assert.Equal(5, ai.EventID);
+			Game.Do("frames 12");
+			Assert.Equal(x - 0.33f, archer.transform.position.x, 2);
+			Game.Do("set archer(Clone).PlayerControl.STAP_ME true");
+			Game.Do("frames 1");
+			Game.Do("set archer(Clone).PlayerControl.STAP_ME false");
+			Assert.Equal(0, ai.EventID);
+			Assert.Equal(0, archer.STOP);
+			for (int i = 0; i < 300 && ai.EventID == 0; i++) Game.Do("frames 1");
+			Assert.True(archer.transform.position.x > x);
+			Assert.NotEqual(0, ai.EventID);
+		}
+
+		// A medic heals a hurt friend that then dies: it goes on healing the body as its own code says, until its
+		// mana runs short; then it gives the body up and goes for the enemy. Each heal clip ends at once.
+		[Fact]
+		public void AMedicWhoseFriendDiedGoesForAnEnemy()
+		{
+			Heroes.Start();
+			PlayerControl enemy = Heroes.Enemy(-3f, -6f);
+			PlayerControl friend = Heroes.Spawn(Scenes.squaierPrefab, -6f, -6f);
+			PlayerControl medic = Heroes.Spawn(Scenes.medicPrefab, -7f, -6f);
+			AImedic1 ai = medic.GetComponent<AImedic1>();
+			friend.hp = 50f;
+			for (int i = 0; i < 2000 && medic.GetComponent<EnemyAI>().target != friend.transform; i++) Game.Do("frames 1");
+			Assert.True(ai.piecemod);
+			friend.hp = 0f;
+			for (int i = 0; i < 3000 && ai.EventID != 2; i++)
+			{
+				medic.STAP_ME = ai.EventID == 1;
+				Loop.Step();
+			}
+			Assert.Equal(2, ai.EventID);
+			Assert.Equal(enemy.transform, ai.Etarget);
+		}
+
 		// A hitbox of the user's, switched on over the target for two frames (the second is the first stay).
 		static void Hit(PlayerControl user, PlayerControl target, float knokPOW, int anapr)
 		{

@@ -172,6 +172,29 @@ namespace Tests
 			Assert.Equal(ai.flag, ai.target);
 		}
 
+		// A grenadier goblin throws at the hero it took as target (its clip: USEsk1, special arms, special2 lets the
+		// grenade go); the blast clip switches the explosion on over the hero: 25 and the thrower's att and str / 2.
+		[Fact]
+		public void AGrenadesBlastHurtsTheHeroItIsThrownAt()
+		{
+			GameObject heroG = Heroes.Start();
+			Heroes.Pick(heroG);
+			PlayerControl hero = heroG.GetComponent<PlayerControl>();
+			GameObject g = UnityEngine.Object.Instantiate(Scenes.goblinGRTemplate, heroG.transform.position + new Vector3(2f, 0f, 0f), Quaternion.identity) as GameObject;
+			g.SetActive(true);
+			PlayerControl thrower = g.GetComponent<PlayerControl>();
+			AIgoblinGR1 ai = g.GetComponent<AIgoblinGR1>();
+			for (int i = 0; i < 3000 && ai.EventID != 3; i++) Loop.Step();
+			Assert.Equal(hero.transform, g.GetComponent<EnemyAI>().target);
+			Game.Do("set AIgoblinGR1(Clone).PlayerControl.USEsk1 true");
+			Heroes.Shoot("AIgoblinGR1(Clone)");
+			Game.Do("frames 40");
+			float hp = hero.hp;
+			Game.Do("set goblin_grenade(Clone).granade_script.expltrue true");
+			Game.Do("frames 2");
+			Assert.Equal(hp - (25f + thrower.att + thrower.str / 2f - hero.arm), hero.hp, 1);
+		}
+
 		// Ten sword goblins sent in from the field: none stands beside its target (the flag or a hero met on the way)
 		// without striking it.
 		[Fact]
