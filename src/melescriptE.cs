@@ -102,7 +102,7 @@ public class melescriptE : MonoBehaviour {
                             {
                                 armor1.recolsield = true;
                                 // Damage is att + user att + str/2; e.g. 10 + 5 + 8/2 = 19.
-                                if (att +user1.att + (user1.str/2) + armor1.arm + ENEMYS.allsquaer_armor < armor1.shield_baff)
+                                if (att +user1.att + (user1.str/2) - armor1.arm - ENEMYS.allsquaer_armor < armor1.shield_baff)
                                 {
                                     // The shield absorbs the raw damage without armour, and NOknoK
                                     // cancels knock-back for this hit.
@@ -184,7 +184,7 @@ public class melescriptE : MonoBehaviour {
                                 armor1.recolsield = true;
                                 // For archers, wizards and medics NOknoK is never set, so hits the
                                 // shield absorbs can still knock them back.
-                                if (att + user1.att + (user1.str / 2) + armor1.arm + ENEMYS.allarcher_armor < armor1.shield_baff)
+                                if (att + user1.att + (user1.str / 2) - armor1.arm - ENEMYS.allarcher_armor < armor1.shield_baff)
                                 {
                                     armor1.shield_baff = armor1.shield_baff - (att + user1.att + (user1.str / 2));
                                 }
@@ -246,7 +246,7 @@ public class melescriptE : MonoBehaviour {
                             if (armor1.shield_baff > 0)
                             {
                                 armor1.recolsield = true;
-                                if (att + user1.att + (user1.str / 2) + armor1.arm + ENEMYS.allwizard_armor < armor1.shield_baff)
+                                if (att + user1.att + (user1.str / 2) - armor1.arm - ENEMYS.allwizard_armor < armor1.shield_baff)
                                 {
                                     armor1.shield_baff = armor1.shield_baff - (att + user1.att + (user1.str / 2));
                                 }
@@ -307,7 +307,7 @@ public class melescriptE : MonoBehaviour {
                             if (armor1.shield_baff > 0)
                             {
                                 armor1.recolsield = true;
-                                if ( att + user1.att + (user1.str / 2) + armor1.arm + ENEMYS.allmedic_armor < armor1.shield_baff)
+                                if ( att + user1.att + (user1.str / 2) - armor1.arm - ENEMYS.allmedic_armor < armor1.shield_baff)
                                 {
                                     armor1.shield_baff = armor1.shield_baff -( att + user1.att + (user1.str / 2));
                                 }

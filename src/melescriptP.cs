@@ -123,7 +123,9 @@ public class melescriptP : MonoBehaviour {
 						goblin_stairs_sc atakumiyTARSC = atakuemiyTAR.GetComponent<goblin_stairs_sc>();
 						nagrade = false;
 						atakumiyTARSC.damage = true;
-						atakumiyTARSC.hp = atakumiyTARSC.hp - (att + PC.att + PC.str/2 + concatt) + AtakuemiyTAR.arm;
+						if (att + PC.att + PC.str/2 + concatt - AtakuemiyTAR.arm < 3){
+							atakumiyTARSC.hp = atakumiyTARSC.hp - 3;
+						} else atakumiyTARSC.hp = atakumiyTARSC.hp - (att + PC.att + PC.str/2 + concatt) + AtakuemiyTAR.arm;
 						if (atakumiyTARSC.hp <= 0){ 
 							PC.exp = PC.exp +15;
 						}
@@ -132,7 +134,9 @@ public class melescriptP : MonoBehaviour {
 						goblin_taran_Sc atakumiyTARTLTSC = atakuemiyTAR.GetComponent<goblin_taran_Sc>();
 						nagrade = false;
 						atakumiyTARTLTSC.damage = true;
-						atakumiyTARTLTSC.hp = atakumiyTARTLTSC.hp - (att + PC.att + PC.str/2 + concatt) + AtakuemiyTAR.arm;
+						if (att + PC.att + PC.str/2 + concatt - AtakuemiyTAR.arm < 3){
+							atakumiyTARTLTSC.hp = atakumiyTARTLTSC.hp - 3;
+						} else atakumiyTARTLTSC.hp = atakumiyTARTLTSC.hp - (att + PC.att + PC.str/2 + concatt) + AtakuemiyTAR.arm;
 						if (atakumiyTARTLTSC.hp <= 0){ 
 							PC.exp = PC.exp +15;
 						}

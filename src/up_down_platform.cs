@@ -250,7 +250,7 @@ public class up_down_platform : MonoBehaviour {
 
 						// A Y1 of 0 means no snap, as with Y2.
 						if (Y1 != 0) {
-							starget.transform.position = new Vector3 (starget.transform.position.x, Y1, 0);
+							sloj.transform.position = new Vector3 (sloj.transform.position.x, Y1, 0);
 						}
 						starget = null;
 						restarget = 0;

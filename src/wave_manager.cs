@@ -851,9 +851,9 @@ public class wave_manager : MonoBehaviour {
 		}
 
 		//TIMERTO START WAVE3
-		if(!wave2 && !wave1){
-			// The wave 3 timer runs only while waves 1 and 2 are both inactive, also counting
-			// frames.
+		if(!wave2 && !wave1 && wave2TIME <= wave2TIMER){
+			// The wave 3 timer runs only once wave 2 has started and waves 1 and 2 are both
+			// inactive, also counting frames.
 			if(wave3TIME <= wave3TIMER){
 				wave3 = true;
 				

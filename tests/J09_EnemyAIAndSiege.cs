@@ -272,6 +272,7 @@ namespace Tests
 		[InlineData(30f, 0f, 97f)]    // armour above the hit: the least, 3
 		[InlineData(2f, 5f, 88f)]     // shield 5 breaks: 19 - 2 - 5 = 12
 		[InlineData(0f, 40f, 100f)]   // shield 40 holds
+		[InlineData(2f, 20f, 100f)]   // shield 20 holds the 19: armour makes the hit smaller, not larger
 		public void EnemyHit_ArmourAndShield(float arm, float shield, float hpAfter)
 		{
 			PlayerControl hpc;
