@@ -51,9 +51,7 @@ public class MedButton_3 : MonoBehaviour {
             
         }
 
-        // gg is only refreshed for Player-tagged targets, so this check may use the class of an
-        // earlier character.
-        if (gg == "medic")
+        if (netarget.tag == "Player" && gg == "medic")
         {
 
 

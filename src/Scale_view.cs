@@ -119,7 +119,7 @@ public class Scale_view : MonoBehaviour {
 				TsWp -= TsW1 / maxtime;
 				TsHp -= TsH1 / maxtime;
 					transform.position = new Vector3(Screen.width / TpWp, Screen.height - Screen.height / TpHp, 0f);
-					transform.localScale = new Vector3(Screen.width / TsWp, Screen.height / TsHp, 1f);
+					transform.localScale = new Vector3(Screen.height / TsWp, Screen.width / 2 / TsHp, 1f);
 					time -= 1;
 				} else {
 					if(!onway){
@@ -136,7 +136,7 @@ public class Scale_view : MonoBehaviour {
 				TsWp += TsW1 / maxtime;
 				TsHp += TsH1 / maxtime;
 					transform.position = new Vector3(Screen.width / TpWp, Screen.height - Screen.height / TpHp, 0f);
-					transform.localScale = new Vector3(Screen.width / TsWp, Screen.height / TsHp, 1f);
+					transform.localScale = new Vector3(Screen.height / TsWp, Screen.width / 2 / TsHp, 1f);
 					time -= 1;
 				} else {
 					mod_start = true;

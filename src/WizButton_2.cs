@@ -29,6 +29,8 @@ public class WizButton_2 : MonoBehaviour {
 		netarget = joyscr.target;
 		PlayerControl playerctrl= netarget.GetComponent<PlayerControl>(); //переменные игрока
 		gg =  playerctrl.class_name;
+		gameobjscript objscript = netarget.GetComponent<gameobjscript>();
+		chr = objscript.target;
         Animator anim = chr.GetComponent<Animator>(); //анимы
 		//баффы и их дизактивация
 		readtar readtarscr = readtartarget.GetComponent<readtar>();

@@ -162,8 +162,8 @@ public class button_2 : MonoBehaviour {
 		}
 		else
 		{
-			// A negative scale mirrors the button and pushes it off-screen for non-archer classes.
-			transform.localScale = new Vector3(-Screen.width, -Screen.height,1);
+			// Moved off-screen for non-archer classes.
+			transform.position = new Vector3(-Screen.width,-Screen.height,0);
 		}
 		
 		// Keeps the zone on the player each frame with the same offsets used when it was spawned

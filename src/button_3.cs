@@ -196,10 +196,13 @@ public class button_3 : MonoBehaviour {
 		
 
 		//присваиваем нужные значения
-		arrowFLY arrowflyscr = EBANY_UNTY.GetComponent<arrowFLY>();
-		// Range 70 and speed 0.06 by default, editable in the inspector.
-		arrowflyscr.speed_fly = speed_fly;
-		arrowflyscr.dalnostpolyota = dalnostpolyota;
+		if (EBANY_UNTY != null)
+		{
+			arrowFLY arrowflyscr = EBANY_UNTY.GetComponent<arrowFLY>();
+			// Range 70 and speed 0.06 by default, editable in the inspector.
+			arrowflyscr.speed_fly = speed_fly;
+			arrowflyscr.dalnostpolyota = dalnostpolyota;
+		}
 	}
 	
 

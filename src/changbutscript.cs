@@ -381,14 +381,14 @@ if (amadead) {
 						cam.somevniz = true;
 					}
 
-		// Zooms in until distance reaches -0.078 * range, e.g. range 50 stops at -3.9.
-		if(cam.distance < -0.078f*playerc.dalnostpolyota && remod == 0){
+		// Zooms in until distance reaches -0.078 * range (clamped at 88), e.g. range 50 stops at -3.9.
+		if(cam.distance < -0.078f*Mathf.Min(playerc.dalnostpolyota, 88) && remod == 0){
 				HEROCONtar.SetActive(true);
 
 
 
 				
-					cam.distance = dis + (7.2f - 0.078f * playerc.dalnostpolyota)/40;
+					cam.distance = dis + (7.2f - 0.078f * Mathf.Min(playerc.dalnostpolyota, 88))/40;
 					dis = cam.distance;
 				transform.rotation = Quaternion.Euler(0,0,transform.rotation.eulerAngles.z + 4.5f);
 				audL.SetActive(false);

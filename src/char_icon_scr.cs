@@ -27,6 +27,8 @@ public class char_icon_scr : MonoBehaviour {
 			animlvl.SetInteger ("lvl", user_lvl.lvl);
 			if (user_lvl.dead == true) {
 				anim.SetBool ("dead", true);
+			} else {
+				anim.SetBool ("dead", false);
 			}
 		} else {
 			anim.SetBool ("see", false);

@@ -51,6 +51,7 @@ public class herocontol_chan : MonoBehaviour {
     	if (netarget.tag == "Player") { 
 
 			if(playercontrol.dead == true){
+				archerjoy.SetActive(false);
 				archerHC.SetActive(false);
 				mediqHC.SetActive(false);
 				wizardHC.SetActive(false);
@@ -151,6 +152,7 @@ public class herocontol_chan : MonoBehaviour {
 		}
 		
 		} else {
+			archerjoy.SetActive(false);
 			archerHC.SetActive(false);
 			mediqHC.SetActive(false);
 			wizardHC.SetActive(false);

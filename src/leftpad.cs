@@ -13,10 +13,10 @@ public class leftpad : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// Speed is 5 only on the frame the button goes down, so each press moves the target one
-		// step of nx, ny.
+		// Speed is 5 while the button is held, so the target moves along nx, ny as long as it is
+		// pressed.
 		playerSpeed=0f;
-		if (Input.GetMouseButtonDown(0)) {
+		if (Input.GetMouseButton(0)) {
 			playerSpeed=5f;
 		}
 		transV = ny * playerSpeed * Time.deltaTime;

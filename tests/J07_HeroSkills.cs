@@ -1,3 +1,4 @@
+using System.Linq;
 using Example;
 using UnityEngine;
 using UnityEngine.UI;
@@ -106,6 +107,78 @@ namespace Tests
 			Game.Do("frames 1");
 			Assert.True(arrow == null);
 			Assert.Equal(0, archer.SKAZHI_SPIDU_STOP);
+		}
+
+		// The hard shot's arrow flies off and ends, and the button goes on without it.
+		[Fact]
+		public void ArcherHardShotArrowFliesOffAndEnds()
+		{
+			Heroes.Start();
+			PlayerControl archer = Heroes.Spawn(Scenes.archerPrefab, 2f, 4f);
+			Heroes.Pick(archer.gameObject);
+			Assert.Equal("clicked ar_hardshot", Game.Do("click ar_hardshot"));
+			Game.Do("set archer(Clone).SpriteRenderer.sprite archer2_1");
+			Game.Do("frames 1");
+			GameObject arrow = Loop.Find("arrow(Clone)");
+			Assert.NotNull(arrow);
+			Game.Do("set archer(Clone).SpriteRenderer.sprite archer2_2");
+			System.IO.TextWriter console = System.Console.Error;
+			System.IO.StringWriter errors = new System.IO.StringWriter();
+			System.Console.SetError(errors);
+			try { Game.Do("frames 80"); }
+			finally { System.Console.SetError(console); }
+			Assert.True(arrow == null);
+			Assert.Equal("", errors.ToString());
+		}
+
+		// The archer's aiming stick goes with his panel: a tap on the quarry's game button (shown once a wave is won)
+		// aims the stick at it and the view zooms in on it with the panels hidden, the aiming stick too.
+		[Fact]
+		public void ArcherAimStickHidesWhenTheStickAimsAtAGameButton()
+		{
+			Heroes.Start();
+			Game.Do("click start_but");
+			Game.Do("frames 2");
+			foreach (GameObject e in J04_WaveBattleCycle.Live("AIgoblinSW1(Clone)").Concat(J04_WaveBattleCycle.Live("AIgoblinAR1(Clone)")).ToList())
+				J04_WaveBattleCycle.Kill(e);
+			Game.Do("frames 5");
+			Assert.True(Scenes.quarryGame.activeInHierarchy);
+			PlayerControl archer = Heroes.Spawn(Scenes.archerPrefab, 2f, 4f);
+			Heroes.Pick(archer.gameObject);
+			Assert.True(Scenes.archerAim.activeInHierarchy);
+			Game.Do("click changbut");
+			Game.Do("frames 100");
+			Heroes.Tap(Scenes.quarryGame.transform.position.x, Scenes.quarryGame.transform.position.y);
+			Game.Do("frames 60");
+			Assert.Equal(Scenes.quarryGame.transform, Scenes.joystick.GetComponent<Joy>().target);
+			Assert.True(Scenes.herocon.activeSelf);
+			Assert.False(Scenes.archerHC.activeSelf);
+			Assert.False(Scenes.archerAim.activeSelf);
+		}
+
+		// The wizard's buff button acts on the wizard the stick aims at: after a switch from one wizard to another,
+		// the end of the new one's cast leaves the first one's animator alone.
+		[Fact]
+		public void WizardBuffButtonFollowsTheStickToAnotherWizard()
+		{
+			Heroes.Start();
+			PlayerControl first = Heroes.Spawn(Scenes.wizardPrefab, 2f, 4f);
+			first.sk2up = 0;
+			Heroes.Pick(first.gameObject);
+			Assert.Equal("clicked wiz_skill2", Game.Do("click wiz_skill2"));
+			Game.Do("click wiz_skill2");
+			Game.Do("click changbut");
+			Game.Do("frames 100");
+			PlayerControl second = Heroes.Spawn(Scenes.wizardPrefab, -3f, 4f);
+			second.sk2up = 0;
+			Heroes.Pick(second.gameObject);
+			Assert.Equal(second.transform, Scenes.joystick.GetComponent<Joy>().target);
+			first.napr = 2; second.napr = 2;
+			second.STAP_ME = true;
+			Game.Do("frames 1");
+			second.STAP_ME = false;
+			Assert.True(second.GetComponent<Animator>().GetBool("1Right"));
+			Assert.False(first.GetComponent<Animator>().GetBool("1Right"));
 		}
 
 		// Each skill's cost is taken on the press; a running skill locks every button, and they come back

@@ -105,10 +105,14 @@ namespace Tests
 			Loop.Run(10);
 			// cubecontrol: jostik * 5 * 0.02 a frame.
 			Assert.Equal(1f, cc.target.position.x, 3);
-			// leftpad steps only on the frame the button goes down.
+			// leftpad moves nx * 5 * 0.02 a frame while the button is held, and not otherwise.
 			Assert.Equal(0f, pad.target.position.x, 3);
 			Tap(0f, 0f);
 			Assert.Equal(0.1f, pad.target.position.x, 3);
+			Input.mouseHeld = true;
+			Loop.Run(10);
+			Input.mouseHeld = false;
+			Assert.Equal(1.1f, pad.target.position.x, 3);
 			// Matrix zooms out 0.2 a frame down to -10.82, then takes clicks again.
 			Loop.Run(40);
 			Assert.Equal(1, zoom.remod);
