@@ -44,9 +44,28 @@ public class buy_sold_buybutt : MonoBehaviour {
 			buy_sold_script h = Thim.GetComponent<buy_sold_script>();
 			resurs r =ress.GetComponent<resurs>();
 			charflood flood = CONC.GetComponent<charflood>();
-			// This check uses base prices only, while the real charge adds the growth terms, so
-			// resources can go negative after a purchase.
-			if (r.gold >= h.gold_price && r.wood >= h.wood_price && r.stone >= h.stone_price && flood.population < flood.maxFREND_UNIT) {
+			// This check uses the grown prices that click charges (and the labels below show).
+			int gold_cost = flood.population * 10 + h.gold_price;
+			int stone_cost = h.stone_price;
+			int wood_cost = h.wood_price;
+			switch (h.class_name)
+			{
+			case "squaier":
+				gold_cost += flood.howm_squaier * 10;
+				break;
+			case "archer":
+				gold_cost += flood.howm_archer * 10;
+				wood_cost += flood.howm_archer * 5;
+				break;
+			case "wizard":
+				gold_cost += flood.howm_wizard * 10;
+				break;
+			case "medic":
+				gold_cost += flood.howm_medic * 10;
+				stone_cost += flood.howm_medic * 5;
+				break;
+			}
+			if (r.gold >= gold_cost && r.wood >= wood_cost && r.stone >= stone_cost && flood.population < flood.maxFREND_UNIT) {
 				Button ee = this.GetComponent<Button>();
 				ee.interactable = true;
 			} else {

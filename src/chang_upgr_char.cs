@@ -20,6 +20,9 @@ public class chang_upgr_char : MonoBehaviour {
 	public bool mypoint = true;
 	public int havepointaimer;
 	public int num = 1;
+	// Every flag that the card's animator shows.
+	static string[] flags = { "empty", "strup", "hpup", "intlup", "agiup", "walkspeedup", "powpowup", "hpregup", "mpregup", "armup", "attspeedup",
+		"attup", "critup", "mpup", "archsk3up", "medsk2up", "wizsk2up", "sqask2up", "bullup", "wizsk3up", "sqask3up", "rangeup" };
 
 	// Use this for initialization
 	void Start () {
@@ -49,6 +52,11 @@ public class chang_upgr_char : MonoBehaviour {
 
 
 
+		// The flags are cleared before this frame's one is set, so a new roll or another hero's card
+		// does not keep the old icon lit.
+		foreach (string flag in flags) {
+			anim.SetBool (flag, false);
+		}
 		if (havapoint) {
 			// Random.Range with ints excludes the upper bound, so this yields 1..16, matching the
 			// cases below.
@@ -523,5 +531,13 @@ public class chang_upgr_char : MonoBehaviour {
                     control.point = false;
                     mypoint = true;
                 }
+
+        // Spending the point re-arms every card's latch, not only this one's, so all three roll
+        // again on the hero's next point.
+        if (mypoint) {
+            foreach (chang_upgr_char card in FindObjectsOfType<chang_upgr_char>()) {
+                card.mypoint = true;
+            }
+        }
 	}
 }

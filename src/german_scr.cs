@@ -192,9 +192,8 @@ public class german_scr : MonoBehaviour {
 				// 2.
 				CnominantTAR.adishinBONX=awsomepos/300;
 				DOIT = false;
-				// Display truncates to two decimals; 650 frames shows "X2.16", which differs from
-				// the stored 2.
-				nagradeT.text= "X"+(int)(awsomepos/300f*100)/100f;
+				// The stored multiplier is shown; 650 frames shows "X2".
+				nagradeT.text= "X"+CnominantTAR.adishinBONX;
 				
 			}
 		}

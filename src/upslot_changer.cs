@@ -15,6 +15,9 @@ public class upslot_changer : MonoBehaviour {
 
     public Transform CONC;
     public bool givd;
+    // Every bonus flag that the slot's animator shows.
+    static string[] flags = { "strup", "hpup", "intlup", "agiup", "walkspeedup", "powpowup", "hpregup", "mpregup", "armup", "attspeedup",
+        "attup", "critup", "mpup", "archsk3up", "medsk2up", "wizsk2up", "sqask2up", "bullup", "wizsk3up", "sqask3up", "rangeup" };
     // Use this for initialization
     void Start () {
 	
@@ -68,8 +71,12 @@ public class upslot_changer : MonoBehaviour {
                 pos = K.adishinBON;
                 break;
         }
-        // Flags are only ever set true here, so an icon lit for one character stays lit after the
-        // target changes.
+        // The flags are cleared before this slot's one is set, so an icon lit for one character or
+        // slot value does not stay lit after the target or the value changes.
+        foreach (string flag in flags)
+        {
+            an2.SetBool(flag, false);
+        }
         switch (pos)
         {
             // 0 marks an empty slot and sets nothing.

@@ -480,9 +480,26 @@ public class viborpostriki : MonoBehaviour {
 		if (gothis.pricelist != Tthis) {
 			buybut.SetActive(false);
 		}
-		// The affordability check uses the base price only, without the per-building 500 surcharge
-		// charged in click.
-		if (ressx.gold < gold_price || ressx.wood < wood_price || ressx.stone<stone_price) {
+		// The affordability check adds the per-building 500 surcharge that click charges to a cost
+		// (a positive price, as charflood shows it); a demolition's refund has none.
+		int surcharge = 0;
+		if (gold_price > 0) {
+			switch(build_name){
+			case "sqaery":
+				surcharge = gothis.sqbuild_nums*500;
+				break;
+			case "infirmary":
+				surcharge = gothis.medbuild_nums*500;
+				break;
+			case "archery":
+				surcharge = gothis.arbuild_nums*500;
+				break;
+			case "wizardy":
+				surcharge = gothis.wizbuild_nums*500;
+				break;
+			}
+		}
+		if (ressx.gold < gold_price + surcharge || ressx.wood < wood_price || ressx.stone<stone_price) {
 						Button butoff = buybut.GetComponent<Button>();
 						butoff.interactable = false;		
 			

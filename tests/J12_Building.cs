@@ -223,6 +223,25 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ASecondBuildingOfAKindLocksWhenShortOfItsSurchargeAndItsDemolitionDoesNot()
+		{
+			Play.Start(1, 2499f);
+			GameObject first = Play.Build(B.plots[0], "build_squaery");
+			Play.TapMark(B.plots[1]);
+			Game.Do("click build_squaery");
+			Loop.Run(1);
+			// 1499 gold: the base 1000 is there, the 1500 that the second one costs is not.
+			Assert.Equal("build_squaery_buy is not interactable", Game.Do("click build_squaery_buy"));
+			Scenes.res.gold = 1500f;
+			Loop.Run(1);
+			Assert.Equal("clicked build_squaery_buy", Game.Do("click build_squaery_buy"));
+			Play.Settle();
+			Assert.Equal(0f, Scenes.res.gold);
+			// Demolishing (a refund) takes no surcharge.
+			Assert.Equal("clicked destroy_squaery_buy", Play.Use(first, "destroy_squaery"));
+		}
+
+		[Fact]
 		public void AnUpgradeLineStopsAtItsLastStageAndALockedArrowLineStaysLocked()
 		{
 			Play.Start();

@@ -86,7 +86,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void TheBuyButtonLocksAtTheUnitCapOrWhenShortOfTheBasePrice()
+		public void TheBuyButtonLocksAtTheUnitCapOrWhenShortOfItsPrice()
 		{
 			Play.Start();
 			Play.Build(B.plots[0], "build_squaery");
@@ -100,13 +100,15 @@ namespace Tests
 			Scenes.Building.buyUnit.GetComponent<buy_sold_buybutt>().click();
 			Assert.Equal(50, Scenes.flood.population);
 			Assert.Equal(0, Scenes.flood.howm_squaier);
+			// Population 1: the base 100 and 10 a unit.
 			Scenes.flood.population = 1;
-			Scenes.res.gold = 99f;
+			Scenes.res.gold = 109f;
 			Loop.Run(1);
 			Assert.Equal("buyunit is not interactable", Game.Do("click buyunit"));
-			Scenes.res.gold = 100f;
+			Scenes.res.gold = 110f;
 			Loop.Run(1);
 			Assert.Equal("clicked buyunit", Game.Do("click buyunit"));
+			Assert.Equal(0f, Scenes.res.gold);
 		}
 	}
 }

@@ -57,6 +57,45 @@ namespace Tests
 			Assert.Equal(pos, Loop.Find("upslot1").GetComponent<upslot_changer>().pos);
 		}
 
+		[Fact]
+		public void EveryCardRollsAgainOnTheNextPointAndShowsOnlyItsNewBonus()
+		{
+			PlayerControl hero = Start();
+			Game.Do("click charhar");
+			hero.exp = 120f;
+			Loop.Run(3);
+			int[] first = { hero.charpos1, hero.charpos2, hero.charpos3 };
+			Game.Do("click card2");
+			hero.exp = 200f;
+			Loop.Run(3);
+			Assert.True(hero.point);
+			Assert.NotEqual(first[0], hero.charpos1);
+			Assert.NotEqual(first[2], hero.charpos3);
+			for (int n = 1; n <= 3; n++) Assert.Single(Card(n).GetComponent<Animator>().parameters.Values, v => (bool)v);
+		}
+
+		[Fact]
+		public void TheSlotsShowThePickedHerosBonusesOnly()
+		{
+			PlayerControl hero = Start();
+			Game.Do("click charhar");
+			hero.exp = 120f;
+			Loop.Run(3);
+			Game.Do("click card1");
+			Loop.Run(1);
+			Animator slot = Loop.Find("upslot1").GetComponent<Animator>();
+			Assert.Contains(true, slot.parameters.Values);
+			// A recruit, with no bonus yet, picked from the castle view.
+			Game.Do("click changbut");
+			Game.Do("frames 100");
+			PlayerControl recruit = Heroes.Spawn(Scenes.squaierPrefab, 3f, 0f);
+			Heroes.Pick(recruit.gameObject);
+			Game.Do("click charhar");
+			Loop.Run(1);
+			Assert.Equal(recruit.transform, Scenes.joystick.GetComponent<Joy>().target);
+			Assert.DoesNotContain(true, slot.parameters.Values);
+		}
+
 		// The card shows pos (its roll kept on the hero) and a click gives its bonus.
 		static PlayerControl Spend(string cls, int pos)
 		{

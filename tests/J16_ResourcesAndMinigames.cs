@@ -259,7 +259,7 @@ namespace Tests
 			idle.click();
 			Game.Do("frames 1");
 			Assert.Equal(2, hero.adishinBONX);
-			Assert.Equal("X2.17", Reward("squire"));
+			Assert.Equal("X2", Reward("squire"));
 			Assert.Contains(hero.adishinBON, new[] { 1, 4, 6, 10, 11, 12, 15 });
 		}
 
