@@ -85,12 +85,14 @@ public GameObject myvolume_pack;
 			if (!ifound && !PC.behaynd_wall) {
 				flood.chekslot_pleace = true;
 				int ri = 0;
-				// Retries random slots until one is accepted. antistack counts attempts across all
-				// frames and is not reset in this class. Once it passes 100, the loop ends with
-				// ifound set even if my_way was never assigned.
+				// Retries random slots until one is accepted. antistack counts this search's
+				// attempts. Once it passes 100, the loop ends with ifound set and my_way
+				// nothing unless this last draw takes a slot.
+				antistack = 0;
 				while (!ifound) {
 					if (antistack > 100) {
 					ifound = true;
+					my_way = EAIscr.nothing;
 					} else {
 						antistack++;
 					}
@@ -217,8 +219,8 @@ public GameObject myvolume_pack;
 						}
 					}
 				}
-				// This is assigned even when the loop ended on the attempt cap, so the target can
-				// be null or an earlier my_way.
+				// After the attempt cap this is nothing, which drops the search below and runs a
+				// new one next frame.
 				EAIscr.target = my_way;
 			}
 			if (!PC.behaynd_wall && ifound) {
@@ -230,10 +232,10 @@ public GameObject myvolume_pack;
 				}
 			}
 			if (ifound && laztar != null && !PC.behaynd_wall) {
-				// This assumes my_way carries a stair_slot_sc, which gates do not. Once the slot
-				// reports onstair, the enemy switches to laztar and is released from staystop.
+				// Only a stair slot (gates have no stair_slot_sc) leads to laztar: once it reports
+				// onstair, the enemy switches to laztar and is released from staystop.
 				stair_slot_sc ts1 = my_way.GetComponent<stair_slot_sc> ();
-				if (ts1.onstair) {
+				if (ts1 != null && ts1.onstair) {
 					EAIscr.target = laztar;
 					PC.staystop = false;
 				}

@@ -113,12 +113,12 @@ public class AIgoblinGR1 : MonoBehaviour {
 			
 			
 						
-			// Retries random picks until a free slot is found. antistack is never reset here, so
-			// after 101 failed tries in total ifound is forced true and my_way keeps its last
-			// value, which may be null on the first search.
+			// Retries random picks until a free slot is found. antistack counts this search's
+			// tries: after 101 failed ones ifound is forced true and my_way is nothing.
+			antistack = 0;
 			while(!ifound){
 				
-				if(antistack > 100){ifound = true;}
+				if(antistack > 100){ifound = true; my_way = dadai.nothing;}
 				else{antistack ++;}
 				
 				print(conpony.so_close);
@@ -269,12 +269,11 @@ public class AIgoblinGR1 : MonoBehaviour {
 		
 		
 		if(ifound && laztar != null && !control.behaynd_wall){
-			// This assumes my_way carries a stair_slot_sc; a gate without that component makes
-			// GetComponent return null and the next line throws.
+			// Only a stair slot carries a stair_slot_sc; a gate has none.
 			stair_slot_sc boobs = my_way.GetComponent<stair_slot_sc>();
 			// Once the stair slot is reached, the enemy retargets to laztar and is allowed to move
 			// again.
-			if(boobs.onstair){
+			if(boobs != null && boobs.onstair){
 				dadai.target = laztar;
 				control.staystop = false;
 			}

@@ -96,13 +96,14 @@ public class AIgoblinSW1 : MonoBehaviour {
                 ch.chekslot_pleace = true;
                 int rd = 0;
                 // Loops until a slot is chosen. antistack caps this at about 100 attempts per
-                // search, and it is never reset here, so once spent, later searches stop after one
-                // more try even if no slot was found.
+                // search; a search that reaches the cap ends with nothing.
+                antistack = 0;
                 while (!ifound)
                 {
                     if (antistack > 100)
                     {
                         ifound = true;
+                        my_way = EAI.nothing;
                     }
                     else
                     {
@@ -254,8 +255,8 @@ public class AIgoblinSW1 : MonoBehaviour {
                     }
                     }
                 }
-                // Written even when the loop gave up, so my_way may still be null or an earlier
-                // slot at this point.
+                // When the loop gave up this is nothing, which clears the choice below so a new
+                // slot is searched next frame.
                 EAI.target = my_way;
             }
             if (pc.behaynd_wall == false && ifound)
@@ -270,12 +271,11 @@ public class AIgoblinSW1 : MonoBehaviour {
             }
             if (ifound && (laztar != null) && pc.behaynd_wall == false)
             {
-                // Assumes my_way carries a stair_slot_sc. A gate picked above, or a null my_way
-                // after the search gave up, leaves slot null and makes the next line throw.
+                // Only a stair slot carries a stair_slot_sc; a gate picked above has none.
                 stair_slot_sc slot = my_way.GetComponent<stair_slot_sc>();
                 // Once the goblin is on the stair, it heads for laztar instead and is allowed to
                 // keep moving.
-                if (slot.onstair)
+                if (slot != null && slot.onstair)
                 {
                     EAI.target = laztar;
                     pc.staystop = false;

@@ -99,13 +99,6 @@ public class AImedic1 : MonoBehaviour {
 	
 	
 	
-	// Death is checked before anything else so that EventID 4 overrides whatever state was
-	// running. Nothing in this class sets dead back to false.
-	if (pl.hp <= 0) {
-	EventID = 4;
-	pl.dead = true;
-	}
-	
 	if (anin.TWOplayers) {
 	if (pl.second_player) {
 	joytar = jo2;
@@ -189,6 +182,13 @@ public class AImedic1 : MonoBehaviour {
 	
 	if (anim.GetBool("1Up") || anim.GetBool("1Down") || anim.GetBool("1Left") || anim.GetBool("1Right")) {
 	EventID = 0;
+	}
+	
+	// Death is checked after that, before the switch, so that EventID 4 overrides whatever state
+	// was running. Nothing in this class sets dead back to false.
+	if (pl.hp <= 0) {
+	EventID = 4;
+	pl.dead = true;
 	}
 	//Скорость передвижения
 	if (pl.USEsk1 || pl.USEsk3) {
@@ -1230,7 +1230,7 @@ tashim_maslynoo = false;
 	}
 	
 	// STAP_ME revives the character into idle. pl.dead is not cleared here, so if hp is still 0 or
-	// below, the top of the next frame puts it straight back into state 4.
+	// below, the hp check before the next frame's switch puts it straight back into state 4.
 	if (pl.STAP_ME == true) {
 	switch (pl.napr)
 	{

@@ -77,13 +77,13 @@ public class AIorc1 : MonoBehaviour
                 myCF.chekslot_pleace = true;
                 int slotNumber = 0;
                 // The loop keeps drawing random slots until a free one is found. antistack caps it
-                // at about 100 draws per enemy. antistack is never reset here, so once the cap is
-                // passed, every later search makes a single draw and stops.
+                // at about 100 draws per search.
+                antistack = 0;
                 while(ifound==false)
                 {
-                    // When the cap is hit, ifound is set without choosing a slot. my_way keeps
-                    // whatever it held before, which may be null.
-                    if (antistack > 100) ifound = true;
+                    // When the cap is hit, ifound is set and my_way is nothing unless this last
+                    // draw chooses a slot.
+                    if (antistack > 100) { ifound = true; my_way = myNaib.nothing; }
                     else antistack++;
                     print(myCF.so_close);
                     if(myCF.so_close==true)
@@ -247,10 +247,9 @@ public class AIorc1 : MonoBehaviour
             // target and movement is released.
             if(ifound && laztar!=null && !myPCscript.behaynd_wall)
             {
-                // This assumes my_way carries a stair_slot_sc. A gate without that component would
-                // give null here.
+                // Only a stair slot carries a stair_slot_sc; a gate has none.
                 stair_slot_sc thyS = my_way.GetComponent<stair_slot_sc>();
-                if (thyS.onstair)
+                if (thyS != null && thyS.onstair)
                 {
                     myNaib.target = laztar;
                     myPCscript.staystop = false;

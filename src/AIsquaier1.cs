@@ -67,13 +67,6 @@ public class AIsquaier1 : MonoBehaviour {
 		PlayerControl pc   = GetComponent<PlayerControl> ();
 		charflood flood = CONC.GetComponent<charflood>();
 
-		// This runs before the switch on every frame, so a unit with no hp is pulled back into
-		// state 4 even after state 4 has set EventID to 0.
-		if (pc.hp <= 0) {
-			EventID = 4;
-			pc.dead = true;
-		}
-
 		if (pc.SKAZHI_SPIDU_STOP == 1) {
 		// The attack speed multiplier only changes while pc.SKAZHI_SPIDU_STOP is 1, which is set
 		// on entering attack, dash, skill, hit and knock-back states.
@@ -113,6 +106,13 @@ public class AIsquaier1 : MonoBehaviour {
 		// therefore finish on the same frame.
 		if ((anim.GetBool("1Up")==true)||(anim.GetBool("1Down")==true)||(anim.GetBool("1Left")==true)||(anim.GetBool("1Right")==true)) {
 			EventID = 0;
+		}
+
+		// This runs after that and before the switch on every frame, so a unit with no hp is
+		// pulled back into state 4 even after state 4 has set EventID to 0.
+		if (pc.hp <= 0) {
+			EventID = 4;
+			pc.dead = true;
 		}
 
 			// Skills 1 and 3 slow movement to 1 + agi/40. Otherwise speed is a base of 3 plus
@@ -817,7 +817,7 @@ public class AIsquaier1 : MonoBehaviour {
 				}
 
 			// A finished animation returns the unit to idle here. While hp is still at or below 0,
-			// the check at the top of Update puts it back into state 4 on the next frame.
+			// the hp check before the switch puts it back into state 4 on the next frame.
 			if (pc.STAP_ME == true) {
 				switch (pc.napr) {
 				case 1:

@@ -70,13 +70,6 @@ void Update () {
 	Animator anim = GetComponent<Animator>();
 	PlayerControl pc = GetComponent<PlayerControl>();	
 	charflood chfl = CONC.GetComponent<charflood>();
-	 // Checked before the switch every frame, so while hp stays at or below zero any exit from
-	 // state 4 is undone on the next frame.
-	 if(pc.hp<=0)
-	{
-	EventID=4;
-	pc.dead=true;
-	}
 
 	dalnostpolyota = pc.dalnostpolyota;
 	// Area skill size; e.g. sk3up 2 and intl 100 give a scale of 5 on both axes.
@@ -109,6 +102,13 @@ void Update () {
 	// While any 1* flag is set, the state is forced to 0 before the switch, so a chosen action
 	// survives only because case 0 clears them first.
 	if(anim.GetBool("1Up")||anim.GetBool("1Down")||anim.GetBool("1Left")||anim.GetBool("1Right")){EventID=0;}
+	 // Checked after that, before the switch, every frame, so while hp stays at or below zero any
+	 // exit from state 4 is undone on the next frame.
+	 if(pc.hp<=0)
+	{
+	EventID=4;
+	pc.dead=true;
+	}
 	// Movement slows to 1 while skill 1 or 3 is in use.
 	if (pc.USEsk1 || pc.USEsk3) { pc.playerSpeed = 1; } else { pc.playerSpeed = 3; }
 	gameobjscript gos = GetComponent<gameobjscript>();
@@ -849,7 +849,7 @@ if(randomN>1 && pc.mp>15 && Etarget.tag == "Enemy")//
 		}
 		
 		
-		// Returns to idle, but the hp check at the top of Update sends a character with no hp
+		// Returns to idle, but the hp check before the switch sends a character with no hp
 		// straight back.
 		if(pc.STAP_ME)
 		{

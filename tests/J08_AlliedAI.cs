@@ -109,6 +109,29 @@ namespace Tests
 			Assert.NotEqual(0, ai.EventID);
 		}
 
+		// An ally (squire, medic, wizard) near an enemy is hit to 0: it falls, and when its death clip ends (STAP_ME)
+		// it stays dead (its death state holds), lying where it is, not walking on to its enemy.
+		[Fact]
+		public void ADeadAllyStaysDeadAfterItsDeathClipEnds()
+		{
+			Heroes.Start();
+			Heroes.Enemy(-3f, -6f);
+			foreach (GameObject prefab in new[] { Scenes.squaierPrefab, Scenes.medicPrefab, Scenes.wizardPrefab })
+			{
+				PlayerControl ally = Heroes.Spawn(prefab, -6f, -6f);
+				Game.Do("frames 5");
+				ally.hp = 0f;
+				Game.Do("frames 3");
+				ally.STAP_ME = true;
+				Game.Do("frames 1");
+				ally.STAP_ME = false;
+				Vector3 at = ally.transform.position;
+				Game.Do("frames 10");
+				Assert.Equal(at, ally.transform.position);
+				Object.Destroy(ally.gameObject);
+			}
+		}
+
 		// A medic heals a hurt friend that then dies: it goes on healing the body as its own code says, until its
 		// mana runs short; then it gives the body up and goes for the enemy. Each heal clip ends at once.
 		[Fact]

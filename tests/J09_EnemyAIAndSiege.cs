@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Example;
 using UnityEngine;
@@ -131,6 +132,58 @@ namespace Tests
 			Run(1500, () => g.GetComponent<EnemyAI>().target == Scenes.flag.transform);
 			Assert.True(g.GetComponent<PlayerControl>().behaynd_wall);
 			Assert.Equal(Scenes.flag.transform, g.GetComponent<EnemyAI>().target);
+		}
+
+		// A sword goblin at the ladder slot it took (the slot's stop zone gave it the ladder's exit) meets heroes that die one
+		// after another: each time it takes at once, anew, the gate under the ram or the ladder slot. Once the ram and the
+		// ladder are wrecked, its next search finds nothing under attack and it takes a gate. Its AI throws nothing.
+		[Fact]
+		public void AGoblinWhoseHeroFoesDieTakesWhatIsUnderAttackAnew()
+		{
+			J04_WaveBattleCycle.Round(10);
+			J04_WaveBattleCycle.Fortified();
+			wave_manager w = Scenes.waves;
+			w.goblinsSW_w1 = 1; w.goblinsAR_w1 = 0; w.stairs_w1 = 1; w.tarans_w1 = 1;
+			Game.Do("click start_but");
+			Game.Do("frames 1");
+			GameObject g = Sword();
+			EnemyAI path = g.GetComponent<EnemyAI>();
+			Run(500, () => g.GetComponent<AIgoblinSW1>().laztar != null);
+			Assert.Contains(path.target.gameObject, Scenes.stairSlots);
+			GameObject ram = J04_WaveBattleCycle.Live("taran(Clone)")[0], ladder = J04_WaveBattleCycle.Live("stair(Clone)")[0];
+			GameObject[] attacked = { ram.transform.GetChild(0).GetComponent<taran_sc>().gate.gameObject, ladder.transform.GetChild(0).GetComponent<stair_scr>().stairslotT.gameObject };
+			StringWriter err = new StringWriter();
+			TextWriter console = Console.Error;
+			Console.SetError(err);
+			try
+			{
+				for (int i = 0; i <= 25; i++)
+				{
+					if (i == 25)
+					{
+						// The ram's and the ladder's crews die; their destroy clips end.
+						for (int c = 1; c <= 4; c++) ram.transform.GetChild(c).GetComponent<goblin_taran_Sc>().hp = 0f;
+						for (int c = 1; c <= 2; c++) ladder.transform.GetChild(c).GetComponent<goblin_stairs_sc>().hp = 0f;
+						Run(2, () => false);
+						ram.transform.GetChild(0).GetComponent<taran_sc>().destroyit = true;
+						ladder.transform.GetChild(0).GetComponent<stair_scr>().destroyit = true;
+						Run(2, () => false);
+						attacked = Scenes.gates;
+					}
+					PlayerControl hero = Heroes.Spawn(Scenes.squaierPrefab, g.transform.position.x, g.transform.position.y);
+					Run(10, () => path.target == hero.transform);
+					Assert.Equal(hero.transform, path.target);
+					hero.hp = 0f;
+					Run(3, () => false);
+					Assert.Contains(path.target.gameObject, attacked);
+					UnityEngine.Object.Destroy(hero.gameObject);
+				}
+			}
+			finally
+			{
+				Console.SetError(console);
+			}
+			Assert.DoesNotContain("Exception", err.ToString());
 		}
 
 		// An enemy's sensor finds the hero it comes near and makes it the target (it was the flag); the goblin walks to
