@@ -28,6 +28,17 @@ namespace Tests
 
 		public static string Do(string command) { return Commands.Run(command); }
 
+		// What the scripts report on standard error (Unity's console) while run goes.
+		public static string Errors(System.Action run)
+		{
+			TextWriter console = System.Console.Error;
+			StringWriter err = new StringWriter();
+			System.Console.SetError(err);
+			try { run(); }
+			finally { System.Console.SetError(console); }
+			return err.ToString();
+		}
+
 		public static T Script<T>(string name) where T : Component
 		{
 			return Loop.Find(name).GetComponent<T>();

@@ -122,13 +122,9 @@ namespace Tests
 			GameObject arrow = Loop.Find("arrow(Clone)");
 			Assert.NotNull(arrow);
 			Game.Do("set archer(Clone).SpriteRenderer.sprite archer2_2");
-			System.IO.TextWriter console = System.Console.Error;
-			System.IO.StringWriter errors = new System.IO.StringWriter();
-			System.Console.SetError(errors);
-			try { Game.Do("frames 80"); }
-			finally { System.Console.SetError(console); }
+			string errors = Game.Errors(() => Game.Do("frames 80"));
 			Assert.True(arrow == null);
-			Assert.Equal("", errors.ToString());
+			Assert.Equal("", errors);
 		}
 
 		// The archer's aiming stick goes with his panel: a tap on the quarry's game button (shown once a wave is won)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Example;
 using UnityEngine;
@@ -152,10 +151,7 @@ namespace Tests
 			Assert.Contains(path.target.gameObject, Scenes.stairSlots);
 			GameObject ram = J04_WaveBattleCycle.Live("taran(Clone)")[0], ladder = J04_WaveBattleCycle.Live("stair(Clone)")[0];
 			GameObject[] attacked = { ram.transform.GetChild(0).GetComponent<taran_sc>().gate.gameObject, ladder.transform.GetChild(0).GetComponent<stair_scr>().stairslotT.gameObject };
-			StringWriter err = new StringWriter();
-			TextWriter console = Console.Error;
-			Console.SetError(err);
-			try
+			string errors = Game.Errors(() =>
 			{
 				for (int i = 0; i <= 25; i++)
 				{
@@ -178,12 +174,8 @@ namespace Tests
 					Assert.Contains(path.target.gameObject, attacked);
 					UnityEngine.Object.Destroy(hero.gameObject);
 				}
-			}
-			finally
-			{
-				Console.SetError(console);
-			}
-			Assert.DoesNotContain("Exception", err.ToString());
+			});
+			Assert.DoesNotContain("Exception", errors);
 		}
 
 		// An enemy's sensor finds the hero it comes near and makes it the target (it was the flag); the goblin walks to

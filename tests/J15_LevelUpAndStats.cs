@@ -22,6 +22,16 @@ namespace Tests
 			return hero;
 		}
 
+		// Start, then the stats window open and a level gained: the three cards rolled.
+		static PlayerControl Rolled()
+		{
+			PlayerControl hero = Start();
+			Game.Do("click charhar");
+			hero.exp = 120f;
+			Loop.Run(3);
+			return hero;
+		}
+
 		static chang_upgr_char Card(int n) { return Loop.Find("card" + n).GetComponent<chang_upgr_char>(); }
 
 		static string Label(string name) { return Loop.Find(name).GetComponent<Text>().text; }
@@ -60,10 +70,7 @@ namespace Tests
 		[Fact]
 		public void EveryCardRollsAgainOnTheNextPointAndShowsOnlyItsNewBonus()
 		{
-			PlayerControl hero = Start();
-			Game.Do("click charhar");
-			hero.exp = 120f;
-			Loop.Run(3);
+			PlayerControl hero = Rolled();
 			int[] first = { hero.charpos1, hero.charpos2, hero.charpos3 };
 			Game.Do("click card2");
 			hero.exp = 200f;
@@ -77,10 +84,7 @@ namespace Tests
 		[Fact]
 		public void TheSlotsShowThePickedHerosBonusesOnly()
 		{
-			PlayerControl hero = Start();
-			Game.Do("click charhar");
-			hero.exp = 120f;
-			Loop.Run(3);
+			PlayerControl hero = Rolled();
 			Game.Do("click card1");
 			Loop.Run(1);
 			Animator slot = Loop.Find("upslot1").GetComponent<Animator>();
