@@ -150,5 +150,38 @@ namespace Tests
 			Assert.Equal(0, Scenes.flood.Enemypopulation);
 			Assert.Equal(2, Scenes.flood.wave_num);
 		}
+
+		// Goblins still to come keep the spawn loop going after every gate and ladder slot is taken: the rams and
+		// ladders left over wait, counted once, and the ram template keeps its heights.
+		[Fact]
+		public void RamsAndLaddersBeyondTheFreeGatesAndSlotsWaitWhileGoblinsStillCome()
+		{
+			Round();
+			Fortified();
+			wave_manager w = Scenes.waves;
+			w.goblinsSW_w1 = 12; w.goblinsAR_w1 = 0;
+			w.tarans_w1 = 4; w.stairs_w1 = 11;
+			float yready = Scenes.taranTemplate.transform.GetChild(0).GetComponent<taran_sc>().Yready;
+			Game.Do("click start_but");
+			Game.Do("frames 3");
+			Assert.Equal(3, Live("taran(Clone)").Count);
+			List<GameObject> ladders = Live("stair(Clone)");
+			Assert.Equal(10, ladders.Select(l => l.transform.GetChild(0).GetComponent<stair_scr>().stairslotT).Distinct().Count());
+			Assert.Equal(10, ladders.Count);
+			Assert.Equal(1, w.tarans_w1);
+			Assert.Equal(1, w.stairs_w1);
+			Assert.Equal(12 + 3 + 10, Scenes.flood.Enemypopulation);
+			Assert.Equal(yready, Scenes.taranTemplate.transform.GetChild(0).GetComponent<taran_sc>().Yready, 3);
+
+			// One ladder's crew dies and its wreck is cleared (destr clip's end): the eleventh takes the freed slot.
+			stair_scr first = ladders[0].transform.GetChild(0).GetComponent<stair_scr>();
+			Transform freed = first.stairslotT;
+			for (int i = 1; i <= 2; i++) ladders[0].transform.GetChild(i).GetComponent<goblin_stairs_sc>().hp = 0f;
+			Game.Do("frames 2");
+			first.destroyit = true;
+			Game.Do("frames 3");
+			Assert.Contains(Live("stair(Clone)"), l => l.transform.GetChild(0).GetComponent<stair_scr>().stairslotT == freed);
+			Assert.Equal(0, w.stairs_w1);
+		}
 	}
 }
