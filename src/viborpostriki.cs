@@ -462,7 +462,7 @@ public class viborpostriki : MonoBehaviour {
 		
 		readtar currtar = curtarget.GetComponent<readtar>();
 		build_mark_script markizer = currtar.starget.GetComponent<build_mark_script>();
-		if (!markizer.zanyato&&special_type) {
+		if (markizer != null && !markizer.zanyato&&special_type) {
 			Image ourimage = GetComponent<Image>();
 			if(markizer.special_block==null){
 				ourimage.enabled=false;

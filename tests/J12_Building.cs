@@ -222,6 +222,26 @@ namespace Tests
 			Assert.Equal("clicked build_squaery_buy", Game.Do("click build_squaery_buy"));
 		}
 
+		// The pointer's pick is a hero, not a mark, when the hammer opens the plot menu: its entries keep their locks.
+		[Fact]
+		public void AHeroPickedBeforeTheHammerLeavesThePlotMenusEntriesLocked()
+		{
+			Play.Start(1, 500f);
+			Heroes.Pick(Scenes.joystick.GetComponent<Joy>().target.gameObject);
+			string errors = Game.Errors(() =>
+			{
+				Game.Do("click changbut");
+				Play.Settle();
+				Assert.Equal("clicked molotocnopka", Game.Do("click molotocnopka"));
+				Loop.Run(2);
+			});
+			Assert.DoesNotContain("Exception", errors);
+			Assert.Equal("build_archery is not interactable", Game.Do("click build_archery"));
+			Assert.Equal("clicked build_squaery", Game.Do("click build_squaery"));
+			Loop.Run(1);
+			Assert.Equal("build_squaery_buy is not interactable", Game.Do("click build_squaery_buy"));
+		}
+
 		[Fact]
 		public void ASecondBuildingOfAKindLocksWhenShortOfItsSurchargeAndItsDemolitionDoesNot()
 		{
