@@ -240,6 +240,30 @@ namespace Tests
 			Assert.Equal(hp - (25f + thrower.att + thrower.str / 2f - hero.arm), hero.hp, 1);
 		}
 
+		// An orc's and a sword goblin's lunge at a hero to their right (0.8 off, level) faces them right (napr 2), which
+		// their idle pose, hit and knock-back then follow. Other attacks that the rolls choose first end at their clip's end.
+		[Theory]
+		[InlineData("orc")]
+		[InlineData("sword")]
+		public void ALungeToTheRightFacesRight(string kind)
+		{
+			J04_WaveBattleCycle.Round();
+			PlayerControl hero = Heroes.Spawn(Scenes.squaierPrefab, 0f, -6f);
+			GameObject g = UnityEngine.Object.Instantiate(kind == "orc" ? Scenes.orcTemplate : Scenes.goblinSWTemplate, new Vector3(-0.8f, -6f, 0f), Quaternion.identity) as GameObject;
+			g.SetActive(true);
+			PlayerControl pc = g.GetComponent<PlayerControl>();
+			Func<int> state = () => kind == "orc" ? g.GetComponent<AIorc1>().EventID : g.GetComponent<AIgoblinSW1>().EventID;
+			for (int i = 0; i < 3000 && state() != 3; i++)
+			{
+				pc.STAP_ME = state() != 0;
+				g.transform.position = new Vector3(-0.8f, -6f, 0f);
+				hero.transform.position = new Vector3(0f, -6f, 0f);
+				Loop.Step();
+			}
+			Assert.Equal(3, state());
+			Assert.Equal(2, pc.napr);
+		}
+
 		// Ten sword goblins sent in from the field: none stands beside its target (the flag or a hero met on the way)
 		// without striking it.
 		[Fact]
