@@ -350,5 +350,27 @@ namespace Tests
 			Assert.Equal(hpAfter, hpc.hp, 3);
 			Assert.Equal(shield > 19f ? shield - 19f : 0f, hpc.shield_baff, 3);
 		}
+
+		// Armour above the hit: an archer, a gate and the flag lose the least, 3, as the squire does (it healed them).
+		[Fact]
+		public void ArmourAboveTheHitCostsTheLeast3_ToAnArcherAGateAndTheFlag()
+		{
+			PlayerControl hpc;
+			melescriptE hit = Duel(30f, 0f, out hpc);
+			hpc.class_name = "archer";
+			Swing(hit, hpc);
+			Assert.Equal(97f, hpc.hp, 3);
+			hpc.gameObject.SetActive(false);
+			J04_WaveBattleCycle.Fortified();
+			gate_script gate = Scenes.gates[0].GetComponent<gate_script>();
+			flagHP_scr flag = Scenes.flag.GetComponent<flagHP_scr>();
+			float gateHP = gate.gateHP, flagHP = flag.HP;
+			gate.GetComponent<PlayerControl>().arm = 30f;
+			Swing(hit, gate.GetComponent<PlayerControl>());
+			Assert.Equal(gateHP - 3f, gate.gateHP, 3);
+			flag.GetComponent<PlayerControl>().arm = 30f;
+			Swing(hit, flag.GetComponent<PlayerControl>());
+			Assert.Equal(flagHP - 3f, flag.HP, 3);
+		}
 	}
 }
