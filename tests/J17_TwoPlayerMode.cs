@@ -71,6 +71,8 @@ namespace Tests
 			PlayerControl a = h[0], b = h[1];
 			Assert.Equal(a.transform, Game.Script<twoplyaer_slot_scr>("twop_slot1").mytar);
 			Assert.Equal(b.transform, Game.Script<twoplyaer_slot_scr>("twop_slot2").mytar);
+			// Each pick parks the pointer out of the way, so it is not taken again.
+			Assert.Equal(999f, Loop.Find("readtar").transform.position.x);
 			Assert.True(Scenes.twoPlStart.GetComponent<Button>().interactable);
 
 			Game.Do("click start_twop");
