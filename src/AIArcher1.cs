@@ -25,7 +25,7 @@ public class AIarcher1 : MonoBehaviour {
 	public float speed_fly = 0.06f;
 	public float arrowrainMAX = 3, arrowrainNOW = 1;
 	public bool no_soclose;
-	int svaer_fps_int;
+	int fps_saver_countdown;
 	public bool rangezone;
 	// Use this for initialization
 	void Start () {
@@ -39,13 +39,13 @@ public class AIarcher1 : MonoBehaviour {
 		// it after 140 frames.
 		if (SUPER_FPS_SAVER==false)
 		{
-			if (svaer_fps_int>0)
+			if (fps_saver_countdown>0)
 			{
-				svaer_fps_int--;
+				fps_saver_countdown--;
 			}
 			else
 			{
-				svaer_fps_int = 140;
+				fps_saver_countdown = 140;
 				SUPER_FPS_SAVER = true;
 			}
 		}

@@ -52,7 +52,7 @@ public class AImedic1 : MonoBehaviour {
 	public bool piecemod;
 	public bool SUPER_FPS_SAVER = true;
 	
-	private int svaer_fps_int;
+	private int fps_saver_countdown;
 	
 	public float angle;
 	
@@ -83,10 +83,10 @@ public class AImedic1 : MonoBehaviour {
 	// animator bools once. If it stays false, this countdown forces it back to true after 141
 	// frames.
 	if (!SUPER_FPS_SAVER) {
-	if (svaer_fps_int > 0) {
-	svaer_fps_int--;
+	if (fps_saver_countdown > 0) {
+	fps_saver_countdown--;
 	} else {
-	svaer_fps_int = 140;
+	fps_saver_countdown = 140;
 	SUPER_FPS_SAVER = true;
 	}
 	}

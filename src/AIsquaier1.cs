@@ -30,7 +30,7 @@ public class AIsquaier1 : MonoBehaviour {
 	public Transform CONC;
 		public  string gg;
 		public Sprite rend;
-	private int svaer_fps_int;
+	private int fps_saver_countdown;
 
 	public int animstartedleha;
 	public GameObject chr;
@@ -51,12 +51,12 @@ public class AIsquaier1 : MonoBehaviour {
 		// reaction state left without setting it true still gets its one-shot clear again later.
 		if (!SUPER_FPS_SAVER)
 		{
-			if (svaer_fps_int > 0)
+			if (fps_saver_countdown > 0)
 			{
-				svaer_fps_int--;
+				fps_saver_countdown--;
 			}else
 			{
-				svaer_fps_int = 140;
+				fps_saver_countdown = 140;
 					SUPER_FPS_SAVER = true;
 			}
 		}

@@ -23,7 +23,7 @@ public GameObject EBANY_UNTY;
 public bool loaded;
 public float dalnostpolyota = 70;
 public GameObject Attakuyashaya_zona;
-private int svaer_fps_int;
+private int fps_saver_countdown;
 public float angle;
 public float speed_fly = 0.06f;
 
