@@ -436,9 +436,9 @@ public class AIarcher1 : MonoBehaviour {
 					{
 						// The arrow is created off-screen, then moved to netarget, the launch
 						// point.
-						GameObject EBANY_MERLIN = (GameObject)Instantiate (Attakuyashaya_zona_poison, new Vector3 (-100, -100, 0), Quaternion.identity);
-						EBANY_MERLIN.transform.position = new Vector3 (netarget.position.x, netarget.position.y, 0);
-						EBANY_UNTY = EBANY_MERLIN;
+						GameObject arrowObj = (GameObject)Instantiate (Attakuyashaya_zona_poison, new Vector3 (-100, -100, 0), Quaternion.identity);
+						arrowObj.transform.position = new Vector3 (netarget.position.x, netarget.position.y, 0);
+						EBANY_UNTY = arrowObj;
 						// The arrows are fanned evenly across 180 degrees, then rotated to face
 						// napr. Example: with 3 arrows and facing right, the angles are 45, 90 and
 						// 135.
@@ -454,9 +454,9 @@ public class AIarcher1 : MonoBehaviour {
 					}
 					else if (fire_arrow_X>0)
 					{
-						GameObject EBANY_MERLIN = (GameObject)Instantiate (Attakuyashaya_zona_fire, new Vector3 (-100, -100, 0), Quaternion.identity);
-						EBANY_MERLIN.transform.position = new Vector3 (netarget.position.x, netarget.position.y, 0);
-						EBANY_UNTY = EBANY_MERLIN;
+						GameObject arrowObj = (GameObject)Instantiate (Attakuyashaya_zona_fire, new Vector3 (-100, -100, 0), Quaternion.identity);
+						arrowObj.transform.position = new Vector3 (netarget.position.x, netarget.position.y, 0);
+						EBANY_UNTY = arrowObj;
 						EBANY_UNTY.transform.rotation = Quaternion.Euler (0f, 0f, (180/(arrowrainMAX+1))*arrowrainNOW-((pc.napr-1)*90));
 						arrowFLY arr = EBANY_UNTY.GetComponent<arrowFLY>();
                     
@@ -469,9 +469,9 @@ public class AIarcher1 : MonoBehaviour {
 					}
 					else if (simpl_arrow_X>0)
 					{
-						GameObject EBANY_MERLIN = (GameObject)Instantiate (Attakuyashaya_zona, new Vector3 (-100, -100, 0), Quaternion.identity);
-						EBANY_MERLIN.transform.position = new Vector3 (netarget.position.x, netarget.position.y, 0);
-						EBANY_UNTY = EBANY_MERLIN;
+						GameObject arrowObj = (GameObject)Instantiate (Attakuyashaya_zona, new Vector3 (-100, -100, 0), Quaternion.identity);
+						arrowObj.transform.position = new Vector3 (netarget.position.x, netarget.position.y, 0);
+						EBANY_UNTY = arrowObj;
 						EBANY_UNTY.transform.rotation = Quaternion.Euler (0f, 0f, (180/(arrowrainMAX+1))*arrowrainNOW-((pc.napr-1)*90));
 						arrowFLY arr = EBANY_UNTY.GetComponent<arrowFLY>();
                     
@@ -641,9 +641,9 @@ public class AIarcher1 : MonoBehaviour {
 				}
 				if (poison_arrow_X>0)
 				{
-					GameObject EBANY_MERLIN = (GameObject)Instantiate (Attakuyashaya_zona_poison, new Vector3 (-100, -100, 0), Quaternion.identity);
-					EBANY_MERLIN.transform.position = new Vector3 (netarget.position.x, netarget.position.y, 0);
-					EBANY_UNTY = EBANY_MERLIN;
+					GameObject arrowObj = (GameObject)Instantiate (Attakuyashaya_zona_poison, new Vector3 (-100, -100, 0), Quaternion.identity);
+					arrowObj.transform.position = new Vector3 (netarget.position.x, netarget.position.y, 0);
+					EBANY_UNTY = arrowObj;
 					EBANY_UNTY.transform.rotation = Quaternion.Euler (0f, 0f, angle);
 					arrowFLY arr = EBANY_UNTY.GetComponent<arrowFLY>();
 					// The damage object on the arrow records this unit as its user.
@@ -659,9 +659,9 @@ public class AIarcher1 : MonoBehaviour {
 				}
 				else if (fire_arrow_X>0)
 				{
-					GameObject EBANY_MERLIN = (GameObject)Instantiate (Attakuyashaya_zona_fire, new Vector3 (-100, -100, 0), Quaternion.identity);
-					EBANY_MERLIN.transform.position = new Vector3 (netarget.position.x, netarget.position.y, 0);
-					EBANY_UNTY = EBANY_MERLIN;
+					GameObject arrowObj = (GameObject)Instantiate (Attakuyashaya_zona_fire, new Vector3 (-100, -100, 0), Quaternion.identity);
+					arrowObj.transform.position = new Vector3 (netarget.position.x, netarget.position.y, 0);
+					EBANY_UNTY = arrowObj;
 					EBANY_UNTY.transform.rotation = Quaternion.Euler (0f, 0f, angle);
 					arrowFLY arr = EBANY_UNTY.GetComponent<arrowFLY>();
 					melescriptP ms = arr.attarr.GetComponent<melescriptP>();
@@ -676,9 +676,9 @@ public class AIarcher1 : MonoBehaviour {
 				}
 				else if (simpl_arrow_X>0)
 				{
-					GameObject EBANY_MERLIN = (GameObject)Instantiate (Attakuyashaya_zona, new Vector3 (-100, -100, 0), Quaternion.identity);
-					EBANY_MERLIN.transform.position = new Vector3 (netarget.position.x, netarget.position.y, 0);
-					EBANY_UNTY = EBANY_MERLIN;
+					GameObject arrowObj = (GameObject)Instantiate (Attakuyashaya_zona, new Vector3 (-100, -100, 0), Quaternion.identity);
+					arrowObj.transform.position = new Vector3 (netarget.position.x, netarget.position.y, 0);
+					EBANY_UNTY = arrowObj;
 					EBANY_UNTY.transform.rotation = Quaternion.Euler (0f, 0f, angle);
 					arrowFLY arr = EBANY_UNTY.GetComponent<arrowFLY>();
 					melescriptP ms = arr.attarr.GetComponent<melescriptP>();
