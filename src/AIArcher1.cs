@@ -90,7 +90,6 @@ public class AIarcher1 : MonoBehaviour {
 		{
 			pc.playerSpeed = 3;
 		}
-		gameobjscript GS = GetComponent<gameobjscript> ();
 		EnemyAI AI = GetComponent<EnemyAI> ();
 
 		if (pc.USEsk3==false && pc.USEsk1==false)

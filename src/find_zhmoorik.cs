@@ -18,9 +18,7 @@ public class find_zhmoorik : MonoBehaviour {
 		if (other.tag == "Player"){
 			if(other.transform!=user){
 			atakuemiyTAR = other.transform ;
-			gameobjscript CATTK = atakuemiyTAR.GetComponent<gameobjscript>();
 			PlayerControl CtargetUSER = atakuemiyTAR.GetComponent<PlayerControl>();
-			PlayerControl CtCLS = user.GetComponent<PlayerControl>();
 
 				// Only a dead ally is handed to the medic, with EventID 3 and a facing direction
 				// from anapr.

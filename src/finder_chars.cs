@@ -49,26 +49,22 @@ public class finder_chars : MonoBehaviour {
 							// searching below.
 							switch (CtargetUSER.class_name) {
 							case "squaier":
-								AIsquaier1 Csquaier = Finder.GetComponent<AIsquaier1>();
 								EnemyAI CSquaEnemyAI = Finder.GetComponent<EnemyAI>();
 								CSquaEnemyAI.target=schitanyTAR;
 								CSquaEnemyAI.updateRate=1.65f;
 								// ИНИЦИАЛИЗАЦИЯ ВООДУШЕВЛЕННОГО СКВАЙЕРА
 								break;
 							case "archer":
-								AIsquaier1 CsquaAIArch = Finder.GetComponent<AIsquaier1>();
 								EnemyAI CSquaEnemyArch = Finder.GetComponent<EnemyAI>();
 								CSquaEnemyArch.target=schitanyTAR;
 								CSquaEnemyArch.updateRate=1.65f;
 								break;
 							case "wizard":
-								AIsquaier1 CsquaAIWiz = Finder.GetComponent<AIsquaier1>();
 								EnemyAI CSquaEnemyWIZ = Finder.GetComponent<EnemyAI>();
 								CSquaEnemyWIZ.target=schitanyTAR;
 								CSquaEnemyWIZ.updateRate=1.65f;
 								break;
 							case "medic":
-								AIsquaier1 CsquaAIMedic = Finder.GetComponent<AIsquaier1>();
 								EnemyAI CSquaEnemyMedic = Finder.GetComponent<EnemyAI>();
 								CSquaEnemyMedic.target=schitanyTAR;
 								CSquaEnemyMedic.updateRate=1.65f;
@@ -168,26 +164,22 @@ public class finder_chars : MonoBehaviour {
 							}
 							switch (CtargetUSER.class_name) {
 							case "goblinSW1":
-								AIgoblinSW1 CgoblSW1 = Finder.GetComponent<AIgoblinSW1>();
 								EnemyAI CgoblSW1Enemy = Finder.GetComponent<EnemyAI>();
 								CgoblSW1Enemy.target=schitanyTAR;
 								CgoblSW1Enemy.updateRate=1.5f;
 								// ИНИЦИАЛИЗАЦИЯ ГОБЛИНА МЕЧНИКА
 								break;
 							case "goblinAR1":
-								AIgoblinAR1 CgoblAR1 = Finder.GetComponent<AIgoblinAR1>();
 								EnemyAI CgoblAR1Enemy = Finder.GetComponent<EnemyAI>();
 								CgoblAR1Enemy.target=schitanyTAR;
 								CgoblAR1Enemy.updateRate=1.5f;
 								break;
 							case "goblinGR1":
-								AIgoblinGR1 CgoblGR1 = Finder.GetComponent<AIgoblinGR1>();
 								EnemyAI CgoblGR1Enemy = Finder.GetComponent<EnemyAI>();
 								CgoblGR1Enemy.target=schitanyTAR;
 								CgoblGR1Enemy.updateRate=1.5f;
 								break;
 							case "orcAX1":
-								AIorc1 Corc1 = Finder.GetComponent<AIorc1>();
 								EnemyAI Corc1Enemy = Finder.GetComponent<EnemyAI>();
 								Corc1Enemy.target=schitanyTAR;
 								Corc1Enemy.updateRate=1.5f;

@@ -88,8 +88,8 @@ public class melescriptP : MonoBehaviour {
 			}
 			if (canbe){
 				atakuemiyobj = targetobj.target;
-				// This roll is reset to 0 below without being read.
-				int YKTPSION = Random.Range(0,attR + PC.attR);
+				// This roll is never read.
+				Random.Range(0,attR + PC.attR);
 				switch (PC.class_name){
 					case "squaier":concatt = charfloodScript.allsquaer_att;break;
 					case "wizard":concatt = charfloodScript.allwizard_att;break;
@@ -106,7 +106,6 @@ public class melescriptP : MonoBehaviour {
 				if (AtakuemiyTAR.hp <= 0){
 					nagrade = true;
 				}
-				YKTPSION = 0;
 				switch (bafftype){
 					case 0:
 						break;

@@ -44,7 +44,6 @@ public class prearsc : MonoBehaviour
             if (other.tag == "Enemy")
             {
                 atakuemiyTAR = other.transform;
-                gameobjscript GOS = atakuemiyTAR.GetComponent<gameobjscript>();
                 PlayerControl PC = atakuemiyTAR.GetComponent<PlayerControl>();
                 if (PC.invalid == false)
                 {
@@ -110,7 +109,6 @@ public class prearsc : MonoBehaviour
             if (other.tag == "Player")
             {
                 atakuemiyTAR = other.transform;
-                gameobjscript GOS = atakuemiyTAR.GetComponent<gameobjscript>();
                 PlayerControl PC = atakuemiyTAR.GetComponent<PlayerControl>();
                 if (PC.dodgeCH > UnityEngine.Random.Range(0, 100))
                 {
