@@ -95,11 +95,11 @@ public class AImedic1 : MonoBehaviour {
 	// joytar must carry a Joy component, or the lines below throw.
 	Animator anim = GetComponent<Animator> (); //Получаем аниматор
 	PlayerControl pl = GetComponent<PlayerControl> (); //Получаем контроллер
-	charflood anin = CONC.GetComponent<charflood> ();
+	charflood flood = CONC.GetComponent<charflood> ();
 	
 	
 	
-	if (anin.TWOplayers) {
+	if (flood.TWOplayers) {
 	if (pl.second_player) {
 	joytar = jo2;
 	} else {
@@ -109,7 +109,7 @@ public class AImedic1 : MonoBehaviour {
 	joytar = jo1;
 	}
 	
-	Joy sas = joytar.GetComponent<Joy>();
+	Joy joy = joytar.GetComponent<Joy>();
 	
 	//Скорость анимации
 	
@@ -118,7 +118,7 @@ public class AImedic1 : MonoBehaviour {
 	// or reaction is running. For example, agi 50, attakspeed 0.2 and allwizard_att_speed 0 give a
 	// speed of 1 + 0.5 + 0.2 = 1.7.
 	anim.speed = 1f + (pl.agi/100f) + (pl.attakspeed) +
-	anin.allwizard_att_speed;
+	flood.allwizard_att_speed;
 	}
 	
 	//Зона полёта.
@@ -197,8 +197,8 @@ public class AImedic1 : MonoBehaviour {
 	pl.playerSpeed = 3f;
 	}
 	
-	gameobjscript cba = GetComponent<gameobjscript>();
-	EnemyAI cma = GetComponent<EnemyAI> ();
+	gameobjscript gos = GetComponent<gameobjscript>();
+	EnemyAI ai = GetComponent<EnemyAI> ();
 	
 	// stackdeb is never set in this class, so this reset depends on its default value.
 	if (EventID != 1 && stackdeb == true) {
@@ -229,9 +229,9 @@ public class AImedic1 : MonoBehaviour {
 
 	PlayerControl s =zhmur_for_trn.GetComponent<PlayerControl> ();//Запускаем скрипт
 	if (pl.incontrol) {
-	sas.four_ban = true;
+	joy.four_ban = true;
 	} else {
-	sas.four_ban = false;
+	joy.four_ban = false;
 	}
 	switch (pl.napr)
 	{
@@ -263,7 +263,7 @@ if (s.inbed == true) {
 tashim_maslynoo = false;
 }
 	}else{ 
-	sas.four_ban = false;
+	joy.four_ban = false;
 
 	zhvozR.SetActive(false);
 	zhvozL.SetActive(false);
@@ -296,9 +296,9 @@ tashim_maslynoo = false;
 	if (frendTarget != null) {
 	Etarget = frendTarget; //Выбор другаса
 	} else {
-	// Etarget is dereferenced below without a null check, so cma.target must be set whenever there
+	// Etarget is dereferenced below without a null check, so ai.target must be set whenever there
 	// is no friend target.
-	Etarget = cma.target; //Выбор цели
+	Etarget = ai.target; //Выбор цели
 	}
 	
 	anim.SetBool("fDown", false);
@@ -315,13 +315,13 @@ tashim_maslynoo = false;
 	PlayerControl cel = frendTarget.GetComponent<PlayerControl> (); //Ищем игрока, в которого будем лупить
 	EnemyAI cel2 = GetComponent<EnemyAI>();
 	
-	int randomENE = 0;
+	int hpRoundedUp = 0;
 	
 	if (cel.hp < cel.hpMAX) {
-	// randomENE becomes the ally's hp rounded up to a multiple of 10. For example, hp 37 gives 40,
+	// hpRoundedUp becomes the ally's hp rounded up to a multiple of 10. For example, hp 37 gives 40,
 	// so randomA falls in 0..39. A roll under 50 means healing, so allies with hp of 50 or less
 	// are always chosen.
-	for (; randomENE < cel.hp; randomENE += 10) {
+	for (; hpRoundedUp < cel.hp; hpRoundedUp += 10) {
 	
 	}
 	}
@@ -331,14 +331,14 @@ tashim_maslynoo = false;
 	// 51 is just above the threshold of 50, which guarantees that a full-health ally is dropped.
 	randomA = 51;
 	} else {
-	randomA = Random.Range(0, randomENE);
+	randomA = Random.Range(0, hpRoundedUp);
 	}
 	
 	if (randomA < 50) {
 	
 	cel2.target = frendTarget;
 	piecemod = true;
-	randomENE = 0;
+	hpRoundedUp = 0;
 	
 	} else {
 	frendTarget = null;
@@ -659,13 +659,13 @@ tashim_maslynoo = false;
 	PlayerControl cel = frendTarget.GetComponent<PlayerControl> (); //Ищем игрока, в которого будем лупить
 	EnemyAI cel2 = GetComponent<EnemyAI>();
 	
-	int randomENE = 0;
+	int hpRoundedUp = 0;
 	
-	for (; randomENE < cel.hp; randomENE += 10) {
+	for (; hpRoundedUp < cel.hp; hpRoundedUp += 10) {
 	
 	}
 	
-	randomA = Random.Range(0, randomENE);
+	randomA = Random.Range(0, hpRoundedUp);
 	
 	// After each heal, the code rolls again on whether to keep healing. The higher the ally's hp,
 	// the more likely the medic switches to enemies; running below 25 mp always switches.
@@ -684,7 +684,7 @@ tashim_maslynoo = false;
 	pl.jostikY = 0;
 	}
 	
-	randomENE = 0;
+	hpRoundedUp = 0;
 	
 	switch (pl.napr)
 	{
@@ -770,9 +770,9 @@ tashim_maslynoo = false;
 	
 	arrowFLY bf = EBANY_UNTY.GetComponent<arrowFLY>();
 	
-	melescriptP hls = bf.attarr.GetComponent<melescriptP> ();
+	melescriptP mel = bf.attarr.GetComponent<melescriptP> ();
 	
-	hls.user = this.transform;
+	mel.user = this.transform;
 	
 	bf.speed_fly = speed_fly;
 	
@@ -873,7 +873,7 @@ tashim_maslynoo = false;
 	EventID = 0;
 	}
 	
-	chr = cba.target;
+	chr = gos.target;
 	
 	
 	break;
