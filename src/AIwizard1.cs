@@ -162,11 +162,11 @@ void Update () {
 		{
 			if(pc.jastwalk)
 			{
-				PlayerControl I_T_ARGET = frendTarget.GetComponent<PlayerControl>();
+				PlayerControl frendPC = frendTarget.GetComponent<PlayerControl>();
 
 				// E.g. sk2up 2 adds 21; repeated casts stack.
-				I_T_ARGET.shield_baff = (I_T_ARGET.shield_baff+5+pc.sk2up*8);
-				I_T_ARGET.recolsield=true;
+				frendPC.shield_baff = (frendPC.shield_baff+5+pc.sk2up*8);
+				frendPC.recolsield=true;
 				// Cleared so each shield needs a fresh friend target.
 				frendTarget=null;
 				pc.SKAZHI_SPIDU_STOP=1;
