@@ -54,35 +54,35 @@ public class melescriptP : MonoBehaviour {
 		if (other.tag=="Enemy"){
 			atakuemiyTAR = other.transform;
 			gameobjscript targetobj = atakuemiyTAR.GetComponent<gameobjscript>();
-			PlayerControl AtakuemiyTAR = atakuemiyTAR.GetComponent<PlayerControl>();
+			PlayerControl atakuemiyPC = atakuemiyTAR.GetComponent<PlayerControl>();
 			charflood charfloodScript = CONC.GetComponent<charflood>();
 			PlayerControl PC = user.GetComponent<PlayerControl>();
 			// A target records up to five hit-zone serials; once all five slots are taken, a new
 			// serial is not stored and canbe stays false.
-			if (AtakuemiyTAR.serial1 != serial && AtakuemiyTAR.serial2 != serial && AtakuemiyTAR.serial3 != serial && AtakuemiyTAR.serial4 != serial && AtakuemiyTAR.serial5 != serial){
-				 if (AtakuemiyTAR.serial1 == -1){
-					 AtakuemiyTAR.serial1 = serial;
+			if (atakuemiyPC.serial1 != serial && atakuemiyPC.serial2 != serial && atakuemiyPC.serial3 != serial && atakuemiyPC.serial4 != serial && atakuemiyPC.serial5 != serial){
+				 if (atakuemiyPC.serial1 == -1){
+					 atakuemiyPC.serial1 = serial;
 					 canbe = true;
 				}
-				else if (AtakuemiyTAR.serial2 == -1){
-					AtakuemiyTAR.serial2 = serial;
+				else if (atakuemiyPC.serial2 == -1){
+					atakuemiyPC.serial2 = serial;
 					canbe = true;
 			   }
-			   else if (AtakuemiyTAR.serial3 == -1){
-				    AtakuemiyTAR.serial3 = serial;
+			   else if (atakuemiyPC.serial3 == -1){
+				    atakuemiyPC.serial3 = serial;
 				    canbe = true;
 			   }
-			   else if (AtakuemiyTAR.serial4 == -1){
-				    AtakuemiyTAR.serial4 = serial;
+			   else if (atakuemiyPC.serial4 == -1){
+				    atakuemiyPC.serial4 = serial;
 				    canbe = true;
 			   }
-			   else if (AtakuemiyTAR.serial5 == -1){
-				    AtakuemiyTAR.serial5 = serial;
+			   else if (atakuemiyPC.serial5 == -1){
+				    atakuemiyPC.serial5 = serial;
 				    canbe = true;
 			   }
 			}
 			// Arrows do no damage to targets flagged unarrow.
-			if (arrow==true && AtakuemiyTAR.unarrow == true)
+			if (arrow==true && atakuemiyPC.unarrow == true)
 			{
 				canbe = false;
 			}
@@ -98,12 +98,12 @@ public class melescriptP : MonoBehaviour {
 				}
 				// Damage never drops below 3; for example att 10, PC.att 2, str 4, concatt 0
 				// against arm 12 gives 14 - 12 = 2, so 3 is dealt instead.
-				if (att + PC.att + PC.str/2 + concatt - AtakuemiyTAR.arm < 3){
-					AtakuemiyTAR.hp = AtakuemiyTAR.hp - 3;
-				} else AtakuemiyTAR.hp = AtakuemiyTAR.hp - (att + PC.att + PC.str/2 + concatt) + AtakuemiyTAR.arm;
+				if (att + PC.att + PC.str/2 + concatt - atakuemiyPC.arm < 3){
+					atakuemiyPC.hp = atakuemiyPC.hp - 3;
+				} else atakuemiyPC.hp = atakuemiyPC.hp - (att + PC.att + PC.str/2 + concatt) + atakuemiyPC.arm;
 				// One experience point per hit, whether or not the target dies.
 				PC.exp = PC.exp +1;
-				if (AtakuemiyTAR.hp <= 0){
+				if (atakuemiyPC.hp <= 0){
 					nagrade = true;
 				}
 				switch (bafftype){
@@ -111,20 +111,20 @@ public class melescriptP : MonoBehaviour {
 						break;
 					case 1:
 						// Poison stacks: each hit adds 351 to the timer.
-						AtakuemiyTAR.poisonedtimer = AtakuemiyTAR.poisonedtimer + 351;
+						atakuemiyPC.poisonedtimer = atakuemiyPC.poisonedtimer + 351;
 						break;
 
 				}
-				switch (AtakuemiyTAR.class_name){
+				switch (atakuemiyPC.class_name){
 					case "stair_goblin":
 						// Stair and ram goblins take damage on their own script's hp and never
 						// give the kill reward through nagrade.
 						goblin_stairs_sc atakumiyTARSC = atakuemiyTAR.GetComponent<goblin_stairs_sc>();
 						nagrade = false;
 						atakumiyTARSC.damage = true;
-						if (att + PC.att + PC.str/2 + concatt - AtakuemiyTAR.arm < 3){
+						if (att + PC.att + PC.str/2 + concatt - atakuemiyPC.arm < 3){
 							atakumiyTARSC.hp = atakumiyTARSC.hp - 3;
-						} else atakumiyTARSC.hp = atakumiyTARSC.hp - (att + PC.att + PC.str/2 + concatt) + AtakuemiyTAR.arm;
+						} else atakumiyTARSC.hp = atakumiyTARSC.hp - (att + PC.att + PC.str/2 + concatt) + atakuemiyPC.arm;
 						if (atakumiyTARSC.hp <= 0){ 
 							PC.exp = PC.exp +15;
 						}
@@ -133,9 +133,9 @@ public class melescriptP : MonoBehaviour {
 						goblin_taran_Sc atakumiyTARTLTSC = atakuemiyTAR.GetComponent<goblin_taran_Sc>();
 						nagrade = false;
 						atakumiyTARTLTSC.damage = true;
-						if (att + PC.att + PC.str/2 + concatt - AtakuemiyTAR.arm < 3){
+						if (att + PC.att + PC.str/2 + concatt - atakuemiyPC.arm < 3){
 							atakumiyTARTLTSC.hp = atakumiyTARTLTSC.hp - 3;
-						} else atakumiyTARTLTSC.hp = atakumiyTARTLTSC.hp - (att + PC.att + PC.str/2 + concatt) + AtakuemiyTAR.arm;
+						} else atakumiyTARTLTSC.hp = atakumiyTARTLTSC.hp - (att + PC.att + PC.str/2 + concatt) + atakuemiyPC.arm;
 						if (atakumiyTARTLTSC.hp <= 0){ 
 							PC.exp = PC.exp +15;
 						}
@@ -151,19 +151,19 @@ public class melescriptP : MonoBehaviour {
 						// (EventID 5), 20 and up gives a full knockback (EventID 6) with the
 						// excess in overPOW. For example knokPOW 8, powpow 2, str 25 (25/5 = 5),
 						// roll 3 and knokREZ 0 give 18, a stagger.
-						KNOKKNOK = knokPOW + PC.powpow + PC.str / 5 + randomN - AtakuemiyTAR.knokREZ;
+						KNOKKNOK = knokPOW + PC.powpow + PC.str / 5 + randomN - atakuemiyPC.knokREZ;
 						if (KNOKKNOK < 10){
 							
 						} else if (KNOKKNOK < 20){
-							AtakuemiyTAR.napr = anapr;
-							AtakuemiyTAR.STOP = 1;
+							atakuemiyPC.napr = anapr;
+							atakuemiyPC.STOP = 1;
 							// A stagger must not overwrite a knockback that is already running.
-							if (AtakuemiyTAR.napr == anapr) if (AtakuemiyTARGoblbSwordSc.EventID != 6) AtakuemiyTARGoblbSwordSc.EventID = 5;
+							if (atakuemiyPC.napr == anapr) if (AtakuemiyTARGoblbSwordSc.EventID != 6) AtakuemiyTARGoblbSwordSc.EventID = 5;
 						} else if (KNOKKNOK >= 20){
-							AtakuemiyTAR.napr = anapr;
+							atakuemiyPC.napr = anapr;
 							AtakuemiyTARGoblbSwordSc.overPOW = KNOKKNOK - 20;
-							AtakuemiyTAR.STOP = 1;
-							if (AtakuemiyTAR.napr == anapr) AtakuemiyTARGoblbSwordSc.EventID = 6;
+							atakuemiyPC.STOP = 1;
+							if (atakuemiyPC.napr == anapr) AtakuemiyTARGoblbSwordSc.EventID = 6;
 						}
 						if (onepunch == true) Destroy(ME);
 						break;
@@ -174,18 +174,18 @@ public class melescriptP : MonoBehaviour {
 							PC.exp = PC.exp +35;
 						}
 						randomN = Random.Range(0, knokRAND);
-						KNOKKNOK = knokPOW + PC.powpow + PC.str / 5 + randomN - AtakuemiyTAR.knokREZ;
+						KNOKKNOK = knokPOW + PC.powpow + PC.str / 5 + randomN - atakuemiyPC.knokREZ;
 						if (KNOKKNOK < 10){
 							
 						} else if (KNOKKNOK < 20){
-							AtakuemiyTAR.napr = anapr;
-							AtakuemiyTAR.STOP = 1;
-							if (AtakuemiyTAR.napr == anapr)if (AtakuemiyTARGoblbArcherSc.EventID != 6) AtakuemiyTARGoblbArcherSc.EventID = 5;
+							atakuemiyPC.napr = anapr;
+							atakuemiyPC.STOP = 1;
+							if (atakuemiyPC.napr == anapr)if (AtakuemiyTARGoblbArcherSc.EventID != 6) AtakuemiyTARGoblbArcherSc.EventID = 5;
 						} else if (KNOKKNOK >= 20){
-							AtakuemiyTAR.napr = anapr;
+							atakuemiyPC.napr = anapr;
 							AtakuemiyTARGoblbArcherSc.overPOW = KNOKKNOK - 20;
-							AtakuemiyTAR.STOP = 1;
-							if (AtakuemiyTAR.napr == anapr)AtakuemiyTARGoblbArcherSc.EventID = 6;
+							atakuemiyPC.STOP = 1;
+							if (atakuemiyPC.napr == anapr)AtakuemiyTARGoblbArcherSc.EventID = 6;
 						}
 						if (onepunch == true) Destroy(ME);
 						break;
@@ -196,18 +196,18 @@ public class melescriptP : MonoBehaviour {
 							PC.exp = PC.exp +50;
 						}
 						randomN = Random.Range(0, knokRAND);
-						KNOKKNOK = knokPOW + PC.powpow + PC.str / 5 + randomN - AtakuemiyTAR.knokREZ;
+						KNOKKNOK = knokPOW + PC.powpow + PC.str / 5 + randomN - atakuemiyPC.knokREZ;
 						if (KNOKKNOK < 10){
 							
 						} else if (KNOKKNOK < 20){
-							AtakuemiyTAR.napr = anapr;
-							AtakuemiyTAR.STOP = 1;
-							if (AtakuemiyTAR.napr == anapr) if (AtakuemiyTARGoblbGiantSc.EventID != 6) AtakuemiyTARGoblbGiantSc.EventID = 5;
+							atakuemiyPC.napr = anapr;
+							atakuemiyPC.STOP = 1;
+							if (atakuemiyPC.napr == anapr) if (AtakuemiyTARGoblbGiantSc.EventID != 6) AtakuemiyTARGoblbGiantSc.EventID = 5;
 						} else if (KNOKKNOK >= 20){
-							AtakuemiyTAR.napr = anapr;
+							atakuemiyPC.napr = anapr;
 							AtakuemiyTARGoblbGiantSc.overPOW = KNOKKNOK - 20;
-							AtakuemiyTAR.STOP = 1;
-							if (AtakuemiyTAR.napr == anapr) AtakuemiyTARGoblbGiantSc.EventID = 6;
+							atakuemiyPC.STOP = 1;
+							if (atakuemiyPC.napr == anapr) AtakuemiyTARGoblbGiantSc.EventID = 6;
 						}
 						if (onepunch == true) Destroy(ME);
 						break;
@@ -218,18 +218,18 @@ public class melescriptP : MonoBehaviour {
 							PC.exp = PC.exp +150;
 						}
 						randomN = Random.Range(0, knokRAND);
-						KNOKKNOK = knokPOW + PC.powpow + PC.str / 5 + randomN - AtakuemiyTAR.knokREZ;
+						KNOKKNOK = knokPOW + PC.powpow + PC.str / 5 + randomN - atakuemiyPC.knokREZ;
 						if (KNOKKNOK < 10){
 							
 						} else if (KNOKKNOK < 20){
-							AtakuemiyTAR.napr = anapr;
-							AtakuemiyTAR.STOP = 1;
-							if (AtakuemiyTAR.napr == anapr) if (AtakuemiyTARorc1Sc.EventID != 6) AtakuemiyTARorc1Sc.EventID = 5;
+							atakuemiyPC.napr = anapr;
+							atakuemiyPC.STOP = 1;
+							if (atakuemiyPC.napr == anapr) if (AtakuemiyTARorc1Sc.EventID != 6) AtakuemiyTARorc1Sc.EventID = 5;
 						} else if (KNOKKNOK >= 20){
-							AtakuemiyTAR.napr = anapr;
+							atakuemiyPC.napr = anapr;
 							AtakuemiyTARorc1Sc.overPOW = KNOKKNOK - 20;
-							AtakuemiyTAR.STOP = 1;
-							if (AtakuemiyTAR.napr == anapr) AtakuemiyTARorc1Sc.EventID = 6;
+							atakuemiyPC.STOP = 1;
+							if (atakuemiyPC.napr == anapr) AtakuemiyTARorc1Sc.EventID = 6;
 						}
 						if (onepunch == true) Destroy(ME);
 						break;
