@@ -33,13 +33,13 @@ public class finder_chars : MonoBehaviour {
 			if (findfrend == true || findenemy == true) {
 				if (findenemy == true && other.tag == "Enemy") {
 					schitanyTAR = other.transform;
-					PlayerControl CtargetUSER = Finder.GetComponent<PlayerControl>();
-					PlayerControl CtargetUSER2 = schitanyTAR.GetComponent<PlayerControl>();
+					PlayerControl finderPC = Finder.GetComponent<PlayerControl>();
+					PlayerControl targetPC = schitanyTAR.GetComponent<PlayerControl>();
 					// A unit outside a room never targets one inside a room.
-					if(CtargetUSER.inroom==false&&CtargetUSER2.inroom==true){
+					if(finderPC.inroom==false&&targetPC.inroom==true){
 						schitanyTAR=null;
 					}else{
-						if(CtargetUSER2.dead == true){
+						if(targetPC.dead == true){
 							// ИНИЦИАЛИЗАЦИЯ ЕСЛИ ЦЕЛЬ ЗДОХЛА
 							findenemy=false;
 							schitanyTAR=null;
@@ -47,7 +47,7 @@ public class finder_chars : MonoBehaviour {
 							// All four player classes use the same EnemyAI targeting at the same
 							// update rate; classes not listed get no target but still stop
 							// searching below.
-							switch (CtargetUSER.class_name) {
+							switch (finderPC.class_name) {
 							case "squaier":
 								EnemyAI CSquaEnemyAI = Finder.GetComponent<EnemyAI>();
 								CSquaEnemyAI.target=schitanyTAR;
@@ -73,8 +73,8 @@ public class finder_chars : MonoBehaviour {
 							// ЕСЛИ ВРАГ НАЙДЕН
 
 							findenemy=false;
-							CtargetUSER.staystop=false ; 
-							CtargetUSER.needEnemy=false ; 
+							finderPC.staystop=false ; 
+							finderPC.needEnemy=false ; 
 						}
 					}
 				}
@@ -92,25 +92,25 @@ public class finder_chars : MonoBehaviour {
 					}else{
 						antihikka=false;
 						schitanyTAR = other.transform;
-						PlayerControl CtargetUSER = Finder.GetComponent<PlayerControl>();
-						PlayerControl CtargetUSER2 = schitanyTAR.GetComponent<PlayerControl>();
-						if(CtargetUSER.inroom==false&&CtargetUSER2.inroom==true){
+						PlayerControl finderPC = Finder.GetComponent<PlayerControl>();
+						PlayerControl targetPC = schitanyTAR.GetComponent<PlayerControl>();
+						if(finderPC.inroom==false&&targetPC.inroom==true){
 							schitanyTAR=null;
 						}else{
 							// Finding a dead friend switches the unit to wanting an enemy.
-							if(CtargetUSER2.dead == true){
+							if(targetPC.dead == true){
 								// ИНИЦИАЛИЗАЦИЯ ЕСЛИ ЦЕЛЬ ЗДОХЛА
-								CtargetUSER.needEnemy=true;
+								finderPC.needEnemy=true;
 								findfrend=false;
 								schitanyTAR=null;
 							}else{
 								// ЕСЛИ ДРУГ НАЙДЕН
-								switch (CtargetUSER.class_name) {
+								switch (finderPC.class_name) {
 								case "wizard":
 									AIwizard1 CwizARD = Finder.GetComponent<AIwizard1>();
 									CwizARD.frendTarget=schitanyTAR;
 									// ИНИЦИАЛИЗАЦИЯ ВОЛШЕБНИКА
-									CtargetUSER.needFrend=false;
+									finderPC.needFrend=false;
 									break;
 								case "medic":
 									// A medic is never allowed to pick itself as its friend
@@ -123,7 +123,7 @@ public class finder_chars : MonoBehaviour {
 										CmediARD.frendTarget=schitanyTAR;
 										CmedEnemyAI.updateRate=1.5f;
 										// ИНИЦИАЛИЗАЦИЯ МЕДИКА
-										CtargetUSER.needFrend=false;
+										finderPC.needFrend=false;
 
 									}
 									break;
@@ -142,12 +142,12 @@ public class finder_chars : MonoBehaviour {
 				if (findenemy == true && other.tag == "Player") {
 					// ИНИЦИАЛИЗАЦИЯ ЕСЛИ ВСТРЕТИЛ ИГРОКА
 					schitanyTAR = other.transform;
-					PlayerControl CtargetUSER = Finder.GetComponent<PlayerControl>();
-					PlayerControl CtargetUSER2 = schitanyTAR.GetComponent<PlayerControl>();
-					if(CtargetUSER.inroom==false&&CtargetUSER2.inroom==true){
+					PlayerControl finderPC = Finder.GetComponent<PlayerControl>();
+					PlayerControl targetPC = schitanyTAR.GetComponent<PlayerControl>();
+					if(finderPC.inroom==false&&targetPC.inroom==true){
 						schitanyTAR=null;
 					}else{
-						if(CtargetUSER2.dead == true){
+						if(targetPC.dead == true){
 							// ИНИЦИАЛИЗАЦИЯ ЕСЛИ ЦЕЛЬ ЗДОХЛА
 							findenemy=false;
 							schitanyTAR=null;
@@ -155,14 +155,14 @@ public class finder_chars : MonoBehaviour {
 							// enemySeek counts how often the player unit has been picked; past 5
 							// the search ends, otherwise the count grows by one. Search still ends
 							// after assignment below.
-							if(CtargetUSER2.enemySeek >5){
+							if(targetPC.enemySeek >5){
 								// ЕСЛИ ВРАГ НАЙДЕН И СКОЛЬКО УГОДНО ПРЕСЛЕДОВАЛ
 								findenemy=false;
 							}else{
 								// ЕСЛИ ВРАГ НАЙДЕН И МАЛО ЖЕ ПРЕСЛЕДОВАЛ
-								CtargetUSER2.enemySeek++;
+								targetPC.enemySeek++;
 							}
-							switch (CtargetUSER.class_name) {
+							switch (finderPC.class_name) {
 							case "goblinSW1":
 								EnemyAI CgoblSW1Enemy = Finder.GetComponent<EnemyAI>();
 								CgoblSW1Enemy.target=schitanyTAR;
@@ -186,8 +186,8 @@ public class finder_chars : MonoBehaviour {
 								break;
 							}
 							findenemy=false;
-							CtargetUSER.staystop=false ; 
-							CtargetUSER.needEnemy=false ; 
+							finderPC.staystop=false ; 
+							finderPC.needEnemy=false ; 
 						}
 					}
 				}
