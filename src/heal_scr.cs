@@ -29,7 +29,7 @@ public class heal_scr : MonoBehaviour {
 		if(other.tag == "Player"){
 			atakuemiyTAR = other.transform;
 			
-			gameobjscript ThinGettedGameObject = atakuemiyTAR.GetComponent<gameobjscript>();
+			gameobjscript targetobj = atakuemiyTAR.GetComponent<gameobjscript>();
 			PlayerControl player = atakuemiyTAR.GetComponent<PlayerControl>();
 
 			PlayerControl user_player = user.GetComponent<PlayerControl>();
@@ -61,7 +61,7 @@ public class heal_scr : MonoBehaviour {
 				}
 
 				if(canbe){
-					atakuemiyobj = ThinGettedGameObject.target;
+					atakuemiyobj = targetobj.target;
 					// Example: hatt 10, sk2up 2, intl 30, allheal 0 gives 10+10+10+0 = 30 hp.
 					player.hp += hatt + (user_player.sk2up * 5) + (user_player.intl / 3f) + charflood_scr.allheal; 
 					
