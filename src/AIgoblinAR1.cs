@@ -34,7 +34,7 @@ public bool ifound=false;
 public Transform my_way;
 public int antistack;
 public Transform laztar;
-int svaer_fps_int;
+int fps_saver_countdown;
 public GameObject myvolume_pack;
 
 
@@ -51,10 +51,10 @@ public GameObject myvolume_pack;
 			// frames. States use this flag to decide whether to clear their animator bools, so the
 			// clearing happens again at most every 140 frames even if a state never re-arms the
 			// flag itself.
-			if(svaer_fps_int>0){
-				svaer_fps_int--;
+			if(fps_saver_countdown>0){
+				fps_saver_countdown--;
 			}else{
-				svaer_fps_int = 140;
+				fps_saver_countdown = 140;
 				SUPER_FPS_SAVER = true;
 			}
 

@@ -29,7 +29,7 @@ public class AIgoblinSW1 : MonoBehaviour {
     /// Countdown used while SUPER_FPS_SAVER is false; after 140 frames with it false, the flag is
     /// forced back to true.
     /// </summary>
-    private int svaer_fps_int;
+    private int fps_saver_countdown;
     /// <summary>
     /// One-shot latch: a state clears its animator flags only on the frame this is true, then sets
     /// it false so the clearing is not repeated every frame.
@@ -50,13 +50,13 @@ public class AIgoblinSW1 : MonoBehaviour {
         // frames per second the 140-frame countdown lasts a little over two seconds.
         if (!SUPER_FPS_SAVER)
         {
-            if (svaer_fps_int > 0)
+            if (fps_saver_countdown > 0)
             {
-                svaer_fps_int--;
+                fps_saver_countdown--;
             }
             else
             {
-                svaer_fps_int = 140;
+                fps_saver_countdown = 140;
                 SUPER_FPS_SAVER = true;
             }
         }

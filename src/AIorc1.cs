@@ -19,7 +19,7 @@ public class AIorc1 : MonoBehaviour
     public int antistack = 0;
     public Transform laztar;
     public bool SUPER_FPS_SAVER = true;
-    private int svaer_fps_int = 0;
+    private int fps_saver_countdown = 0;
     public GameObject myvolume_pack;
     // Use this for initialization
     void Start()
@@ -35,13 +35,13 @@ public class AIorc1 : MonoBehaviour
         // 140-frame countdown, so the flag reset can never stay blocked for good.
         if (!SUPER_FPS_SAVER)
         {
-            if (svaer_fps_int > 0) svaer_fps_int--;
+            if (fps_saver_countdown > 0) fps_saver_countdown--;
             else
             {
                 // The counter restarts at 140 only after it reaches zero. Every later lock
                 // therefore waits 140 frames, though the very first one releases at once because
                 // the field starts at 0.
-                svaer_fps_int = 140;
+                fps_saver_countdown = 140;
                 SUPER_FPS_SAVER = true;
             }
         }
