@@ -77,7 +77,6 @@ public GameObject myvolume_pack;
 			PC.dead=true;
 		}
 
-		gameobjscript GMS = GetComponent <gameobjscript> ();
 		EnemyAI EAIscr = GetComponent<EnemyAI> ();
 		charflood flood = CONC.GetComponent<charflood>();
 		// enemy AI - main :)

@@ -97,7 +97,6 @@ public class AIgoblinGR1 : MonoBehaviour {
 		}
 		
 		
-		gameobjscript debugi = GetComponent<gameobjscript>();
 		EnemyAI dadai = GetComponent<EnemyAI>();
 		charflood conpony = CONC.GetComponent<charflood>();
 		

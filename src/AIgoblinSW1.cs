@@ -82,7 +82,6 @@ public class AIgoblinSW1 : MonoBehaviour {
             EventID = 4;
             pc.dead = true;
         }
-        gameobjscript go = GetComponent<gameobjscript>();
         EnemyAI EAI = GetComponent<EnemyAI>();
         charflood ch = CONC.GetComponent<charflood>();
 

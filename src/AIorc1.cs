@@ -63,7 +63,6 @@ public class AIorc1 : MonoBehaviour
             EventID = 4;
             myPCscript.dead = true;
         }
-        gameobjscript myGameObscr = GetComponent<gameobjscript>();
         EnemyAI myNaib = GetComponent<EnemyAI>();
         charflood myCF = CONC.GetComponent<charflood>();
         // Slot searching only runs while the shared controller reports a gate. Without one, the

@@ -31,7 +31,6 @@ public class goblin_taran_Sc : MonoBehaviour {
 			transform_anim.SetBool("damage", false);
 			damage = false;
 			transform_anim.SetBool("onpoint", false);
-			taran_sc taran_scrip = stair.GetComponent<taran_sc>();
 		}
 			if(damage){
 				transform_anim.SetBool("damage", true);
