@@ -940,8 +940,7 @@ public GameObject myvolume_pack;
 						RSRS.gold += 50f;
 						// This keeps the spawner's enemy count in step with deaths.
 						flood.Enemypopulation -= 1;
-						int lel = Random.Range (1, 4);
-						switch (lel) {
+						switch (Random.Range (1, 4)) {
 						case 1:
 							RSRS.gold += 10f;
 							break;

@@ -1004,9 +1004,8 @@ public class AIgoblinGR1 : MonoBehaviour {
 					// before destroying the object.
 					conpony.Enemypopulation -= 1;
 
-					int papa = Random.Range(1,4);
 					
-					switch(papa){
+					switch(Random.Range(1,4)){
 					case 1: zname.gold += 10f;
 					break;
 					case 2: zname.wood += 10f;

@@ -1083,8 +1083,7 @@ public class AIgoblinSW1 : MonoBehaviour {
                         resurs myships = CONC.GetComponent<charflood>().resurse.GetComponent<resurs>();
                         myships.gold = myships.gold + 40;
                         CONC.GetComponent<charflood>().Enemypopulation--;
-                        int randresss = UnityEngine.Random.Range(1,4);
-                        switch (randresss)
+                        switch (UnityEngine.Random.Range(1,4))
                         {
                             case 1:
                                 myships.gold = myships.gold + 10;

@@ -1079,8 +1079,7 @@ public class AIorc1 : MonoBehaviour
                             // excluded) adds one of 50 gold, 15 wood or 15 stone with equal odds.
                             // For example, a roll of 2 gives 240 gold and 15 wood.
                             thyRSRC.gold = thyRSRC.gold + 240;
-                            int random1or2 = Random.Range(1, 4);
-                            switch(random1or2)
+                            switch(Random.Range(1, 4))
                             {
                                 case 1:
                                     thyRSRC.gold = thyRSRC.gold + 50;
