@@ -66,8 +66,7 @@ public class AIgoblinGR1 : MonoBehaviour {
 
 		if (selfdest)
 		{
-			charflood zname = CONC.GetComponent<charflood>();
-			zname.Enemypopulation -= 1;
+			CONC.GetComponent<charflood>().Enemypopulation -= 1;
 			Destroy(ME);			
 		}
 
