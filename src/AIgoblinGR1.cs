@@ -96,16 +96,16 @@ public class AIgoblinGR1 : MonoBehaviour {
 		}
 		
 		
-		EnemyAI dadai = GetComponent<EnemyAI>();
-		charflood conpony = CONC.GetComponent<charflood>();
+		EnemyAI EAI = GetComponent<EnemyAI>();
+		charflood flood = CONC.GetComponent<charflood>();
 		
 		// Target selection runs only while the spawner reports a gate; otherwise the enemy is
 		// flagged as behind the wall and keeps its current target.
-		if(conpony.havagate){
+		if(flood.havagate){
 		
 		if((!ifound) && (!control.behaynd_wall)){
 		
-			conpony.chekslot_pleace = true;
+			flood.chekslot_pleace = true;
 			
 			int sem = 0;
 			
@@ -116,27 +116,27 @@ public class AIgoblinGR1 : MonoBehaviour {
 			antistack = 0;
 			while(!ifound){
 				
-				if(antistack > 100){ifound = true; my_way = dadai.nothing;}
+				if(antistack > 100){ifound = true; my_way = EAI.nothing;}
 				else{antistack ++;}
 				
-				print(conpony.so_close);
+				print(flood.so_close);
 				
-				if(conpony.so_close){
+				if(flood.so_close){
 				// Random.Range with ints excludes the upper bound, so this yields 1 to 3, one of
 				// the three gates.
 				sem = Random.Range(1,4);
 								
 				switch(sem){
 					case 1:
-						my_way = conpony.gate1;
+						my_way = flood.gate1;
 						ifound = true;
 					break;
 					case 2:
-						my_way = conpony.gate2;
+						my_way = flood.gate2;
 						ifound = true;
 					break;
 					case 3:
-						my_way = conpony.gate3;
+						my_way = flood.gate3;
 						ifound = true;
 					break;
 				}
@@ -153,93 +153,93 @@ public class AIgoblinGR1 : MonoBehaviour {
 				
 				switch(sem){
 					case 1:
-						gate_script gatezname1 = conpony.gate1.GetComponent<gate_script>();
+						gate_script gatezname1 = flood.gate1.GetComponent<gate_script>();
 						if(gatezname1.zanyato){
-							my_way = conpony.gate1;
+							my_way = flood.gate1;
 							ifound = true;
 						}
 					break;
 					case 2:
-						gate_script gatezname2 = conpony.gate2.GetComponent<gate_script>();
+						gate_script gatezname2 = flood.gate2.GetComponent<gate_script>();
 						if(gatezname2.zanyato){
-							my_way = conpony.gate2;
+							my_way = flood.gate2;
 							ifound = true;
 						}
 					break;
 					case 3:
-						gate_script gatezname3 = conpony.gate3.GetComponent<gate_script>();
+						gate_script gatezname3 = flood.gate3.GetComponent<gate_script>();
 						if(gatezname3.zanyato){
-							my_way = conpony.gate3;
+							my_way = flood.gate3;
 							ifound = true;
 						}
 					break;
 					case 4:
-						stair_slot_sc st_slotname1 = conpony.stairslot1.GetComponent<stair_slot_sc>();
+						stair_slot_sc st_slotname1 = flood.stairslot1.GetComponent<stair_slot_sc>();
 						if(st_slotname1.zanyato){
-							my_way = conpony.stairslot1;
+							my_way = flood.stairslot1;
 							ifound = true;
 						}
 					break;
 					case 5:
-						stair_slot_sc st_slotname2 = conpony.stairslot2.GetComponent<stair_slot_sc>();
+						stair_slot_sc st_slotname2 = flood.stairslot2.GetComponent<stair_slot_sc>();
 						if(st_slotname2.zanyato){
-							my_way = conpony.stairslot2;
+							my_way = flood.stairslot2;
 							ifound = true;
 						}
 					break;
 					case 6:
-						stair_slot_sc st_slotname3 = conpony.stairslot3.GetComponent<stair_slot_sc>();
+						stair_slot_sc st_slotname3 = flood.stairslot3.GetComponent<stair_slot_sc>();
 						if(st_slotname3.zanyato){
-							my_way = conpony.stairslot3;
+							my_way = flood.stairslot3;
 							ifound = true;
 						}
 					break;
 					case 7:
-						stair_slot_sc st_slotname4 = conpony.stairslot4.GetComponent<stair_slot_sc>();
+						stair_slot_sc st_slotname4 = flood.stairslot4.GetComponent<stair_slot_sc>();
 						if(st_slotname4.zanyato){
-							my_way = conpony.stairslot4;
+							my_way = flood.stairslot4;
 							ifound = true;
 						}
 					break;
 					case 8:
-						stair_slot_sc st_slotname5 = conpony.stairslot5.GetComponent<stair_slot_sc>();
+						stair_slot_sc st_slotname5 = flood.stairslot5.GetComponent<stair_slot_sc>();
 						if(st_slotname5.zanyato){
-							my_way = conpony.stairslot5;
+							my_way = flood.stairslot5;
 							ifound = true;
 						}
 					break;
 					case 9:
-						stair_slot_sc st_slotname6 = conpony.stairslot6.GetComponent<stair_slot_sc>();
+						stair_slot_sc st_slotname6 = flood.stairslot6.GetComponent<stair_slot_sc>();
 						if(st_slotname6.zanyato){
-							my_way = conpony.stairslot6;
+							my_way = flood.stairslot6;
 							ifound = true;
 						}
 					break;
 					case 10:
-						stair_slot_sc st_slotname7 = conpony.stairslot7.GetComponent<stair_slot_sc>();
+						stair_slot_sc st_slotname7 = flood.stairslot7.GetComponent<stair_slot_sc>();
 						if(st_slotname7.zanyato){
-							my_way = conpony.stairslot7;
+							my_way = flood.stairslot7;
 							ifound = true;
 						}
 					break;
 					case 11:
-						stair_slot_sc st_slotname8 = conpony.stairslot8.GetComponent<stair_slot_sc>();
+						stair_slot_sc st_slotname8 = flood.stairslot8.GetComponent<stair_slot_sc>();
 						if(st_slotname8.zanyato){
-							my_way = conpony.stairslot8;
+							my_way = flood.stairslot8;
 							ifound = true;
 						}
 					break;
 					case 12:
-						stair_slot_sc st_slotname9 = conpony.stairslot9.GetComponent<stair_slot_sc>();
+						stair_slot_sc st_slotname9 = flood.stairslot9.GetComponent<stair_slot_sc>();
 						if(st_slotname9.zanyato){
-							my_way = conpony.stairslot9;
+							my_way = flood.stairslot9;
 							ifound = true;
 						}
 					break;
 					case 13:
-						stair_slot_sc st_slotname10 = conpony.stairslot10.GetComponent<stair_slot_sc>();
+						stair_slot_sc st_slotname10 = flood.stairslot10.GetComponent<stair_slot_sc>();
 						if(st_slotname10.zanyato){
-							my_way = conpony.stairslot10;
+							my_way = flood.stairslot10;
 							ifound = true;
 						}
 					break;
@@ -254,13 +254,13 @@ public class AIgoblinGR1 : MonoBehaviour {
 			
 			
 			// Hands the chosen slot to the pathfinding component as its destination.
-			dadai.target = my_way;
+			EAI.target = my_way;
 		}
 		
 		if((!control.behaynd_wall) && ifound){
 		// When the pathfinder drops its target or reports its "nothing" marker, the slot choice is
 		// cleared so a new one is searched next frame.
-		if((dadai.target == null) || (dadai.target == dadai.nothing)){
+		if((EAI.target == null) || (EAI.target == EAI.nothing)){
 			my_way = null;
 			ifound = false;
 		}}
@@ -268,11 +268,11 @@ public class AIgoblinGR1 : MonoBehaviour {
 		
 		if(ifound && laztar != null && !control.behaynd_wall){
 			// Only a stair slot carries a stair_slot_sc; a gate has none.
-			stair_slot_sc boobs = my_way.GetComponent<stair_slot_sc>();
+			stair_slot_sc slot = my_way.GetComponent<stair_slot_sc>();
 			// Once the stair slot is reached, the enemy retargets to laztar and is allowed to move
 			// again.
-			if(boobs != null && boobs.onstair){
-				dadai.target = laztar;
+			if(slot != null && slot.onstair){
+				EAI.target = laztar;
 				control.staystop = false;
 			}
 		}
@@ -323,7 +323,7 @@ public class AIgoblinGR1 : MonoBehaviour {
 		if (control.jastwalk){control.STOP = 0;}
 		STAP_HIM = false;
 
-		target = dadai.target;
+		target = EAI.target;
 		
 		// Checks run in order, so a skill request on the same frame overrides the hit state:
 		// USEsk3 then USEsk1 win over haveadamage.
@@ -678,11 +678,11 @@ public class AIgoblinGR1 : MonoBehaviour {
 			}
 		// Spawns off-screen first, then moves to the netarget point. The instance is rotated to
 		// the aim angle, and the range is the straight distance to the target: dx 3, dy 4 gives 5.
-		GameObject bubb = Instantiate (Attakuyashaya_zona, new Vector3(-100f, -100f, 0), Quaternion.identity) as GameObject;
+		GameObject grenade = Instantiate (Attakuyashaya_zona, new Vector3(-100f, -100f, 0), Quaternion.identity) as GameObject;
 			// STAP_HIM marks that a grenade left, so the next STAP_ME can end the throw state.
 			STAP_HIM = true;
-			bubb.transform.position = new Vector3(netarget.position.x, netarget.position.y, 0);
-		     EBANY_UNTY = bubb;
+			grenade.transform.position = new Vector3(netarget.position.x, netarget.position.y, 0);
+		     EBANY_UNTY = grenade;
 			EBANY_UNTY.transform.rotation = Quaternion.Euler(0,0,angle);
 			EBANY_UNTY.SetActive(true);
 			loaded = false;
@@ -987,32 +987,32 @@ public class AIgoblinGR1 : MonoBehaviour {
 					anim.speed = 0f;
 					anim.enabled = false;
 
-					GameObject bubb = Instantiate (conpony.nagrG, new Vector3(-100f, -100f, 0), Quaternion.identity) as GameObject;
+					GameObject nagr = Instantiate (flood.nagrG, new Vector3(-100f, -100f, 0), Quaternion.identity) as GameObject;
 					STAP_HIM = true;
-					bubb.transform.position = new Vector3(netarget.position.x, netarget.position.y, 0);
-					EBANY_UNTY_N = bubb;
+					nagr.transform.position = new Vector3(netarget.position.x, netarget.position.y, 0);
+					EBANY_UNTY_N = nagr;
 					EBANY_UNTY_N.SetActive(true);
 					nagrade_zone scriptoid = EBANY_UNTY_N.GetComponent<nagrade_zone>();
 					scriptoid.expP = 50f;
-					resurs zname = conpony.resurse.GetComponent<resurs>();
+					resurs resources = flood.resurse.GetComponent<resurs>();
 					// Gives 80 gold, then 10 more of gold, wood or stone at random.
 					// Random.Range(1,4) gives 1 to 3.
-					zname.gold += 80f;
+					resources.gold += 80f;
 					
 					// Decreases the spawner's population count; the selfdest path does the same
 					// before destroying the object.
-					conpony.Enemypopulation -= 1;
+					flood.Enemypopulation -= 1;
 
 					
 					switch(Random.Range(1,4)){
-					case 1: zname.gold += 10f;
+					case 1: resources.gold += 10f;
 					break;
-					case 2: zname.wood += 10f;
+					case 2: resources.wood += 10f;
 					break;
-					case 3: zname.stone += 10f;
+					case 3: resources.stone += 10f;
 					break;
 					}
-					Destroy(dadai);
+					Destroy(EAI);
 					Destroy(myvolume_pack);
 
 					this.enabled = false;
