@@ -660,10 +660,10 @@ public GameObject myvolume_pack;
 				}
 				// The arrow is spawned off-screen, then moved to netarget, so it never appears at
 				// the origin for a frame.
-				GameObject sata = Instantiate (Attakuyashaya_zona, new Vector3 (-100f, -100f, 0f), Quaternion.identity)as GameObject;
+				GameObject arrow = Instantiate (Attakuyashaya_zona, new Vector3 (-100f, -100f, 0f), Quaternion.identity)as GameObject;
 				STAP_HIM = true;
-				sata.transform.position = new Vector3 (netarget.position.x, netarget.position.y, 0);
-				EBANY_UNTY = sata;
+				arrow.transform.position = new Vector3 (netarget.position.x, netarget.position.y, 0);
+				EBANY_UNTY = arrow;
 				EBANY_UNTY.transform.rotation = Quaternion.Euler (0f, 0f, angle);
 				EBANY_UNTY.SetActive (true);
 				loaded = false;
