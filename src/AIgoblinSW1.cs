@@ -1080,19 +1080,19 @@ public class AIgoblinSW1 : MonoBehaviour {
                         // draw from Range(1, 4): +10 gold, +5 wood or +5 stone, each with a 1 in 3
                         // chance.
                         nagradka.expP = 20;
-                        resurs myships = CONC.GetComponent<charflood>().resurse.GetComponent<resurs>();
-                        myships.gold = myships.gold + 40;
+                        resurs resources = CONC.GetComponent<charflood>().resurse.GetComponent<resurs>();
+                        resources.gold = resources.gold + 40;
                         CONC.GetComponent<charflood>().Enemypopulation--;
                         switch (UnityEngine.Random.Range(1,4))
                         {
                             case 1:
-                                myships.gold = myships.gold + 10;
+                                resources.gold = resources.gold + 10;
                                 break;
                             case 2:
-                                myships.wood = myships.wood + 5;
+                                resources.wood = resources.wood + 5;
                                 break;
                             case 3:
-                                myships.stone = myships.stone + 5;
+                                resources.stone = resources.stone + 5;
                                 break;
                         }
                         // EnemyAI is destroyed and this script is disabled, so nothing in Update
