@@ -79,18 +79,18 @@ public class stair_scr : MonoBehaviour {
 			if (destroyit == true) {
 				onpoint = false;
 				stairslot.SetActive (true);
-				stair_slot_sc pospline = stairslotT.GetComponent<stair_slot_sc> ();
+				stair_slot_sc slot = stairslotT.GetComponent<stair_slot_sc> ();
 
 				// The slot is reset fully so that a new ladder can be placed on it.
-				pospline.zanyato = false;
-				pospline.onstair = false;
-				pospline.laztar=null;
+				slot.zanyato = false;
+				slot.onstair = false;
+				slot.laztar=null;
 
 				AstarPath.active.Scan();
 
-				charflood knop = CONC.GetComponent<charflood> ();
+				charflood flood = CONC.GetComponent<charflood> ();
 				// Removing the ladder counts as one enemy fewer.
-				knop.Enemypopulation--;
+				flood.Enemypopulation--;
 
 				Destroy (Gthis);
 			}
@@ -100,16 +100,16 @@ public class stair_scr : MonoBehaviour {
 		// The layer switch happens 0.2 units before the top, slightly ahead of onpoint.
 		if (this.transform.position.y >= Ystair-0.2f) {
 
-		layers debol2 = lays.GetComponent<layers> ();
-		debol2.layUP = 100;
-		debol2.DebagH = 99.548f;
+		layers layer = lays.GetComponent<layers> ();
+		layer.layUP = 100;
+		layer.DebagH = 99.548f;
 
 		}
 
 		// These objects are set again on every frame after arrival, not only once.
 		if (onpoint == true) {
-					stair_slot_sc pospline = stairslotT.GetComponent<stair_slot_sc> ();
-					pospline.onstair = true;
+					stair_slot_sc slot = stairslotT.GetComponent<stair_slot_sc> ();
+					slot.onstair = true;
 
 					UPG.SetActive (true);
 					UPG2.SetActive (true);
