@@ -42,7 +42,6 @@ public class closegamescript: MonoBehaviour {
 						controlUI.enabled = true; 
 						changeViewUI.enabled = true;
 
-						Animator animQ = quarryboard.GetComponent<Animator> ();
 						closed = false;
 						
 						rek = false;

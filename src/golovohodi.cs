@@ -20,7 +20,6 @@ public class golovohodi : MonoBehaviour {
 
 				ctarget = other.transform;
 
-				golovohodi Aorder = ctarget.GetComponent<golovohodi>();
 				PlayerControl Aplayer = ctarget.GetComponent<PlayerControl>();
 
 				golovohodi Border = starget.GetComponent<golovohodi>();

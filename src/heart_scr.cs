@@ -64,7 +64,6 @@ public class heart_scr : MonoBehaviour {
 	
 	public void Click(){
 		if(lose == false){
-			crovatina_scr crov = bed.GetComponent<crovatina_scr>();
 			
 			hp += hpran;
 			clicked += 1;
