@@ -49,10 +49,10 @@ public class heart_scr : MonoBehaviour {
 		}
 		
 		
-		crovatina_scr crovvv = bed.GetComponent<crovatina_scr>();
+		crovatina_scr crov = bed.GetComponent<crovatina_scr>();
 		
 		// Taps are disabled while the bed's END flag is set.
-		if(crovvv.END == true){
+		if(crov.END == true){
 			Button userButton = GetComponent<Button>();
 			userButton.interactable = false;
 		} else {
