@@ -58,11 +58,11 @@ public class crovatina_scr : MonoBehaviour {
 		heart_scr heart3 = T3.GetComponent<heart_scr> ();
 
 		PlayerControl personaldata = nominant.GetComponent<PlayerControl> ();
-		readygo_sc reddd = redygo.GetComponent<readygo_sc> ();
+		readygo_sc readygo = redygo.GetComponent<readygo_sc> ();
 
 	
 	
-		if (reddd.GO == true) {
+		if (readygo.GO == true) {
 				DOIT = true;
 				awsometrG.SetActive (true);
 				END = false;
@@ -76,7 +76,7 @@ public class crovatina_scr : MonoBehaviour {
 
 		 // Reset for a new round: each heart gets a random hpran of 3 to 5, since Range's int
 		 // upper bound is exclusive.
-		 if (reddd.closethisbuullshit == true ) {
+		 if (readygo.closethisbuullshit == true ) {
 			awsometrG.transform.localScale = new Vector2 (0, 0.15f);
 
 			heart1.hpran = UnityEngine.Random.Range(3, 6);
