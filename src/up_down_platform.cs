@@ -33,11 +33,11 @@ public class up_down_platform : MonoBehaviour {
 	void OnTriggerEnter2D (Collider2D other){
 		if (other.tag == "Player" || other.tag == "Enemy") {
 			starget = other.transform;
-			gameobjscript yada = starget.GetComponent<gameobjscript> ();
+			gameobjscript objscript = starget.GetComponent<gameobjscript> ();
 			layers sloj = starget.GetComponent<layers> ();
 			// The layer that is checked and changed belongs to gameobjscript.target, not to the
 			// collider itself.
-			onzoneGAMER = yada.target;
+			onzoneGAMER = objscript.target;
 			if (other.tag == "Player" && onzoneGAMER.layer == A) {
 				if (stairtype == true) {
 					PlayerControl pl = starget.GetComponent<PlayerControl> ();
@@ -49,7 +49,7 @@ public class up_down_platform : MonoBehaviour {
 							if (Y2 != 0) {
 								starget.transform.position = new Vector3 (starget.transform.position.x, Y2, 0);
 							}
-							Animator standim = yada.GetComponent<Animator> ();
+							Animator standim = objscript.GetComponent<Animator> ();
 							standim.SetBool ("stair", true);
 							standim.SetBool ("Down", false);
 							standim.SetBool ("Up", false);
@@ -76,7 +76,7 @@ public class up_down_platform : MonoBehaviour {
 								pl.onBigTower = true;
 							}
 						} else {
-							Animator standim2 = yada.GetComponent<Animator> ();
+							Animator standim2 = objscript.GetComponent<Animator> ();
 							standim2.SetBool ("stairdown", true);
 
 							if (camtar == null) {
@@ -106,7 +106,7 @@ public class up_down_platform : MonoBehaviour {
 							if (Y2 != 0) {
 								starget.transform.position = new Vector3 (starget.transform.position.x, Y2, 0);
 							}
-							Animator standim = yada.GetComponent<Animator> ();
+							Animator standim = objscript.GetComponent<Animator> ();
 							standim.SetBool ("stair", true);
 							standim.SetBool ("Down", false);
 							standim.SetBool ("Up", false);
@@ -126,7 +126,7 @@ public class up_down_platform : MonoBehaviour {
 								pl.onBigTower = true;
 							}
 						} else {
-							Animator standim2 = yada.GetComponent<Animator> ();
+							Animator standim2 = objscript.GetComponent<Animator> ();
 							standim2.SetBool ("stairdown", true);
 
 							if (camtar == null) {
