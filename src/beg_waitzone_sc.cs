@@ -74,14 +74,14 @@ public class beg_waitzone_sc : MonoBehaviour {
 						point = true;
 						zanyato = true;
 						
-						crovatina_scr x = vederko.GetComponent<crovatina_scr>();
-						x.nominant = refer;
+						crovatina_scr crov = vederko.GetComponent<crovatina_scr>();
+						crov.nominant = refer;
 						
 						quarryboard.SetActive (true);
 						controlUI.enabled=false;
 						changeViewUI.enabled=false;
-						Animator xx = quarryboard.GetComponent<Animator >();
-						xx.SetBool ("close", false);
+						Animator boardAnim = quarryboard.GetComponent<Animator >();
+						boardAnim.SetBool ("close", false);
 					}
 				}
 			} else {
