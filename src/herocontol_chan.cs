@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System.Collections.Generic;
 
 /// <summary>
 /// Shows the skill panel for the class of the character the Joy is aiming at, and hides them all
@@ -23,7 +22,6 @@ public class herocontol_chan : MonoBehaviour {
 		firearrow_X_XT = firearrow_X.GetComponent<Text>();
 		poisonarrow_X_XT = poisonarrow_X.GetComponent<Text>();
 	}
-		private static Dictionary<string, int> dj;
 
 	void Update () {
 		
