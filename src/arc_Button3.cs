@@ -62,7 +62,7 @@ public class arc_Button3 : MonoBehaviour {
 						AIarcher1 aa = netarget.GetComponent<AIarcher1> ();
 						if (aa.poison_arrow_X > 0) {
 							// The arrow is spawned off the board and then moved onto the archer.
-							GameObject newcircle = Instantiate ((Object)Attakuyashaya_zona_poison, new Vector3 (-100f, -100f, 0f), Quaternion.identity) as GameObject;
+							GameObject newcircle = Instantiate (Attakuyashaya_zona_poison, new Vector3 (-100f, -100f, 0f), Quaternion.identity) as GameObject;
 							newcircle.transform.position = new Vector3 (netarget.position.x, netarget.position.y, 0);
 							EBANY_UNTY = newcircle;
 							// Shots are spread evenly over 180 degrees, then turned 90 degrees for
@@ -77,7 +77,7 @@ public class arc_Button3 : MonoBehaviour {
 							poisn.attarr.GetComponent<melescriptP> ().user = netarget;
 							aa.poison_arrow_X--;
 						} else if (aa.fire_arrow_X > 0) {
-							GameObject newcircle = Instantiate ((Object)Attakuyashaya_zona_fire, new Vector3 (-100f, -100f, 0f), Quaternion.identity) as GameObject;
+							GameObject newcircle = Instantiate (Attakuyashaya_zona_fire, new Vector3 (-100f, -100f, 0f), Quaternion.identity) as GameObject;
 							newcircle.transform.position = new Vector3 (netarget.position.x, netarget.position.y, 0);
 							EBANY_UNTY = newcircle;
 							EBANY_UNTY.transform.rotation = Quaternion.Euler (0, 0, (180 / (arrowrainMAX + 1)) * arrowrainNOW - ((pl.napr - 1) * 90f));
@@ -89,7 +89,7 @@ public class arc_Button3 : MonoBehaviour {
 							fire.attarr.GetComponent<melescriptP> ().user = netarget;
 							aa.fire_arrow_X--;
 						} else if (aa.simpl_arrow_X > 0) {
-							GameObject newcircle = Instantiate ((Object)Attakuyashaya_zona, new Vector3 (-100f, -100f, 0f), Quaternion.identity) as GameObject;
+							GameObject newcircle = Instantiate (Attakuyashaya_zona, new Vector3 (-100f, -100f, 0f), Quaternion.identity) as GameObject;
 							newcircle.transform.position = new Vector3 (netarget.position.x, netarget.position.y, 0);
 							EBANY_UNTY = newcircle;
 							EBANY_UNTY.transform.rotation = Quaternion.Euler (0, 0, (180 / (arrowrainMAX + 1)) * arrowrainNOW - ((pl.napr - 1) * 90f));
