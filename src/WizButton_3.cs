@@ -71,7 +71,6 @@ public class WizButton_3 : MonoBehaviour {
 	{
 		PlayerControl playerctrl = netarget.GetComponent<PlayerControl>(); 
 		gameobjscript objscript = netarget.GetComponent<gameobjscript>();
-		AIwizard1 aiwizscr = netarget.GetComponent<AIwizard1>();
 		chr = objscript.target;
 		Animator anim = chr.GetComponent<Animator>(); //анимы
 		playerctrl.STOP = 1; //остановка

@@ -33,7 +33,6 @@ public class save_mode_but : MonoBehaviour {
     public void click()
     {
         charflood charscr = CONC.GetComponent<charflood>();
-        resurs resurscr = charscr.resurse.GetComponent<resurs>();
 
         if (PlayerPrefs.HasKey("gold"))
         {
