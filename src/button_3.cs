@@ -116,9 +116,8 @@ public class button_3 : MonoBehaviour {
 				playerctrl.SKAZHI_SPIDU_STOP = 0;
 				anim.speed = 0;
 				hardshot = 0;
-				Joy joyblablascr = target.GetComponent<Joy>();
 				// Joystick ban from skill() is lifted here; joyen stays 0.
-				joyblablascr.joyban = 0;
+				target.GetComponent<Joy>().joyban = 0;
 				//анимация заморожена,чтение цикла кадров останавливается
 				//возврат в первоначальную позицию и возвращение управления
 				anim.SetBool("Down", true);
@@ -140,8 +139,7 @@ public class button_3 : MonoBehaviour {
 				
 				anim.speed = 0;
 				hardshot = 0;
-				Joy joyblablascr = target.GetComponent<Joy>();
-				joyblablascr.joyban = 0;
+				target.GetComponent<Joy>().joyban = 0;
 				anim.SetBool("Up", true);
 				s2.enabled = true;
 				s3.enabled = true;
@@ -161,8 +159,7 @@ public class button_3 : MonoBehaviour {
 				
 				anim.speed = 0;
 				//vozvrat v poziciy
-				Joy joyblablascr = target.GetComponent<Joy>();
-				joyblablascr.joyban = 0;
+				target.GetComponent<Joy>().joyban = 0;
 				anim.SetBool("Left", true);
 				s2.enabled = true;
 				s3.enabled = true;
@@ -181,8 +178,7 @@ public class button_3 : MonoBehaviour {
 				playerctrl.SKAZHI_SPIDU_STOP = 0;
 				
 				anim.speed = 0;
-				Joy joyblablascr = target.GetComponent<Joy>();
-				joyblablascr.joyban = 0;
+				target.GetComponent<Joy>().joyban = 0;
 				anim.SetBool("Right", true);
 				s2.enabled = true;
 				s3.enabled = true;
@@ -222,8 +218,7 @@ public class button_3 : MonoBehaviour {
 			anim.speed = 1;
 			s3.enabled = false;
 			fly = 0;
-			Joy joyblablascr = target.GetComponent<Joy>();
-			joyblablascr.joyban = 1;
+			target.GetComponent<Joy>().joyban = 1;
 			archjoy joyskill = s1.GetComponent<archjoy>();
 			joyskill.joyen = 0;
 			anim.SetBool ("Right", false);
