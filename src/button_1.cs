@@ -18,9 +18,9 @@ public class button_1 : MonoBehaviour {
 	void Update ()
 	{
 		Joy joyscr = target.GetComponent<Joy>();//выбираем ближайшего игрока
-		archjoy joyblablascr = joytarget.GetComponent<archjoy>();
+		archjoy archjoyscr = joytarget.GetComponent<archjoy>();
 		netarget = joyscr.target;
-		if (joyblablascr.UPD == 0 || isjoy == 0) {
+		if (archjoyscr.UPD == 0 || isjoy == 0) {
 			PlayerControl playerctrl = netarget.GetComponent<PlayerControl> ();
 			gg = playerctrl.class_name;
 			//позиция изменяемая в зависимости от размера экрана
