@@ -18,9 +18,9 @@ public class testconnect : MonoBehaviour {
 		
 
 		RaycastHit hit = new RaycastHit ();
-		Ray dafasdf = Camera.main.ScreenPointToRay (Input.mousePosition);
+		Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 		// Fires on every frame the left mouse button is held over a collider, not just on press.
-		if (Physics.Raycast (dafasdf, out hit, float.PositiveInfinity)&&Input.GetKey(KeyCode.Mouse0)) {
+		if (Physics.Raycast (ray, out hit, float.PositiveInfinity)&&Input.GetKey(KeyCode.Mouse0)) {
 			readtar myscript = cutarget.GetComponent<readtar>();
 			x = hit.point.x;
 			y = hit.point.y;
