@@ -36,10 +36,10 @@ public class two_players_button_scr : MonoBehaviour {
 			floo.two_pl_bormod=false;
 			readtar rdt = readtarg.GetComponent<readtar>();
 			rdt.twop_mod = false;
-			Scale_view kdjhg = floo.two_players_modshop.GetComponent<Scale_view>();
-			kdjhg.hide= true;
-			Scale_view skkjjhkj = starttp.GetComponent<Scale_view>();
-			skkjjhkj.hide = true;
+			Scale_view skayling_shop = floo.two_players_modshop.GetComponent<Scale_view>();
+			skayling_shop.hide= true;
+			Scale_view skayling_starttp = starttp.GetComponent<Scale_view>();
+			skayling_starttp.hide = true;
 			twopl.SetActive(true);
 			// The toggle, start and resource UI come back only once charcheng_true is set, and
 			// start stays hidden during ATTACK.
@@ -58,10 +58,10 @@ public class two_players_button_scr : MonoBehaviour {
 			floo.two_pl_bormod=true;
 			Scale_view skayling_chang2 = chang.GetComponent<Scale_view>();
 			skayling_chang2.hide = true;
-			Scale_view kdjhg2 = floo.two_players_modshop.GetComponent<Scale_view>();
-			kdjhg2.hide= false;
-			Scale_view skkjjhkj2 = starttp.GetComponent<Scale_view>();
-			skkjjhkj2.hide = false;
+			Scale_view skayling_shop2 = floo.two_players_modshop.GetComponent<Scale_view>();
+			skayling_shop2.hide= false;
+			Scale_view skayling_starttp2 = starttp.GetComponent<Scale_view>();
+			skayling_starttp2.hide = false;
 			twopl.SetActive(false);
 			readtar rdt = readtarg.GetComponent<readtar>();
 			rdt.twop_mod = true;
