@@ -107,67 +107,67 @@ public class start_twop_modgame_scr : MonoBehaviour {
 			else if  (s9.mytar != null) {chan.privostar=s9.mytar; s9.mytar=null;}
 			else if  (s10.mytar != null) {chan.privostar=s10.mytar; s10.mytar=null;}
 
-		charflood xol = CONC.GetComponent<charflood> ();
+		charflood flood = CONC.GetComponent<charflood> ();
 		// The mode flag is set even if no slot below is still filled.
-		xol.TWOplayers = true;
+		flood.TWOplayers = true;
 
 
-		CameraControl vp5 = cam2.GetComponent<CameraControl> ();
-		Joy vp6 = joy2.GetComponent<Joy> ();
+		CameraControl cam2scr = cam2.GetComponent<CameraControl> ();
+		Joy joy2scr = joy2.GetComponent<Joy> ();
 		
 		
 		
 		
 		// The second player's camera and joystick both get the same character, and that character
 		// is marked as second_player.
-		if (s1.mytar != null) {vp5.target=s1.mytar; vp6.target=s1.mytar; 
+		if (s1.mytar != null) {cam2scr.target=s1.mytar; joy2scr.target=s1.mytar; 
 			s1.mytar=null;
-			PlayerControl p1 = vp6.target.GetComponent<PlayerControl>();
+			PlayerControl p1 = joy2scr.target.GetComponent<PlayerControl>();
 			p1.second_player=true;
 		}
-		else if (s2.mytar != null) {vp5.target=s2.mytar; vp6.target=s2.mytar; 
+		else if (s2.mytar != null) {cam2scr.target=s2.mytar; joy2scr.target=s2.mytar; 
 			s2.mytar=null;
-			PlayerControl p2 = vp6.target.GetComponent<PlayerControl>();
+			PlayerControl p2 = joy2scr.target.GetComponent<PlayerControl>();
 			p2.second_player=true;
 		}
-			else if  (s3.mytar != null) {vp5.target=s3.mytar; vp6.target=s3.mytar; 
+			else if  (s3.mytar != null) {cam2scr.target=s3.mytar; joy2scr.target=s3.mytar; 
 				s3.mytar=null;
-				PlayerControl p3 = vp6.target.GetComponent<PlayerControl>();
+				PlayerControl p3 = joy2scr.target.GetComponent<PlayerControl>();
 				p3.second_player=true;
 			}
-		else  if (s4.mytar != null) {vp5.target=s4.mytar; vp6.target=s4.mytar; 
+		else  if (s4.mytar != null) {cam2scr.target=s4.mytar; joy2scr.target=s4.mytar; 
 				s4.mytar=null;
-			PlayerControl p4 = vp6.target.GetComponent<PlayerControl>();
+			PlayerControl p4 = joy2scr.target.GetComponent<PlayerControl>();
 			p4.second_player=true;
 		}
-		else if  (s5.mytar != null) {vp5.target=s5.mytar; vp6.target=s5.mytar; 
+		else if  (s5.mytar != null) {cam2scr.target=s5.mytar; joy2scr.target=s5.mytar; 
 			s5.mytar=null;
-			PlayerControl p5 = vp6.target.GetComponent<PlayerControl>();
+			PlayerControl p5 = joy2scr.target.GetComponent<PlayerControl>();
 			p5.second_player=true;
 		}
-		else if  (s6.mytar != null) {vp5.target=s6.mytar; vp6.target=s6.mytar; 
+		else if  (s6.mytar != null) {cam2scr.target=s6.mytar; joy2scr.target=s6.mytar; 
 				s6.mytar=null;
-			PlayerControl p6 = vp6.target.GetComponent<PlayerControl>();
+			PlayerControl p6 = joy2scr.target.GetComponent<PlayerControl>();
 			p6.second_player=true;
 		}
-		else if  (s7.mytar != null) {vp5.target=s7.mytar; vp6.target=s7.mytar; 
+		else if  (s7.mytar != null) {cam2scr.target=s7.mytar; joy2scr.target=s7.mytar; 
 				s7.mytar=null;
-			PlayerControl p7 = vp6.target.GetComponent<PlayerControl>();
+			PlayerControl p7 = joy2scr.target.GetComponent<PlayerControl>();
 			p7.second_player=true;
 		}
-				else if  (s8.mytar != null) {vp5.target=s8.mytar; vp6.target=s8.mytar; 
+				else if  (s8.mytar != null) {cam2scr.target=s8.mytar; joy2scr.target=s8.mytar; 
 				s8.mytar=null;
-			PlayerControl p8 = vp6.target.GetComponent<PlayerControl>();
+			PlayerControl p8 = joy2scr.target.GetComponent<PlayerControl>();
 			p8.second_player=true;
 		}
-					else if  (s9.mytar != null) {vp5.target=s9.mytar; vp6.target=s9.mytar; 
+					else if  (s9.mytar != null) {cam2scr.target=s9.mytar; joy2scr.target=s9.mytar; 
 					s9.mytar=null;
-			PlayerControl p9 = vp6.target.GetComponent<PlayerControl>();
+			PlayerControl p9 = joy2scr.target.GetComponent<PlayerControl>();
 			p9.second_player=true;
 		}
-						else if  (s10.mytar != null) {vp5.target=s10.mytar; vp6.target=s10.mytar; 
+						else if  (s10.mytar != null) {cam2scr.target=s10.mytar; joy2scr.target=s10.mytar; 
 						s10.mytar=null;
-			PlayerControl p10 = vp6.target.GetComponent<PlayerControl>();
+			PlayerControl p10 = joy2scr.target.GetComponent<PlayerControl>();
 			p10.second_player=true;
 		}
 
