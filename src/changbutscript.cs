@@ -103,10 +103,10 @@ public class changbutscript : MonoBehaviour {
 			privbool = true;
 				CameraControl cam1h = camtarget.GetComponent<CameraControl>();
 				Joy joy1h = joytarget.GetComponent<Joy>();
-				PlayerControl html = inviztarget.GetComponent<PlayerControl>();
+				PlayerControl invizscript = inviztarget.GetComponent<PlayerControl>();
 				// Switching back requires the hidden control hero to have no joystick input and a
 				// remembered hero.
-				if (remod == 1 && mod == 1 && html.transV == 0 && html.transH == 0 && privbool == true && privostar != null) {
+				if (remod == 1 && mod == 1 && invizscript.transV == 0 && invizscript.transH == 0 && privbool == true && privostar != null) {
 					privbool = false;
 				PlayerControl nameco = privostar.GetComponent<PlayerControl>();
 				nameco.incontrol = true;
@@ -165,77 +165,77 @@ if (amadead) {
 				twoplyaer_slot_scr s9 = nam.twop_slot9.GetComponent<twoplyaer_slot_scr>();
 				twoplyaer_slot_scr s10 = nam.twop_slot10.GetComponent<twoplyaer_slot_scr>();
 
-				CameraControl zx = cam2.GetComponent<CameraControl>();
-				Joy zxz = joy2.GetComponent<Joy>();
+				CameraControl camscr = cam2.GetComponent<CameraControl>();
+				Joy joyscr = joy2.GetComponent<Joy>();
 				
 				if (s1.mytar != null) {
-					zx.target = s1.mytar;
-					zxz.target = s1.mytar;
+					camscr.target = s1.mytar;
+					joyscr.target = s1.mytar;
 					s1.mytar = null;
-					PlayerControl pic = zxz.target.GetComponent<PlayerControl>();
+					PlayerControl pic = joyscr.target.GetComponent<PlayerControl>();
 					pic.second_player = true;
 
 				}else	if (s2.mytar != null) {
-					zx.target = s2.mytar;
-					zxz.target = s2.mytar;
+					camscr.target = s2.mytar;
+					joyscr.target = s2.mytar;
 					s2.mytar = null;
-					PlayerControl pic = zxz.target.GetComponent<PlayerControl>();
+					PlayerControl pic = joyscr.target.GetComponent<PlayerControl>();
 					pic.second_player = true;
 
 				}else	if (s3.mytar != null) {
-					zx.target = s3.mytar;
-					zxz.target = s3.mytar;
+					camscr.target = s3.mytar;
+					joyscr.target = s3.mytar;
 					s3.mytar = null;
-					PlayerControl pic = zxz.target.GetComponent<PlayerControl>();
+					PlayerControl pic = joyscr.target.GetComponent<PlayerControl>();
 					pic.second_player = true;
 
 				}else	if (s4.mytar != null) {
-					zx.target = s4.mytar;
-					zxz.target = s4.mytar;
+					camscr.target = s4.mytar;
+					joyscr.target = s4.mytar;
 					s4.mytar = null;
-					PlayerControl pic = zxz.target.GetComponent<PlayerControl>();
+					PlayerControl pic = joyscr.target.GetComponent<PlayerControl>();
 					pic.second_player = true;
 
 				}else	if (s5.mytar != null) {
-					zx.target = s5.mytar;
-					zxz.target = s5.mytar;
+					camscr.target = s5.mytar;
+					joyscr.target = s5.mytar;
 					s5.mytar = null;
-					PlayerControl pic = zxz.target.GetComponent<PlayerControl>();
+					PlayerControl pic = joyscr.target.GetComponent<PlayerControl>();
 					pic.second_player = true;
 
 				}else	if (s6.mytar != null) {
-					zx.target = s6.mytar;
-					zxz.target = s6.mytar;
+					camscr.target = s6.mytar;
+					joyscr.target = s6.mytar;
 					s6.mytar = null;
-					PlayerControl pic = zxz.target.GetComponent<PlayerControl>();
+					PlayerControl pic = joyscr.target.GetComponent<PlayerControl>();
 					pic.second_player = true;
 
 				}else	if (s7.mytar != null) {
-					zx.target = s7.mytar;
-					zxz.target = s7.mytar;
+					camscr.target = s7.mytar;
+					joyscr.target = s7.mytar;
 					s7.mytar = null;
-					PlayerControl pic = zxz.target.GetComponent<PlayerControl>();
+					PlayerControl pic = joyscr.target.GetComponent<PlayerControl>();
 					pic.second_player = true;
 
 				}else	if (s8.mytar != null) {
-					zx.target = s8.mytar;
-					zxz.target = s8.mytar;
+					camscr.target = s8.mytar;
+					joyscr.target = s8.mytar;
 					s8.mytar = null;
-					PlayerControl pic = zxz.target.GetComponent<PlayerControl>();
+					PlayerControl pic = joyscr.target.GetComponent<PlayerControl>();
 					pic.second_player = true;
 
 				}else	if (s9.mytar != null) {
-					zx.target = s9.mytar;
-					zxz.target = s9.mytar;
+					camscr.target = s9.mytar;
+					joyscr.target = s9.mytar;
 					s9.mytar = null;
-					PlayerControl pic = zxz.target.GetComponent<PlayerControl>();
+					PlayerControl pic = joyscr.target.GetComponent<PlayerControl>();
 					pic.second_player = true;
 
 				}else	if (s10.mytar != null) {
-					zx.target = s10.mytar;
-					zxz.target = s10.mytar;
+					camscr.target = s10.mytar;
+					joyscr.target = s10.mytar;
 					s10.mytar = null;
-					PlayerControl pic = zxz.target.GetComponent<PlayerControl>();
+					PlayerControl pic = joyscr.target.GetComponent<PlayerControl>();
 					pic.second_player = true;
 
 				}else{
@@ -254,8 +254,8 @@ if (amadead) {
 			}else{
 
 
-				CameraControl zx = cam1.GetComponent<CameraControl>();
-				Joy zxz = joy1.GetComponent<Joy>();
+				CameraControl camscr = cam1.GetComponent<CameraControl>();
+				Joy joyscr = joy1.GetComponent<Joy>();
 				twoplyaer_slot_scr s1 = nam.twop_slot1.GetComponent<twoplyaer_slot_scr>();
 				twoplyaer_slot_scr s2 = nam.twop_slot2.GetComponent<twoplyaer_slot_scr>();
 				twoplyaer_slot_scr s3 = nam.twop_slot3.GetComponent<twoplyaer_slot_scr>();
@@ -268,44 +268,44 @@ if (amadead) {
 				twoplyaer_slot_scr s10 = nam.twop_slot10.GetComponent<twoplyaer_slot_scr>();
 
 				if (s1.mytar != null) {
-					zx.target = s1.mytar;
-					zxz.target = s1.mytar;
+					camscr.target = s1.mytar;
+					joyscr.target = s1.mytar;
 					s1.mytar = null;
 				}else	if (s2.mytar != null) {
-					zx.target = s2.mytar;
-					zxz.target = s2.mytar;
+					camscr.target = s2.mytar;
+					joyscr.target = s2.mytar;
 					s2.mytar = null;
 				}else	if (s3.mytar != null) {
-					zx.target = s3.mytar;
-					zxz.target = s3.mytar;
+					camscr.target = s3.mytar;
+					joyscr.target = s3.mytar;
 					s3.mytar = null;
 				}else	if (s4.mytar != null) {
-					zx.target = s4.mytar;
-					zxz.target = s4.mytar;
+					camscr.target = s4.mytar;
+					joyscr.target = s4.mytar;
 					s4.mytar = null;
 				}else	if (s5.mytar != null) {
-					zx.target = s5.mytar;
-					zxz.target = s5.mytar;
+					camscr.target = s5.mytar;
+					joyscr.target = s5.mytar;
 					s5.mytar = null;
 				}else	if (s6.mytar != null) {
-					zx.target = s6.mytar;
-					zxz.target = s6.mytar;
+					camscr.target = s6.mytar;
+					joyscr.target = s6.mytar;
 					s6.mytar = null;
 				}else	if (s7.mytar != null) {
-					zx.target = s7.mytar;
-					zxz.target = s7.mytar;
+					camscr.target = s7.mytar;
+					joyscr.target = s7.mytar;
 					s7.mytar = null;
 				}else	if (s8.mytar != null) {
-					zx.target = s8.mytar;
-					zxz.target = s8.mytar;
+					camscr.target = s8.mytar;
+					joyscr.target = s8.mytar;
 					s8.mytar = null;
 				}else	if (s9.mytar != null) {
-					zx.target = s9.mytar;
-					zxz.target = s9.mytar;
+					camscr.target = s9.mytar;
+					joyscr.target = s9.mytar;
 					s9.mytar = null;
 				}else	if (s10.mytar != null) {
-					zx.target = s10.mytar;
-					zxz.target = s10.mytar;
+					camscr.target = s10.mytar;
+					joyscr.target = s10.mytar;
 					s10.mytar = null;
 				}else{
 					close2play_scr clicky = cross_2plbut.GetComponent<close2play_scr>();
