@@ -101,8 +101,8 @@ public class readtar : MonoBehaviour
                 // only counts while the pointer has come to rest.
                 if (other.tag == "player_reader" && invizscript.transV == 0 && invizscript.transH == 0)
                 {
-                    char_icon_scr c_t_r = other.transform.GetComponent<char_icon_scr>();
-                    PlayerControl user_s = c_t_r.user.GetComponent<PlayerControl>();
+                    char_icon_scr char_icon_d = other.transform.GetComponent<char_icon_scr>();
+                    PlayerControl user_s = char_icon_d.user.GetComponent<PlayerControl>();
 
                     // Dead units are never put into a slot.
                     if (!user_s.dead)
@@ -122,67 +122,67 @@ public class readtar : MonoBehaviour
                         // takes two slots. Otherwise it goes into the first empty slot in order
                         // 1..10. If all ten are full, it is not placed, but the pointer still
                         // hides below.
-                        if (tts1.mytar == c_t_r.user ||
-                            tts2.mytar == c_t_r.user ||
-                            tts3.mytar == c_t_r.user ||
-                            tts4.mytar == c_t_r.user ||
-                            tts5.mytar == c_t_r.user ||
-                            tts6.mytar == c_t_r.user ||
-                            tts7.mytar == c_t_r.user ||
-                            tts8.mytar == c_t_r.user ||
-                            tts9.mytar == c_t_r.user ||
-                            tts10.mytar == c_t_r.user)
+                        if (tts1.mytar == char_icon_d.user ||
+                            tts2.mytar == char_icon_d.user ||
+                            tts3.mytar == char_icon_d.user ||
+                            tts4.mytar == char_icon_d.user ||
+                            tts5.mytar == char_icon_d.user ||
+                            tts6.mytar == char_icon_d.user ||
+                            tts7.mytar == char_icon_d.user ||
+                            tts8.mytar == char_icon_d.user ||
+                            tts9.mytar == char_icon_d.user ||
+                            tts10.mytar == char_icon_d.user)
                         {
                             //player пренадлежит одному из лучей  ;)
                         }
                         else if (tts1.mytar == null)
                         {
-                            tts1.mytar = c_t_r.user;
+                            tts1.mytar = char_icon_d.user;
                             tts1.animed = false;
                         }
                         else if (tts2.mytar == null)
                         {
-                            tts2.mytar = c_t_r.user;
+                            tts2.mytar = char_icon_d.user;
                             tts2.animed = false;
                         }
                         else if (tts3.mytar == null)
                         {
-                            tts3.mytar = c_t_r.user;
+                            tts3.mytar = char_icon_d.user;
                             tts3.animed = false;
                         }
                         else if (tts4.mytar == null)
                         {
-                            tts4.mytar = c_t_r.user;
+                            tts4.mytar = char_icon_d.user;
                             tts4.animed = false;
                         }
                         else if (tts5.mytar == null)
                         {
-                            tts5.mytar = c_t_r.user;
+                            tts5.mytar = char_icon_d.user;
                             tts5.animed = false;
                         }
                         else if (tts6.mytar == null)
                         {
-                            tts6.mytar = c_t_r.user;
+                            tts6.mytar = char_icon_d.user;
                             tts6.animed = false;
                         }
                         else if (tts7.mytar == null)
                         {
-                            tts7.mytar = c_t_r.user;
+                            tts7.mytar = char_icon_d.user;
                             tts7.animed = false;
                         }
                         else if (tts8.mytar == null)
                         {
-                            tts8.mytar = c_t_r.user;
+                            tts8.mytar = char_icon_d.user;
                             tts8.animed = false;
                         }
                         else if (tts9.mytar == null)
                         {
-                            tts9.mytar = c_t_r.user;
+                            tts9.mytar = char_icon_d.user;
                             tts9.animed = false;
                         }
                         else if (tts10.mytar == null)
                         {
-                            tts10.mytar = c_t_r.user;
+                            tts10.mytar = char_icon_d.user;
                             tts10.animed = false;
                         }
 
