@@ -25,8 +25,8 @@ public class herocontol_chan : MonoBehaviour {
 
 	void Update () {
 		
-		Joy playerr = target.GetComponent<Joy>();
-		netarget = playerr.target;
+		Joy joy = target.GetComponent<Joy>();
+		netarget = joy.target;
 
 		// Build marks have no PlayerControl, so they are handled before the component lookup.
 		if(netarget.tag == "build_mark"){
