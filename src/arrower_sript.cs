@@ -59,7 +59,6 @@ public class arrower_sript : MonoBehaviour {
 		readygo_sc x = redygo.GetComponent<readygo_sc>();
 		if (x.GO == true) {
 			DOIT = true;
-			Animator yh1 = hor.GetComponent<Animator>();
 			Animator yv1 = ver.GetComponent<Animator>();
 			yv1.speed = 0f;//сразу стопаем, чтобы рассмотреть в начале
 
@@ -211,8 +210,6 @@ public class arrower_sript : MonoBehaviour {
 		if (DOIT == true) {
 			clickN = clickN + 1;
 
-			misha_scr greenT = horT.GetComponent<misha_scr>();
-			misha_scr redT = verT.GetComponent<misha_scr>();
 
 
 
