@@ -79,8 +79,7 @@ public class upbrgade_script : MonoBehaviour {
 					upgraded = true;
 					break;
 				case "archerybuilders":	
-					viborpostriki svypvtm = 		inbuT.GetComponent<viborpostriki>();
-					svypvtm.intaractable_now = true;
+					inbuT.GetComponent<viborpostriki>().intaractable_now = true;
 					inbu.interactable = true;
 					upgraded = true;
 					unlock.SetActive(true);
@@ -153,12 +152,9 @@ public class upbrgade_script : MonoBehaviour {
 					cpip.havagate=true;
 					break;
 				case "wallarrows":
-					viborpostriki svypvtm2 = 		inbuT.GetComponent<viborpostriki>();
-					svypvtm2.intaractable_now = true;
-					viborpostriki svypvtm22 = 		inbuT2.GetComponent<viborpostriki>();
-					svypvtm22.intaractable_now = true;
-					viborpostriki svypvtm23 = 		inbuT3.GetComponent<viborpostriki>();
-					svypvtm23.intaractable_now = true;
+					inbuT.GetComponent<viborpostriki>().intaractable_now = true;
+					inbuT2.GetComponent<viborpostriki>().intaractable_now = true;
+					inbuT3.GetComponent<viborpostriki>().intaractable_now = true;
 					inbu.interactable = true;
 					inbu2.interactable = true;
 					inbu3.interactable = true;
@@ -170,15 +166,13 @@ public class upbrgade_script : MonoBehaviour {
 					upgraded = true;
 					break;
 				case "infirmarybuilds":
-					viborpostriki svypvtm3 = 		inbuT.GetComponent<viborpostriki>();
-					svypvtm3.intaractable_now = true;
+					inbuT.GetComponent<viborpostriki>().intaractable_now = true;
 					inbu.interactable = true;
 					upgraded = true;
 					unlock.SetActive(true);
 					break;
 				case "wizadybuilds":
-					viborpostriki svypvtm4 = 		inbuT.GetComponent<viborpostriki>();
-					svypvtm4.intaractable_now = true;
+					inbuT.GetComponent<viborpostriki>().intaractable_now = true;
 					inbu.interactable = true;
 					upgraded = true;
 					break;
@@ -188,8 +182,7 @@ public class upbrgade_script : MonoBehaviour {
 					unlock.SetActive(true);
 					break;
 				case "walltowers":
-					viborpostriki svypvtm5 = 		inbuT.GetComponent<viborpostriki>();
-					svypvtm5.intaractable_now = true;
+					inbuT.GetComponent<viborpostriki>().intaractable_now = true;
 					inbu.interactable = true;
 					print(inbu.interactable);
 					upgraded = true;
@@ -197,8 +190,7 @@ public class upbrgade_script : MonoBehaviour {
 					print("cskjahjsa");
 					break;
 				case "CHANPOLNIYGOVNIIIIIIISHA":
-					viborpostriki chan123 = inbuT.GetComponent<viborpostriki>();
-					chan123.intaractable_now = true;
+					inbuT.GetComponent<viborpostriki>().intaractable_now = true;
 					inbu.interactable = true;
 					upgraded = true;
 					break;
