@@ -54,7 +54,7 @@ public class upbrgade_script : MonoBehaviour {
 		resurs ressur = ress.GetComponent<resurs> ();
 
 		CONC = ressur.CONC;
-		charflood cpip = CONC.GetComponent<charflood> ();
+		charflood flood = CONC.GetComponent<charflood> ();
 		quest_button questscra = buybut.GetComponent<quest_button> ();
 		// Each frame the entry turns red if any single resource falls short of its price.
 		if (ressur.gold < gold || ressur.stone < stone || ressur.wood < wood) {
@@ -99,33 +99,33 @@ public class upbrgade_script : MonoBehaviour {
 				case "stoneup1":	
 					// quarryUPER and sawmillUPER are set to absolute levels, so buying the tiers
 					// out of order can lower the level.
-					cpip.quarryUPER = 1;
+					flood.quarryUPER = 1;
 					upgraded = true;
 					unlock.SetActive(true);
 					suki.SetActive(true);
 					break;
 				case "stoneup2":	
-					cpip.quarryUPER = 2;
+					flood.quarryUPER = 2;
 					upgraded = true;
 					unlock.SetActive(true);
 					break;
 				case "stoneup3":	
-					cpip.quarryUPER = 3;
+					flood.quarryUPER = 3;
 					upgraded = true;
 					break;
 				case "lambup1":	
-					cpip.sawmillUPER = 1;
+					flood.sawmillUPER = 1;
 					upgraded = true;
 					unlock.SetActive(true);
 					suki.SetActive(true);
 					break;
 				case "lambup2":	
-					cpip.sawmillUPER = 2;
+					flood.sawmillUPER = 2;
 					upgraded = true;
 					unlock.SetActive(true);
 					break;
 				case "lambup3":	
-					cpip.sawmillUPER = 3;
+					flood.sawmillUPER = 3;
 					upgraded = true;
 					break;
 				case "wallsbul":
@@ -149,7 +149,7 @@ public class upbrgade_script : MonoBehaviour {
 					upgraded = true;
 					unlock.SetActive(true);
 					suki.SetActive(true);
-					cpip.havagate=true;
+					flood.havagate=true;
 					break;
 				case "wallarrows":
 					inbuT.GetComponent<viborpostriki>().intaractable_now = true;
@@ -229,9 +229,9 @@ public class upbrgade_script : MonoBehaviour {
 					ressur.wood = ressur.wood - wood;
 					ressur.gold = ressur.gold - gold;
 					ressur.stone = ressur.stone - stone;
-					Button butttonscript = GetComponent<Button>();
+					Button buttonscript = GetComponent<Button>();
 					// The entry's own button is disabled, so each upgrade can be bought once.
-					butttonscript.interactable = false;
+					buttonscript.interactable = false;
 
 				// Clearing conformied and type stops the purchase from repeating on the next
 				// frame.
