@@ -61,11 +61,11 @@ public class viborpostriki : MonoBehaviour {
 				GameObject ourbuild= Instantiate(prefab, new Vector3 (currtar.Rxor,currtar.Ryor,0), Quaternion.identity) as GameObject;
 				ourbuild.transform.position = new Vector3(currtar.starget.position.x + px,currtar.starget.position.y + py,0f);
 				ourbuild.SetActive(true);
-				build_mark_script oucitka = ourbuild.transform.GetComponent<build_mark_script>();
+				build_mark_script ourbuildmark = ourbuild.transform.GetComponent<build_mark_script>();
 				// Storing the plot's own object on the new building lets destrclick reactivate
 				// that plot later.
 				if(markizer.iam != null){
-				oucitka.prev_mark=markizer.iam;
+				ourbuildmark.prev_mark=markizer.iam;
 				}
 			}
 			
