@@ -148,9 +148,9 @@ public class axe_minig : MonoBehaviour {
 				closegamescript closet = Tnagrade.GetComponent<closegamescript>();
 				closet.closed=true;
 
-				quarry_resup player = nominant.GetComponent<quarry_resup>();
-				player.animspeed = awsomepos/2;
-				player.point = false;				
+				quarry_resup quarry = nominant.GetComponent<quarry_resup>();
+				quarry.animspeed = awsomepos/2;
+				quarry.point = false;				
 
 				nagradeT.text = "lamber X"+awsomepos/2;
 
