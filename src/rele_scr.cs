@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -12,10 +11,6 @@ public class rele_scr : MonoBehaviour {
     public int value;
     public Animator label;
     public Animator labvalue;
-
-    private static Dictionary<string, int> ds;
-    private static Dictionary<string, int> dt;
-    private static Dictionary<string, int> du;
 
     // Use this for initialization
     void Start () {
