@@ -11,8 +11,8 @@ public class MouseBotton : MonoBehaviour {
 		// drag.
 		if(Physics.Raycast(ray,out hit)&& Input.GetKey(KeyCode.Mouse0))
 		{
-			GameObject myprefab = Instantiate(prefab,new Vector3(hit.point.x,hit.point.y,0),Quaternion.identity) as GameObject;
-			GameObject myprefabcube = Instantiate(prefabcube,new Vector3(hit.point.x,hit.point.y,0),Quaternion.identity) as GameObject;
+			Instantiate(prefab,new Vector3(hit.point.x,hit.point.y,0),Quaternion.identity);
+			Instantiate(prefabcube,new Vector3(hit.point.x,hit.point.y,0),Quaternion.identity);
 		}
 		}
 }

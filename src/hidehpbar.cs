@@ -15,7 +15,6 @@ public class hidehpbar : MonoBehaviour {
 		// The status bar is shown only while the Joy is aiming at a Player.
 		Joy playerr = target.GetComponent<Joy>();
 		netarget = playerr.target;
-		PlayerControl player = netarget.GetComponent<PlayerControl>();
 		
 		if(netarget.tag == "Player"){
 			status.SetActive(true);
