@@ -11,8 +11,8 @@ public class BuilderButton_1 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		var xlg = target.GetComponent<Joy>();
-		netarget = xlg.target;
+		var joy = target.GetComponent<Joy>();
+		netarget = joy.target;
 		
 		var netplayer = netarget.GetComponent<PlayerControl>();
 		gg=netplayer.class_name;
