@@ -13,8 +13,8 @@ public class hidehpbar : MonoBehaviour {
 	void Update () {
 		
 		// The status bar is shown only while the Joy is aiming at a Player.
-		Joy playerr = target.GetComponent<Joy>();
-		netarget = playerr.target;
+		Joy joy = target.GetComponent<Joy>();
+		netarget = joy.target;
 		
 		if(netarget.tag == "Player"){
 			status.SetActive(true);
