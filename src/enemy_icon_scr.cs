@@ -17,12 +17,12 @@ public class enemy_icon_scr : MonoBehaviour {
 		else {
 			tencadr = 20;
 			charflood CcharfloodSCR = CONC.GetComponent<charflood>();
-			SpriteRenderer CiccF = this.GetComponent<SpriteRenderer> ();
+			SpriteRenderer iconRenderer = this.GetComponent<SpriteRenderer> ();
 			if (CcharfloodSCR.charicon_visible == false) {
-				CiccF.enabled = false;
+				iconRenderer.enabled = false;
 			} 
 			else {
-				CiccF.enabled = true;
+				iconRenderer.enabled = true;
 			}
 		}
 	}
