@@ -43,12 +43,12 @@ public class archercreat : MonoBehaviour {
 				b++;
 				target.transform.name = "archer" + n;
 				n ++;
-				PlayerControl bb = target.GetComponent<PlayerControl> ();
-				build_mod_on cc = zetarget.GetComponent<build_mod_on> ();
-				bb.CONC = zetarget;
-				bb.class_name = class_name;
+				PlayerControl frontControl = target.GetComponent<PlayerControl> ();
+				build_mod_on copiedBuildMod = zetarget.GetComponent<build_mod_on> ();
+				frontControl.CONC = zetarget;
+				frontControl.class_name = class_name;
 			
-				cc.class_name = class_name;
+				copiedBuildMod.class_name = class_name;
 			
 				
 

@@ -40,13 +40,13 @@ public class buildercreat : MonoBehaviour {
 				b++;
 				target.transform.name = "builder" + n;
 				n ++;
-				PlayerControl bb = target.GetComponent<PlayerControl> ();
-				build_mod_on cc = zetarget.GetComponent<build_mod_on> ();
+				PlayerControl frontControl = target.GetComponent<PlayerControl> ();
+				build_mod_on copiedBuildMod = zetarget.GetComponent<build_mod_on> ();
 				// The unit's CONC points at its paired copy, linking the two objects.
-				bb.CONC = zetarget;
-				bb.class_name = class_name;
+				frontControl.CONC = zetarget;
+				frontControl.class_name = class_name;
 				
-				cc.class_name = class_name;
+				copiedBuildMod.class_name = class_name;
 
 			}
 		}
