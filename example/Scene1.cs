@@ -92,7 +92,7 @@ namespace Example
 			return g;
 		}
 
-		// The intro and the start menu (J1, J2, J3).
+		// The intro and the start menu.
 		static void Intro()
 		{
 			GameObject logo = Obj("logo", canvas);

@@ -1,4 +1,4 @@
-// Scene 1: Battle (J4, J9, J10): waves, enemies, gates, ladders, the flag, the castle's zones.
+// Scene 1: Battle: waves, enemies, gates, ladders, the flag, the castle's zones.
 // The castle: the flag at (0, 3); the wall along y = -4 from x = -15 to 15 (sides and back closed) with gate gaps at x = -8 and 8 and,
 // between x = -3 and 3, a gatehouse standing out to y = -5.97 with gate 2 in its front (wave_manager lowers a
 // ram at gate 2 by 1.97, and ladders at its "central" slots end at -5.57 instead of -3.6). Enemies come from
@@ -157,7 +157,7 @@ namespace Example
 			return g;
 		}
 
-		// The castle's zones (J10) and the enemies' exit and anti-stack zones (J9).
+		// The castle's zones and the enemies' exit and anti-stack zones.
 		static void Zones()
 		{
 			// Just inside the wall: an enemy that got in (through a gate or over a ladder) heads for the flag.

@@ -1,4 +1,4 @@
-// Scene 1: Building (J12, J13, J14, J15): build marks and buildings, recruiting, the shop and upgrades, level-up and stats.
+// Scene 1: Building: build marks and buildings, recruiting, the shop and upgrades, level-up and stats.
 using System;
 using UnityEngine;
 using UnityEngine.UI;
@@ -15,7 +15,7 @@ namespace Example
 		// This group's objects, kept apart from the other groups' names.
 		public static class Building
 		{
-			// The tap reader (readtar, the heroes' J6 object) that the build menus read their plot from.
+			// The tap reader (the heroes' readtar) that the build menus read their plot from.
 			public static readtar buildReader;
 			// Build menus, marks and the building prefabs (kept inactive in the scene, copied when placed).
 			public static GameObject bulmenu, wallmenu, archmenu, wizmenu, squarmenu, medmenu, sawmenu, qarmenu, archerymenu;
@@ -37,7 +37,7 @@ namespace Example
 				BuildStats();
 			}
 
-			// The tap pointer is the heroes' readtar (J6): a tap in build mode on a build mark opens its class's menu.
+			// The tap pointer is the heroes' readtar: a tap in build mode on a build mark opens its class's menu.
 			static void BuildReader()
 			{
 				buildReader = pointerS;

@@ -1,4 +1,4 @@
-// Scene 1: Heroes (J5, J6, J7, J8, J11): the hero prefabs, joystick, camera, selection, skills, allied AI, death and beds.
+// Scene 1: Heroes: the hero prefabs, joystick, camera, selection, skills, allied AI, death and beds.
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -34,7 +34,7 @@ namespace Example
 			sled.camtar = camera.transform;
 			nothing = Obj("nothing", null, 0f, 2f);
 
-			// J5: joystick (pixels, bottom left), camera and the view switch.
+			// Joystick (pixels, bottom left), camera and the view switch.
 			joystick.transform.position = new Vector3(160f, 160f, 0f);
 			joy.target = inviztarget.transform;
 			joy.inviztarget = inviztarget.transform;
@@ -52,7 +52,7 @@ namespace Example
 			chang.cam1 = camera.transform;
 			Click(changbut, chang.click);
 
-			// J6: the tap pointer. testconnect casts the tap onto the ground plane and writes the point into
+			// The tap pointer. testconnect casts the tap onto the ground plane and writes the point into
 			// readtar, which sits there and picks what its box touches.
 			tapPlane = Obj("ground", null, 0f, 0f);
 			BoxCollider ground = tapPlane.AddComponent<BoxCollider>();
@@ -91,7 +91,7 @@ namespace Example
 			raf.readtarg = pointer.transform;
 			Click(antiflag, raf.click);
 
-			// J7: the skill panels, shown by class of the joystick's unit.
+			// The skill panels, shown by class of the joystick's unit.
 			herocontol_chan hc = herocon.AddComponent<herocontol_chan>();
 			hc.target = joystick.transform;
 			squaierHC = Obj("sqaierHC", herocon, 0f, 0f, false);
@@ -176,7 +176,7 @@ namespace Example
 			Click(wz1.gameObject, wz1.skill); Click(wz2.gameObject, wz2.skill); Click(wz3.gameObject, wz3.skill);
 			hc.wizsk2 = wz2.gameObject; hc.wizsk3 = wz3.gameObject;
 
-			// J11: the heart board and the beds.
+			// The heart board and the beds.
 			heartBoard = HeartBoard();
 			Canvas controlUI = herocon.AddComponent<Canvas>(), changeViewUI = changbut.AddComponent<Canvas>();
 			for (int i = 0; i < beds.Length; i++)
@@ -193,7 +193,7 @@ namespace Example
 			close.controlUI = controlUI;
 			close.changeViewUI = changeViewUI;
 
-			// J5, J8: the hero prefabs.
+			// The hero prefabs.
 			HeroPrefab(squaierPrefab, "squaier");
 			HeroPrefab(archerPrefab, "archer");
 			HeroPrefab(medicPrefab, "medic");

@@ -1,4 +1,4 @@
-// Scene 1: Menus (J1, J2, J3, J18): the start menu's parts, save and load, options, help, links, ads.
+// Scene 1: Menus: the start menu's parts, save and load, options, help, links, ads.
 // The intro, the start menu, Start, the two-player box and Load are made in Scene1.cs Intro(); this file adds
 // the wave choice beside Load, the save button, the options board, the help bar and hints, the link and ad buttons.
 using UnityEngine;
@@ -12,14 +12,14 @@ namespace Example
 
 		static void BuildMenus()
 		{
-			// J3: the wave choice (- / +) shows with Load, as a child of it: 1 up to the saved "wave".
+			// The wave choice (- / +) shows with Load, as a child of it: 1 up to the saved "wave".
 			GameObject load = Loop.Find("load");
 			GameObject waveText = Label("wave_text", load);
 			waveText.GetComponent<Text>().text = "1";
 			WaveArrow("wave_down", load, false, waveText);
 			WaveArrow("wave_up", load, true, waveText);
 
-			// J3: the castle's save button, placed by Scale_view (moved off screen when hidden).
+			// The castle's save button, placed by Scale_view (moved off screen when hidden).
 			saveBut = Obj("save_but", canvas);
 			save_mode_but save = saveBut.AddComponent<save_mode_but>();
 			save.CONC = conc.transform;
@@ -27,7 +27,7 @@ namespace Example
 			Place(saveBut, 1.1f, 1.2f);
 			Click(saveBut, save.click);
 
-			// J18: a link and an ad button; the voice sounds follow the voice setting.
+			// A link and an ad button; the voice sounds follow the voice setting.
 			GameObject url = Obj("url_but", canvas);
 			clickURL_scr urlS = url.AddComponent<clickURL_scr>();
 			urlS.url = "http://example.com/";
@@ -61,7 +61,7 @@ namespace Example
 			return v;
 		}
 
-		// J18: the help bar (shown by charflood on the first frame) with the help and "no hints" buttons, the
+		// The help bar (shown by charflood on the first frame) with the help and "no hints" buttons, the
 		// help board with its language buttons, and the hints that startclick_scr and charflood show and remove.
 		static void Help()
 		{
@@ -113,7 +113,7 @@ namespace Example
 			Click(g, l.click);
 		}
 
-		// J18: the options button opens the board (and its backdrop) and locks the castle's buttons; the board's
+		// The options button opens the board (and its backdrop) and locks the castle's buttons; the board's
 		// close button does the reverse. The board holds the music, voice and army size rows, five buttons each.
 		static void Options()
 		{

@@ -1,4 +1,4 @@
-// Scene 1: Minigames (J16): quarry, sawmill and the training boards.
+// Scene 1: Minigames: quarry, sawmill and the training boards.
 // The quarry and sawmill pay stone and wood on each production pulse (clip gimires) while Nakapl holds; at a wave's
 // end (vsempoint) they pause and show their game button (tag game_butt, tapped through readtar), which opens a board.
 // The three trainers show a zone at a wave's end; a hero's probe (a hitbox or shot tagged opengameer) opens their board.

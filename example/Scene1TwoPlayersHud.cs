@@ -1,4 +1,4 @@
-// Scene 1: Two players and HUD (J17, J19).
+// Scene 1: Two players and HUD.
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -6,10 +6,10 @@ namespace Example
 {
 	public static partial class Scenes
 	{
-		// J17: the two-player button, its slot board and start button, the second joystick and camera.
+		// The two-player button, its slot board and start button, the second joystick and camera.
 		public static GameObject twoPlIcon, twoPlShop, twoPlStart, twoPlClose, joystick2, camera2;
 		public static GameObject[] twoPlSlots = new GameObject[10];
-		// J19: the status bars, the population label, the icon and flag toggles, the flag bar.
+		// The status bars, the population label, the icon and flag toggles, the flag bar.
 		public static GameObject hudStatus, hudStatus2, hudPopulation, hudCharIconButt, hudFlagIconButt, hudFlagBar, hudFlagAttach;
 
 		static void BuildTwoPlayersHud()
@@ -18,7 +18,7 @@ namespace Example
 			BuildTwoPlayers();
 		}
 
-		// J19: what the HUD shows is read from the running game each frame.
+		// What the HUD shows is read from the running game each frame.
 		static void BuildHud()
 		{
 			// The status canvas (the building group's, shown by charflood.start): the selected hero's hp and mp bars, hidden
@@ -88,7 +88,7 @@ namespace Example
 			return bars;
 		}
 
-		// J17: the two-player board.
+		// The two-player board.
 		static void BuildTwoPlayers()
 		{
 			changbutscript chang = changbut.GetComponent<changbutscript>();

@@ -12,7 +12,7 @@ namespace Tests
 		[Fact]
 		public void J03_RunOneSavesATenthRunTwoLoadsItAndIncomeStaysAsItWas()
 		{
-			// Run 1: wave 1 won (J4's part), the wave's loot, then save.
+			// Run 1: wave 1 won, the wave's loot, then save.
 			Game.Boot();
 			Menu.StartRound();
 			Assert.True(Game.Script<Scale_view>("save_but").hide);
@@ -51,7 +51,7 @@ namespace Tests
 			Assert.Equal(had + gold, Res().gold);
 			Assert.Equal(hadStone + stone, Res().stone);
 			Assert.Equal(hadWood + wood, Res().wood);
-			// Restored stock is not income (slip 1).
+			// Restored stock is not income.
 			Assert.Equal(goldariv, Flood().goldariv);
 			Assert.Equal(stoneariv, Flood().stoneariv);
 			Assert.Equal(woodariv, Flood().woodariv);
