@@ -104,7 +104,7 @@ namespace Example
 			hc.firearrow_X = Label("firearrow_X", archerHC);
 			hc.poisonarrow_X = Label("poisonarrow_X", archerHC);
 			archerAim = Obj("archerjoy", herocon, 1120f, 160f, false);
-			archjoy aim = archerAim.AddComponent<archjoy>();
+			archerAim.AddComponent<archjoy>();
 			hc.archerjoy = archerAim;
 			hc.archerjoyT = archerAim.transform;
 

@@ -84,7 +84,7 @@ namespace Tests
 		[Fact]
 		public void TheSlotsShowThePickedHerosBonusesOnly()
 		{
-			PlayerControl hero = Rolled();
+			Rolled();
 			Game.Do("click card1");
 			Loop.Run(1);
 			Animator slot = Loop.Find("upslot1").GetComponent<Animator>();
