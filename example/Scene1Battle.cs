@@ -112,8 +112,7 @@ namespace Example
 				PlayerControl pc = g.AddComponent<PlayerControl>();
 				pc.class_name = "gate"; pc.CONC = conc.transform; pc.hpREG = 0f; pc.mpREG = 0f;
 				g.AddComponent<gameobjscript>().target = g;
-				gate_script gs = g.GetComponent<gate_script>();
-				gs.CONC = conc.transform;
+				g.GetComponent<gate_script>().CONC = conc.transform;
 				GameObject door = Obj("gate" + (i + 1) + "_door", g, gateX[i], y);
 				Box(door, 2f, 1f, false);
 				GameObject laz = Obj("gate" + (i + 1) + "_laz", g, gateX[i], y - 1f);

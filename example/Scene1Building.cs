@@ -259,8 +259,7 @@ namespace Example
 				Click(shopButton, () => { if (tog.interactable) { tog.isOn = !tog.isOn; sb.ShopPressed(); } });
 				flood.shopbut = shopButton;
 				molotocnopka.GetComponent<openbuildmenuscript>().shopbutt = shopButton;
-				changbutscript cb = changbut.GetComponent<changbutscript>();
-				cb.shop = shopButton;
+				changbut.GetComponent<changbutscript>().shop = shopButton;
 
 				// Recruiting: the four entries hand their unit to the buy button, which spawns it at a
 				// building of its class. An entry shows once a building of its class stands.
