@@ -14,7 +14,7 @@ namespace Tests
 			Tests.Heroes.Tap(icon.x, icon.y);
 		}
 
-		static PlayerControl[] Heroes()
+		static PlayerControl[] Units()
 		{
 			return Object.FindObjectsOfType<PlayerControl>();
 		}
@@ -32,7 +32,7 @@ namespace Tests
 			Game.Do("frames 100");
 			PlayerControl a = Scenes.camera.GetComponent<CameraControl>().target.GetComponent<PlayerControl>();
 			PlayerControl b = null;
-			foreach (PlayerControl p in Heroes()) if (p.tag == "Player" && p != a) b = p;
+			foreach (PlayerControl p in Units()) if (p.tag == "Player" && p != a) b = p;
 			TapOn(a);
 			Game.Do("frames 100");
 			Assert.True(a.incontrol);
